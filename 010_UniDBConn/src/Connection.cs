@@ -1,0 +1,21 @@
+using System.Data.SqlServerCe;
+using System.IO;
+using System.Reflection;
+
+namespace UniDBConn
+{
+    /// <summary>
+    /// Static holder, so every caller shares this single connection and its open or closed state.
+    /// </summary>
+    public static class Connection
+    {
+        /// <summary>
+        /// Path resolves relative to the executing assembly's folder, then up one level into DB.
+        /// </summary>
+        public static SqlCeConnection Conn = new SqlCeConnection("Data Source='" + Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\..\DB\D-ViewCamBasic.sdf'; LCID=1033;Password='<database-password>'; Encrypt = TRUE;");
+        /// <summary>
+        /// Not synchronized; callers set and check it themselves to avoid overlapping commands.
+        /// </summary>
+        public static bool isExecuting = false;
+    }
+}
