@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
@@ -28,6 +29,14 @@ namespace UniIGD {
                 throw e;
             }
         }
+
+		/// <summary>
+		/// Where the search is sent (address:port) and which gateway is taken: the broadcast
+		/// address and the machine's gateway, unless the program's config names others in its
+		/// appSettings ("IGDSearchAddress", "IGDGateway"), e.g. a router on this machine.
+		/// </summary>
+		public static string SearchAddress = ConfigurationManager.AppSettings["IGDSearchAddress"] ?? "255.255.255.255:1900";
+		public static string GatewayAddress = ConfigurationManager.AppSettings["IGDGateway"];
 
 		/// <summary>
 		/// Check whether the Internet Gateway Device found.
@@ -139,7 +148,8 @@ namespace UniIGD {
 				"MX:3\r\n\r\n";
 			byte[] data = Encoding.ASCII.GetBytes(req);
 
-			IPEndPoint ipe = new IPEndPoint(IPAddress.Broadcast, 1900);
+			string[] search = SearchAddress.Split(':');
+			IPEndPoint ipe = new IPEndPoint(IPAddress.Parse(search[0]), int.Parse(search[1]));
 			byte[] buffer = new byte[0x1000];
 
 			//Send datagram
@@ -262,6 +272,16 @@ namespace UniIGD {
         /// Detect current IP address and gateway
         /// </summary>
         private void DefaultGateways_Probe() {
+            // A gateway named in the config is taken instead, with this machine's address
+            // toward it (a connected UDP socket sends nothing).
+            if (!string.IsNullOrEmpty(GatewayAddress)) {
+                m_gatewayHost = IPAddress.Parse(GatewayAddress);
+                using (Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp)) {
+                    s.Connect(m_gatewayHost, 1900);
+                    m_MyAddress = ((IPEndPoint)s.LocalEndPoint).Address;
+                }
+                return;
+            }
             IPGlobalProperties p = IPGlobalProperties.GetIPGlobalProperties();
             foreach (System.Net.NetworkInformation.NetworkInterface adapter in System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces()) {
                 System.Net.NetworkInformation.IPInterfaceProperties adapterProperties = adapter.GetIPProperties();
