@@ -35,7 +35,9 @@ namespace RennoNorDI {
                     if (iStartPos > 0)
                     {
                         iEndPos = strReturn.IndexOf(" ", iStartPos + tmpStr.Length) + 1;
-                        strSource = strReturn.Substring(iStartPos + tmpStr.Length+1, iEndPos);
+                        // The value is quoted, e.g. value="128" : it runs from after the opening
+                        // quote up to the closing quote, two characters before iEndPos.
+                        strSource = strReturn.Substring(iStartPos + tmpStr.Length+1, iEndPos - 2 - (iStartPos + tmpStr.Length+1));
                         CamConfig.ChildNodes.Item(0).AddNode("Brightness", strSource);
                     }
                     tmpStr = "Contrast_cntl value=";
@@ -43,7 +45,7 @@ namespace RennoNorDI {
                     if (iStartPos > 0)
                     {
                         iEndPos = strReturn.IndexOf(" ", iStartPos + tmpStr.Length) + 1;
-                        strSource = strReturn.Substring(iStartPos + tmpStr.Length+1, iEndPos);
+                        strSource = strReturn.Substring(iStartPos + tmpStr.Length+1, iEndPos - 2 - (iStartPos + tmpStr.Length+1));
                         CamConfig.ChildNodes.Item(0).AddNode("Contrast", strSource);
                     }
                     tmpStr = "Hue_cntl value=";
@@ -51,7 +53,7 @@ namespace RennoNorDI {
                     if (iStartPos > 0)
                     {
                         iEndPos = strReturn.IndexOf(" ", iStartPos + tmpStr.Length) + 1;
-                        strSource = strReturn.Substring(iStartPos + tmpStr.Length+1, iEndPos);
+                        strSource = strReturn.Substring(iStartPos + tmpStr.Length+1, iEndPos - 2 - (iStartPos + tmpStr.Length+1));
                         CamConfig.ChildNodes.Item(0).AddNode("Hue", strSource);
                     }
                     break;
@@ -132,7 +134,7 @@ namespace RennoNorDI {
                     // parameter name.
                     if (iStartPos >= 0)
                    {
-                        iEndPos = strReturn.IndexOf("\r\n", iStartPos + tmpStr.Length + 1);
+                        iEndPos = strReturn.IndexOf("'\r\n", iStartPos + tmpStr.Length + 1);
                         strSource = strReturn.Substring(iStartPos + tmpStr.Length, iEndPos - (iStartPos + tmpStr.Length));
                         CamConfig.ChildNodes.Item(0).AddNode("Brightness", strSource);
                     }
@@ -190,7 +192,7 @@ namespace RennoNorDI {
                     iStartPos = strReturn.IndexOf(tmpStr);
                     if (iStartPos >= 0)
                     {
-                        iEndPos = strReturn.IndexOf("\r\n", iStartPos + tmpStr.Length + 1);
+                        iEndPos = strReturn.IndexOf("'\r\n", iStartPos + tmpStr.Length + 1);
                         strSource = strReturn.Substring(iStartPos + tmpStr.Length, iEndPos - (iStartPos + tmpStr.Length));
                         CamConfig.ChildNodes.Item(0).AddNode("Brightness", strSource);
                     }
