@@ -118,3 +118,56 @@ public class RennoNorCamTests
         Assert.Equal("0504", Query(84, WelviTraLoopbackCamera.FreePort(), "secret").Attributes.Item("msgno").Text);
     }
 }
+
+public class WelviTraCameraTests
+{
+    static uNode Root(string xml)
+    {
+        return new uXML(xml).ChildNodes.Item(0);
+    }
+
+    [Fact]
+    public void ChecksLoginByTheModelsPage()
+    {
+        var pages = new Dictionary<string, string> { { "/STSDEV.htm", "<html>status</html>" } };
+        using (var cam = new WelviTraLoopbackCamera(pages))
+        {
+            WelviTra.Camera c = new WelviTra.Camera();
+            Assert.Equal("OK", Root(c.ChkIDPwd("DCS-920", "127.0.0.1", cam.Port.ToString(), "admin", "secret")).ChildNodes.Item("Result").Text);
+            Assert.Equal("E034", Root(c.ChkIDPwd("DCS-920", "127.0.0.1", cam.Port.ToString(), "admin", "wrong")).ChildNodes.Item("ErrorCode").Text);
+            // Another model probes another page, which this camera does not have.
+            Assert.Null(Root(c.ChkIDPwd("DCS-950", "127.0.0.1", cam.Port.ToString(), "admin", "secret")).ChildNodes.Item("Result")._XmlNode);
+        }
+        string msg = Root(new WelviTra.Camera().ChkIDPwd("DCS-920", "127.0.0.1", WelviTraLoopbackCamera.FreePort().ToString(), "admin", "secret")).ChildNodes.Item("ErrorMsg").Text;
+        Assert.StartsWith("DCS-920 (127.0.0.1) : ", msg);
+    }
+
+    [Fact]
+    public void ReadsTheMacAddressByTheDeviceKeysPage()
+    {
+        var pages = new Dictionary<string, string> {
+            { "/setup/devinfo.html", "<table><tr><td>Mac Address : 00-0D-88-12-34-56</td></tr></table>" } };
+        using (var cam = new WelviTraLoopbackCamera(pages))
+        {
+            WelviTra.Camera c = new WelviTra.Camera();
+            Assert.Equal("000D88123456", Root(c.GetCamMacAddress("127.0.0.1", cam.Port.ToString(), "admin", "secret", 65)).ChildNodes.Item("MacAddr").Text);
+        }
+    }
+
+    [Fact]
+    public void WrongLoginOrMissingMarkerGivesMacError()
+    {
+        var pages = new Dictionary<string, string> {
+            { "/cgi-bin/admin/getparam.cgi?system", "system_info_modelname='X'\r\nsystem_info_extendedmodelname='DCS-942L'\r\n" } };
+        using (var cam = new WelviTraLoopbackCamera(pages))
+        {
+            WelviTra.Camera c = new WelviTra.Camera();
+            uNode r = Root(c.GetCamMacAddress("127.0.0.1", cam.Port.ToString(), "admin", "wrong", 90));
+            Assert.Equal("E034", r.ChildNodes.Item("ErrorCode").Text);
+            Assert.Equal("Error", r.ChildNodes.Item("MacAddr").Text);
+            r = Root(c.GetCamMacAddress("127.0.0.1", cam.Port.ToString(), "admin", "secret", 90));
+            Assert.Equal("DCS-942L", r.ChildNodes.Item("ModelName").Text);
+            Assert.Equal("Error", r.ChildNodes.Item("MacAddr").Text);
+        }
+    }
+}
