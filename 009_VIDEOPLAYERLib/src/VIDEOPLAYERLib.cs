@@ -13,6 +13,114 @@ namespace VIDEOPLAYERLib
 	[TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
 	public interface _DVideoPlayer
 	{
+		[DispId(1)]
+		bool AudioOn { [DispId(1)] get; [DispId(1)] set; }
+
+		[DispId(2)]
+		short Brightness { [DispId(2)] get; [DispId(2)] set; }
+
+		[DispId(3)]
+		string CameraName { [DispId(3)] get; [DispId(3)] set; }
+
+		[DispId(4)]
+		short CameraType { [DispId(4)] get; [DispId(4)] set; }
+
+		[DispId(5)]
+		string CenterText { [DispId(5)] get; [DispId(5)] set; }
+
+		[DispId(6)]
+		short ChannelNumber { [DispId(6)] get; [DispId(6)] set; }
+
+		[DispId(7)]
+		short Compression { [DispId(7)] get; [DispId(7)] set; }
+
+		[DispId(8)]
+		bool Connecting { [DispId(8)] get; [DispId(8)] set; }
+
+		[DispId(9)]
+		short ConnectionType { [DispId(9)] get; [DispId(9)] set; }
+
+		[DispId(10)]
+		short Contrast { [DispId(10)] get; [DispId(10)] set; }
+
+		[DispId(11)]
+		bool Decode { [DispId(11)] get; [DispId(11)] set; }
+
+		[DispId(12)]
+		string DeviceAccount { [DispId(12)] get; [DispId(12)] set; }
+
+		[DispId(13)]
+		short DeviceID { [DispId(13)] get; [DispId(13)] set; }
+
+		[DispId(14)]
+		string DeviceModel { [DispId(14)] get; [DispId(14)] set; }
+
+		[DispId(15)]
+		string DevicePassword { [DispId(15)] get; [DispId(15)] set; }
+
+		[DispId(16)]
+		bool DisplayCameraName { [DispId(16)] get; [DispId(16)] set; }
+
+		[DispId(17)]
+		bool DisplayConnectTime { [DispId(17)] get; [DispId(17)] set; }
+
+		[DispId(18)]
+		bool DisplayLogo { [DispId(18)] get; [DispId(18)] set; }
+
+		[DispId(19)]
+		bool DisplayRecordTime { [DispId(19)] get; [DispId(19)] set; }
+
+		[DispId(20)]
+		short DomeType { [DispId(20)] get; [DispId(20)] set; }
+
+		[DispId(21)]
+		bool EnableMotion { [DispId(21)] get; [DispId(21)] set; }
+
+		[DispId(22)]
+		short Hue { [DispId(22)] get; [DispId(22)] set; }
+
+		[DispId(23)]
+		string IpAddress { [DispId(23)] get; [DispId(23)] set; }
+
+		[DispId(24)]
+		bool IsFocus { [DispId(24)] get; [DispId(24)] set; }
+
+		[DispId(25)]
+		string LocalPath { [DispId(25)] get; [DispId(25)] set; }
+
+		[DispId(26)]
+		short NTSCPAL { [DispId(26)] get; [DispId(26)] set; }
+
+		[DispId(27)]
+		bool Pause { [DispId(27)] get; [DispId(27)] set; }
+
+		[DispId(28)]
+		bool Play { [DispId(28)] get; [DispId(28)] set; }
+
+		[DispId(29)]
+		short PortNumber { [DispId(29)] get; [DispId(29)] set; }
+
+		[DispId(30)]
+		string ProductLib { [DispId(30)] get; [DispId(30)] set; }
+
+		[DispId(31)]
+		short ProtocalType { [DispId(31)] get; [DispId(31)] set; }
+
+		[DispId(32)]
+		bool Recording { [DispId(32)] get; [DispId(32)] set; }
+
+		[DispId(33)]
+		short Saturation { [DispId(33)] get; [DispId(33)] set; }
+
+		[DispId(34)]
+		string ServerIp { [DispId(34)] get; [DispId(34)] set; }
+
+		[DispId(35)]
+		short ServerPort { [DispId(35)] get; [DispId(35)] set; }
+
+		[DispId(36)]
+		string SnapshotDir { [DispId(36)] get; [DispId(36)] set; }
+
 		/// <summary>
 		/// PreserveSig keeps the declared return types as they stand, so a failing call reports
 		/// through the return value or the control's own events rather than as a COM HRESULT.
@@ -181,6 +289,136 @@ namespace VIDEOPLAYERLib
 	[ClassInterface(ClassInterfaceType.None)]
 	public class VideoPlayerClass : _DVideoPlayer, VideoPlayer, _DVideoPlayerEvents_Event
 	{
+		[DispId(1)]
+		public virtual extern bool AudioOn { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(1)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(1)] set; }
+
+		[DispId(2)]
+		public virtual extern short Brightness { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(2)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(2)] set; }
+
+		[DispId(3)]
+		public virtual extern string CameraName { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(3)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(3)] set; }
+
+		[DispId(4)]
+		public virtual extern short CameraType { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(4)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(4)] set; }
+
+		[DispId(5)]
+		public virtual extern string CenterText { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(5)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(5)] set; }
+
+		[DispId(6)]
+		public virtual extern short ChannelNumber { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(6)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(6)] set; }
+
+		[DispId(7)]
+		public virtual extern short Compression { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(7)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(7)] set; }
+
+		[DispId(8)]
+		public virtual extern bool Connecting { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(8)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(8)] set; }
+
+		[DispId(9)]
+		public virtual extern short ConnectionType { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(9)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(9)] set; }
+
+		[DispId(10)]
+		public virtual extern short Contrast { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(10)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(10)] set; }
+
+		[DispId(11)]
+		public virtual extern bool Decode { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(11)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(11)] set; }
+
+		[DispId(12)]
+		public virtual extern string DeviceAccount { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(12)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(12)] set; }
+
+		[DispId(13)]
+		public virtual extern short DeviceID { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(13)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(13)] set; }
+
+		[DispId(14)]
+		public virtual extern string DeviceModel { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(14)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(14)] set; }
+
+		[DispId(15)]
+		public virtual extern string DevicePassword { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(15)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(15)] set; }
+
+		[DispId(16)]
+		public virtual extern bool DisplayCameraName { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(16)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(16)] set; }
+
+		[DispId(17)]
+		public virtual extern bool DisplayConnectTime { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(17)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(17)] set; }
+
+		[DispId(18)]
+		public virtual extern bool DisplayLogo { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(18)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(18)] set; }
+
+		[DispId(19)]
+		public virtual extern bool DisplayRecordTime { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(19)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(19)] set; }
+
+		[DispId(20)]
+		public virtual extern short DomeType { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(20)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(20)] set; }
+
+		[DispId(21)]
+		public virtual extern bool EnableMotion { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(21)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(21)] set; }
+
+		[DispId(22)]
+		public virtual extern short Hue { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(22)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(22)] set; }
+
+		[DispId(23)]
+		public virtual extern string IpAddress { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(23)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(23)] set; }
+
+		[DispId(24)]
+		public virtual extern bool IsFocus { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(24)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(24)] set; }
+
+		[DispId(25)]
+		public virtual extern string LocalPath { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(25)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(25)] set; }
+
+		[DispId(26)]
+		public virtual extern short NTSCPAL { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(26)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(26)] set; }
+
+		[DispId(27)]
+		public virtual extern bool Pause { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(27)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(27)] set; }
+
+		[DispId(28)]
+		public virtual extern bool Play { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(28)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(28)] set; }
+
+		[DispId(29)]
+		public virtual extern short PortNumber { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(29)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(29)] set; }
+
+		[DispId(30)]
+		public virtual extern string ProductLib { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(30)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(30)] set; }
+
+		[DispId(31)]
+		public virtual extern short ProtocalType { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(31)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(31)] set; }
+
+		[DispId(32)]
+		public virtual extern bool Recording { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(32)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(32)] set; }
+
+		[DispId(33)]
+		public virtual extern short Saturation { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(33)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(33)] set; }
+
+		[DispId(34)]
+		public virtual extern string ServerIp { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(34)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(34)] set; }
+
+		[DispId(35)]
+		public virtual extern short ServerPort { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(35)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(35)] set; }
+
+		[DispId(36)]
+		public virtual extern string SnapshotDir { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(36)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(36)] set; }
+
+		public virtual extern event _DVideoPlayerEvents_ClickEventHandler Click;
+
+		public virtual extern event _DVideoPlayerEvents_DblClickEventHandler DblClick;
+
+		public virtual extern event _DVideoPlayerEvents_OnSnapshotEventHandler OnSnapshot;
+
+		public virtual extern event _DVideoPlayerEvents_OnTargetEventHandler OnTarget;
+
+		public virtual extern event _DVideoPlayerEvents_OnMotionClickedEventHandler OnMotionClicked;
+
+		public virtual extern event _DVideoPlayerEvents_OnPTZClickedEventHandler OnPTZClicked;
+
+		public virtual extern event _DVideoPlayerEvents_OnMessageEventHandler OnMessage;
+
+		public virtual extern event _DVideoPlayerEvents_MouseUpEventHandler MouseUp;
+
+		public virtual extern event _DVideoPlayerEvents_MouseDownEventHandler MouseDown;
+
+		public virtual extern event _DVideoPlayerEvents_MouseMoveEventHandler MouseMove;
+
+		public virtual extern event _DVideoPlayerEvents_DeviceStatusEventHandler DeviceStatus;
+
 		/// <summary>
 		/// extern with MethodCodeType.Runtime means the body is supplied by the COM interop layer
 		/// at call time, and the attributes must mirror the interface declaration exactly.

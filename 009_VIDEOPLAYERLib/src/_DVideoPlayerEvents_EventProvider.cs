@@ -3,7 +3,6 @@ namespace VIDEOPLAYERLib {
     using System.Collections;
     using System.Runtime.InteropServices;
     
-    
     internal sealed partial class _DVideoPlayerEvents_EventProvider : _DVideoPlayerEvents_Event, IDisposable {
         
         /// <summary>
@@ -53,647 +52,638 @@ namespace VIDEOPLAYERLib {
             this.m_aEventSinkHelpers = new ArrayList();
         }
         
-        public void add_Click(_DVideoPlayerEvents_ClickEventHandler handler) {
-            // Every add_ and remove_ method locks this instance, so subscription changes for all
-            // event kinds are serialized against each other.
-            System.Threading.Monitor.Enter(this);
-            try {
-                // The connection to the component is made on the first subscription, not in the
-                // constructor.
-                if ((this.m_ConnectionPoint == null)) {
-                    this.Init();
+        public event _DVideoPlayerEvents_ClickEventHandler Click {
+            add {
+                // Every add_ and remove_ method locks this instance, so subscription changes for all
+                // event kinds are serialized against each other.
+                System.Threading.Monitor.Enter(this);
+                try {
+                    // The connection to the component is made on the first subscription, not in the
+                    // constructor.
+                    if ((this.m_ConnectionPoint == null)) {
+                        this.Init();
+                    }
+                    // Each subscription gets its own sink helper and its own Advise, so the component
+                    // calls every helper for each event. A helper carries one delegate and leaves the
+                    // rest null.
+                    _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
+                    int tmp = 0;
+                    // Advise runs before the helper is listed, so if it throws, nothing is added and
+                    // the finally block still releases the lock. The cookie it returns is the only way
+                    // to Unadvise this helper later.
+                    this.m_ConnectionPoint.Advise(helper, out tmp);
+                    helper.m_dwCookie = tmp;
+                    helper.m_ClickDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
-                // Each subscription gets its own sink helper and its own Advise, so the component
-                // calls every helper for each event. A helper carries one delegate and leaves the
-                // rest null.
-                _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
-                int tmp = 0;
-                // Advise runs before the helper is listed, so if it throws, nothing is added and
-                // the finally block still releases the lock. The cookie it returns is the only way
-                // to Unadvise this helper later.
-                this.m_ConnectionPoint.Advise(helper, out tmp);
-                helper.m_dwCookie = tmp;
-                helper.m_ClickDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
+                finally {
+                    // This runs even when Init or Advise throws, so a failed subscription never leaves
+                    // the lock held.
+                    System.Threading.Monitor.Exit(this);
+                }
             }
-            finally {
-                // This runs even when Init or Advise throws, so a failed subscription never leaves
-                // the lock held.
-                System.Threading.Monitor.Exit(this);
-            }
-        }
-        
-        public void remove_Click(_DVideoPlayerEvents_ClickEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                // The list is null before any add_ and after the last handler is removed, so
-                // removing then does nothing. Removing a handler that was never added also does
-                // nothing.
-                if ((this.m_aEventSinkHelpers != null)) {
-                    // The count is read once before the loop. A match ends the loop at once, so
-                    // the list never changes size while it is being scanned.
-                    int numSinks = this.m_aEventSinkHelpers.Count;
-                    int i = 0;
-                    if ((0 < numSinks)) {
-                        do {
-                            _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
-                            // Matching uses delegate equality, meaning the same target and method.
-                            // Only this event's field is checked, and helpers made for other
-                            // events keep it null, so they are skipped. Only the first match is
-                            // removed, so a handler added twice needs two removals.
-                            if (((helper.m_ClickDelegate != null) 
-                                        && helper.m_ClickDelegate.Equals(handler))) {
-                                // Removing shifts later entries down, which does not matter
-                                // because the loop exits right after a match.
-                                this.m_aEventSinkHelpers.RemoveAt(i);
-                                // Unadvise uses the cookie stored by add_, so this helper stops
-                                // receiving calls and the other helpers keep theirs.
-                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                // The test uses the count taken before RemoveAt, so it only falls
-                                // through when the removed helper was the last one. With 3
-                                // helpers, removing one leaves 2 and the method stops. With 1
-                                // helper, the list is now empty and the connection point is
-                                // released.
-                                if ((1 < numSinks)) {
+            remove {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    // The list is null before any add_ and after the last handler is removed, so
+                    // removing then does nothing. Removing a handler that was never added also does
+                    // nothing.
+                    if ((this.m_aEventSinkHelpers != null)) {
+                        // The count is read once before the loop. A match ends the loop at once, so
+                        // the list never changes size while it is being scanned.
+                        int numSinks = this.m_aEventSinkHelpers.Count;
+                        int i = 0;
+                        if ((0 < numSinks)) {
+                            do {
+                                _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
+                                // Matching uses delegate equality, meaning the same target and method.
+                                // Only this event's field is checked, and helpers made for other
+                                // events keep it null, so they are skipped. Only the first match is
+                                // removed, so a handler added twice needs two removals.
+                                if (((helper.m_ClickDelegate != null) 
+                                            && helper.m_ClickDelegate.Equals(value))) {
+                                    // Removing shifts later entries down, which does not matter
+                                    // because the loop exits right after a match.
+                                    this.m_aEventSinkHelpers.RemoveAt(i);
+                                    // Unadvise uses the cookie stored by add_, so this helper stops
+                                    // receiving calls and the other helpers keep theirs.
+                                    this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                    // The test uses the count taken before RemoveAt, so it only falls
+                                    // through when the removed helper was the last one. With 3
+                                    // helpers, removing one leaves 2 and the method stops. With 1
+                                    // helper, the list is now empty and the connection point is
+                                    // released.
+                                    if ((1 < numSinks)) {
+                                        break;
+                                    }
+                                    // Releasing and then nulling both fields puts the provider back in
+                                    // its starting state. The next add_ runs Init again, and the next
+                                    // remove_ returns early at the null check.
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
                                     break;
                                 }
-                                // Releasing and then nulling both fields puts the provider back in
-                                // its starting state. The next add_ runs Init again, and the next
-                                // remove_ returns early at the null check.
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
+                                i = (i + 1);
                             }
-                            i = (i + 1);
+                            while ((i < numSinks));
                         }
-                        while ((i < numSinks));
                     }
                 }
-            }
-            finally {
-                System.Threading.Monitor.Exit(this);
+                finally {
+                    System.Threading.Monitor.Exit(this);
+                }
             }
         }
-        
+
         /// <summary>
         /// Follows the same rules as add_Click, with the handler kept in m_DblClickDelegate.
-        /// </summary>
-        public void add_DblClick(_DVideoPlayerEvents_DblClickEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_ConnectionPoint == null)) {
-                    this.Init();
-                }
-                _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
-                int tmp = 0;
-                this.m_ConnectionPoint.Advise(helper, out tmp);
-                helper.m_dwCookie = tmp;
-                helper.m_DblClickDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
-            }
-            finally {
-                System.Threading.Monitor.Exit(this);
-            }
-        }
-        
-        /// <summary>
         /// Follows the same rules as remove_Click. The connection point is released only when the
         /// last helper of any kind goes.
         /// </summary>
-        public void remove_DblClick(_DVideoPlayerEvents_DblClickEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_aEventSinkHelpers != null)) {
-                    int numSinks = this.m_aEventSinkHelpers.Count;
-                    int i = 0;
-                    if ((0 < numSinks)) {
-                        do {
-                            _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
-                            if (((helper.m_DblClickDelegate != null) 
-                                        && helper.m_DblClickDelegate.Equals(handler))) {
-                                this.m_aEventSinkHelpers.RemoveAt(i);
-                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if ((1 < numSinks)) {
-                                    break;
-                                }
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                            i = (i + 1);
-                        }
-                        while ((i < numSinks));
+        public event _DVideoPlayerEvents_DblClickEventHandler DblClick {
+            add {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_ConnectionPoint == null)) {
+                        this.Init();
                     }
+                    _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
+                    int tmp = 0;
+                    this.m_ConnectionPoint.Advise(helper, out tmp);
+                    helper.m_dwCookie = tmp;
+                    helper.m_DblClickDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
                 }
             }
-            finally {
-                System.Threading.Monitor.Exit(this);
+            remove {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_aEventSinkHelpers != null)) {
+                        int numSinks = this.m_aEventSinkHelpers.Count;
+                        int i = 0;
+                        if ((0 < numSinks)) {
+                            do {
+                                _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
+                                if (((helper.m_DblClickDelegate != null) 
+                                            && helper.m_DblClickDelegate.Equals(value))) {
+                                    this.m_aEventSinkHelpers.RemoveAt(i);
+                                    this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                    if ((1 < numSinks)) {
+                                        break;
+                                    }
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                    break;
+                                }
+                                i = (i + 1);
+                            }
+                            while ((i < numSinks));
+                        }
+                    }
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
+                }
             }
         }
-        
+
         /// <summary>
         /// Follows the same rules as add_Click, with the handler kept in m_OnSnapshotDelegate.
-        /// </summary>
-        public void add_OnSnapshot(_DVideoPlayerEvents_OnSnapshotEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_ConnectionPoint == null)) {
-                    this.Init();
-                }
-                _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
-                int tmp = 0;
-                this.m_ConnectionPoint.Advise(helper, out tmp);
-                helper.m_dwCookie = tmp;
-                helper.m_OnSnapshotDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
-            }
-            finally {
-                System.Threading.Monitor.Exit(this);
-            }
-        }
-        
-        /// <summary>
         /// Follows the same rules as remove_Click, matching on m_OnSnapshotDelegate.
         /// </summary>
-        public void remove_OnSnapshot(_DVideoPlayerEvents_OnSnapshotEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_aEventSinkHelpers != null)) {
-                    int numSinks = this.m_aEventSinkHelpers.Count;
-                    int i = 0;
-                    if ((0 < numSinks)) {
-                        do {
-                            _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
-                            if (((helper.m_OnSnapshotDelegate != null) 
-                                        && helper.m_OnSnapshotDelegate.Equals(handler))) {
-                                this.m_aEventSinkHelpers.RemoveAt(i);
-                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if ((1 < numSinks)) {
-                                    break;
-                                }
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                            i = (i + 1);
-                        }
-                        while ((i < numSinks));
+        public event _DVideoPlayerEvents_OnSnapshotEventHandler OnSnapshot {
+            add {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_ConnectionPoint == null)) {
+                        this.Init();
                     }
+                    _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
+                    int tmp = 0;
+                    this.m_ConnectionPoint.Advise(helper, out tmp);
+                    helper.m_dwCookie = tmp;
+                    helper.m_OnSnapshotDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
                 }
             }
-            finally {
-                System.Threading.Monitor.Exit(this);
+            remove {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_aEventSinkHelpers != null)) {
+                        int numSinks = this.m_aEventSinkHelpers.Count;
+                        int i = 0;
+                        if ((0 < numSinks)) {
+                            do {
+                                _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
+                                if (((helper.m_OnSnapshotDelegate != null) 
+                                            && helper.m_OnSnapshotDelegate.Equals(value))) {
+                                    this.m_aEventSinkHelpers.RemoveAt(i);
+                                    this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                    if ((1 < numSinks)) {
+                                        break;
+                                    }
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                    break;
+                                }
+                                i = (i + 1);
+                            }
+                            while ((i < numSinks));
+                        }
+                    }
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
+                }
             }
         }
-        
+
         /// <summary>
         /// Follows the same rules as add_Click, with the handler kept in m_OnTargetDelegate.
-        /// </summary>
-        public void add_OnTarget(_DVideoPlayerEvents_OnTargetEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_ConnectionPoint == null)) {
-                    this.Init();
-                }
-                _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
-                int tmp = 0;
-                this.m_ConnectionPoint.Advise(helper, out tmp);
-                helper.m_dwCookie = tmp;
-                helper.m_OnTargetDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
-            }
-            finally {
-                System.Threading.Monitor.Exit(this);
-            }
-        }
-        
-        /// <summary>
         /// Follows the same rules as remove_Click, matching on m_OnTargetDelegate.
         /// </summary>
-        public void remove_OnTarget(_DVideoPlayerEvents_OnTargetEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_aEventSinkHelpers != null)) {
-                    int numSinks = this.m_aEventSinkHelpers.Count;
-                    int i = 0;
-                    if ((0 < numSinks)) {
-                        do {
-                            _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
-                            if (((helper.m_OnTargetDelegate != null) 
-                                        && helper.m_OnTargetDelegate.Equals(handler))) {
-                                this.m_aEventSinkHelpers.RemoveAt(i);
-                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if ((1 < numSinks)) {
-                                    break;
-                                }
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                            i = (i + 1);
-                        }
-                        while ((i < numSinks));
+        public event _DVideoPlayerEvents_OnTargetEventHandler OnTarget {
+            add {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_ConnectionPoint == null)) {
+                        this.Init();
                     }
+                    _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
+                    int tmp = 0;
+                    this.m_ConnectionPoint.Advise(helper, out tmp);
+                    helper.m_dwCookie = tmp;
+                    helper.m_OnTargetDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
                 }
             }
-            finally {
-                System.Threading.Monitor.Exit(this);
+            remove {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_aEventSinkHelpers != null)) {
+                        int numSinks = this.m_aEventSinkHelpers.Count;
+                        int i = 0;
+                        if ((0 < numSinks)) {
+                            do {
+                                _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
+                                if (((helper.m_OnTargetDelegate != null) 
+                                            && helper.m_OnTargetDelegate.Equals(value))) {
+                                    this.m_aEventSinkHelpers.RemoveAt(i);
+                                    this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                    if ((1 < numSinks)) {
+                                        break;
+                                    }
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                    break;
+                                }
+                                i = (i + 1);
+                            }
+                            while ((i < numSinks));
+                        }
+                    }
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
+                }
             }
         }
-        
+
         /// <summary>
         /// Follows the same rules as add_Click, with the handler kept in m_OnMotionClickedDelegate.
-        /// </summary>
-        public void add_OnMotionClicked(_DVideoPlayerEvents_OnMotionClickedEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_ConnectionPoint == null)) {
-                    this.Init();
-                }
-                _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
-                int tmp = 0;
-                this.m_ConnectionPoint.Advise(helper, out tmp);
-                helper.m_dwCookie = tmp;
-                helper.m_OnMotionClickedDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
-            }
-            finally {
-                System.Threading.Monitor.Exit(this);
-            }
-        }
-        
-        /// <summary>
         /// Follows the same rules as remove_Click, matching on m_OnMotionClickedDelegate.
         /// </summary>
-        public void remove_OnMotionClicked(_DVideoPlayerEvents_OnMotionClickedEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_aEventSinkHelpers != null)) {
-                    int numSinks = this.m_aEventSinkHelpers.Count;
-                    int i = 0;
-                    if ((0 < numSinks)) {
-                        do {
-                            _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
-                            if (((helper.m_OnMotionClickedDelegate != null) 
-                                        && helper.m_OnMotionClickedDelegate.Equals(handler))) {
-                                this.m_aEventSinkHelpers.RemoveAt(i);
-                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if ((1 < numSinks)) {
-                                    break;
-                                }
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                            i = (i + 1);
-                        }
-                        while ((i < numSinks));
+        public event _DVideoPlayerEvents_OnMotionClickedEventHandler OnMotionClicked {
+            add {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_ConnectionPoint == null)) {
+                        this.Init();
                     }
+                    _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
+                    int tmp = 0;
+                    this.m_ConnectionPoint.Advise(helper, out tmp);
+                    helper.m_dwCookie = tmp;
+                    helper.m_OnMotionClickedDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
                 }
             }
-            finally {
-                System.Threading.Monitor.Exit(this);
+            remove {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_aEventSinkHelpers != null)) {
+                        int numSinks = this.m_aEventSinkHelpers.Count;
+                        int i = 0;
+                        if ((0 < numSinks)) {
+                            do {
+                                _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
+                                if (((helper.m_OnMotionClickedDelegate != null) 
+                                            && helper.m_OnMotionClickedDelegate.Equals(value))) {
+                                    this.m_aEventSinkHelpers.RemoveAt(i);
+                                    this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                    if ((1 < numSinks)) {
+                                        break;
+                                    }
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                    break;
+                                }
+                                i = (i + 1);
+                            }
+                            while ((i < numSinks));
+                        }
+                    }
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
+                }
             }
         }
-        
+
         /// <summary>
         /// Follows the same rules as add_Click, with the handler kept in m_OnPTZClickedDelegate.
-        /// </summary>
-        public void add_OnPTZClicked(_DVideoPlayerEvents_OnPTZClickedEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_ConnectionPoint == null)) {
-                    this.Init();
-                }
-                _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
-                int tmp = 0;
-                this.m_ConnectionPoint.Advise(helper, out tmp);
-                helper.m_dwCookie = tmp;
-                helper.m_OnPTZClickedDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
-            }
-            finally {
-                System.Threading.Monitor.Exit(this);
-            }
-        }
-        
-        /// <summary>
         /// Follows the same rules as remove_Click, matching on m_OnPTZClickedDelegate.
         /// </summary>
-        public void remove_OnPTZClicked(_DVideoPlayerEvents_OnPTZClickedEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_aEventSinkHelpers != null)) {
-                    int numSinks = this.m_aEventSinkHelpers.Count;
-                    int i = 0;
-                    if ((0 < numSinks)) {
-                        do {
-                            _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
-                            if (((helper.m_OnPTZClickedDelegate != null) 
-                                        && helper.m_OnPTZClickedDelegate.Equals(handler))) {
-                                this.m_aEventSinkHelpers.RemoveAt(i);
-                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if ((1 < numSinks)) {
-                                    break;
-                                }
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                            i = (i + 1);
-                        }
-                        while ((i < numSinks));
+        public event _DVideoPlayerEvents_OnPTZClickedEventHandler OnPTZClicked {
+            add {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_ConnectionPoint == null)) {
+                        this.Init();
                     }
+                    _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
+                    int tmp = 0;
+                    this.m_ConnectionPoint.Advise(helper, out tmp);
+                    helper.m_dwCookie = tmp;
+                    helper.m_OnPTZClickedDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
                 }
             }
-            finally {
-                System.Threading.Monitor.Exit(this);
+            remove {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_aEventSinkHelpers != null)) {
+                        int numSinks = this.m_aEventSinkHelpers.Count;
+                        int i = 0;
+                        if ((0 < numSinks)) {
+                            do {
+                                _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
+                                if (((helper.m_OnPTZClickedDelegate != null) 
+                                            && helper.m_OnPTZClickedDelegate.Equals(value))) {
+                                    this.m_aEventSinkHelpers.RemoveAt(i);
+                                    this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                    if ((1 < numSinks)) {
+                                        break;
+                                    }
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                    break;
+                                }
+                                i = (i + 1);
+                            }
+                            while ((i < numSinks));
+                        }
+                    }
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
+                }
             }
         }
-        
+
         /// <summary>
         /// Follows the same rules as add_Click, with the handler kept in m_OnMessageDelegate.
-        /// </summary>
-        public void add_OnMessage(_DVideoPlayerEvents_OnMessageEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_ConnectionPoint == null)) {
-                    this.Init();
-                }
-                _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
-                int tmp = 0;
-                this.m_ConnectionPoint.Advise(helper, out tmp);
-                helper.m_dwCookie = tmp;
-                helper.m_OnMessageDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
-            }
-            finally {
-                System.Threading.Monitor.Exit(this);
-            }
-        }
-        
-        /// <summary>
         /// Follows the same rules as remove_Click, matching on m_OnMessageDelegate.
         /// </summary>
-        public void remove_OnMessage(_DVideoPlayerEvents_OnMessageEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_aEventSinkHelpers != null)) {
-                    int numSinks = this.m_aEventSinkHelpers.Count;
-                    int i = 0;
-                    if ((0 < numSinks)) {
-                        do {
-                            _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
-                            if (((helper.m_OnMessageDelegate != null) 
-                                        && helper.m_OnMessageDelegate.Equals(handler))) {
-                                this.m_aEventSinkHelpers.RemoveAt(i);
-                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if ((1 < numSinks)) {
-                                    break;
-                                }
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                            i = (i + 1);
-                        }
-                        while ((i < numSinks));
+        public event _DVideoPlayerEvents_OnMessageEventHandler OnMessage {
+            add {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_ConnectionPoint == null)) {
+                        this.Init();
                     }
+                    _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
+                    int tmp = 0;
+                    this.m_ConnectionPoint.Advise(helper, out tmp);
+                    helper.m_dwCookie = tmp;
+                    helper.m_OnMessageDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
                 }
             }
-            finally {
-                System.Threading.Monitor.Exit(this);
+            remove {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_aEventSinkHelpers != null)) {
+                        int numSinks = this.m_aEventSinkHelpers.Count;
+                        int i = 0;
+                        if ((0 < numSinks)) {
+                            do {
+                                _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
+                                if (((helper.m_OnMessageDelegate != null) 
+                                            && helper.m_OnMessageDelegate.Equals(value))) {
+                                    this.m_aEventSinkHelpers.RemoveAt(i);
+                                    this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                    if ((1 < numSinks)) {
+                                        break;
+                                    }
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                    break;
+                                }
+                                i = (i + 1);
+                            }
+                            while ((i < numSinks));
+                        }
+                    }
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
+                }
             }
         }
-        
+
         /// <summary>
         /// Follows the same rules as add_Click, with the handler kept in m_MouseUpDelegate.
-        /// </summary>
-        public void add_MouseUp(_DVideoPlayerEvents_MouseUpEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_ConnectionPoint == null)) {
-                    this.Init();
-                }
-                _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
-                int tmp = 0;
-                this.m_ConnectionPoint.Advise(helper, out tmp);
-                helper.m_dwCookie = tmp;
-                helper.m_MouseUpDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
-            }
-            finally {
-                System.Threading.Monitor.Exit(this);
-            }
-        }
-        
-        /// <summary>
         /// Follows the same rules as remove_Click, matching on m_MouseUpDelegate.
         /// </summary>
-        public void remove_MouseUp(_DVideoPlayerEvents_MouseUpEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_aEventSinkHelpers != null)) {
-                    int numSinks = this.m_aEventSinkHelpers.Count;
-                    int i = 0;
-                    if ((0 < numSinks)) {
-                        do {
-                            _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
-                            if (((helper.m_MouseUpDelegate != null) 
-                                        && helper.m_MouseUpDelegate.Equals(handler))) {
-                                this.m_aEventSinkHelpers.RemoveAt(i);
-                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if ((1 < numSinks)) {
-                                    break;
-                                }
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                            i = (i + 1);
-                        }
-                        while ((i < numSinks));
+        public event _DVideoPlayerEvents_MouseUpEventHandler MouseUp {
+            add {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_ConnectionPoint == null)) {
+                        this.Init();
                     }
+                    _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
+                    int tmp = 0;
+                    this.m_ConnectionPoint.Advise(helper, out tmp);
+                    helper.m_dwCookie = tmp;
+                    helper.m_MouseUpDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
                 }
             }
-            finally {
-                System.Threading.Monitor.Exit(this);
+            remove {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_aEventSinkHelpers != null)) {
+                        int numSinks = this.m_aEventSinkHelpers.Count;
+                        int i = 0;
+                        if ((0 < numSinks)) {
+                            do {
+                                _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
+                                if (((helper.m_MouseUpDelegate != null) 
+                                            && helper.m_MouseUpDelegate.Equals(value))) {
+                                    this.m_aEventSinkHelpers.RemoveAt(i);
+                                    this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                    if ((1 < numSinks)) {
+                                        break;
+                                    }
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                    break;
+                                }
+                                i = (i + 1);
+                            }
+                            while ((i < numSinks));
+                        }
+                    }
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
+                }
             }
         }
-        
+
         /// <summary>
         /// Follows the same rules as add_Click, with the handler kept in m_MouseDownDelegate.
-        /// </summary>
-        public void add_MouseDown(_DVideoPlayerEvents_MouseDownEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_ConnectionPoint == null)) {
-                    this.Init();
-                }
-                _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
-                int tmp = 0;
-                this.m_ConnectionPoint.Advise(helper, out tmp);
-                helper.m_dwCookie = tmp;
-                helper.m_MouseDownDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
-            }
-            finally {
-                System.Threading.Monitor.Exit(this);
-            }
-        }
-        
-        /// <summary>
         /// Follows the same rules as remove_Click, matching on m_MouseDownDelegate.
         /// </summary>
-        public void remove_MouseDown(_DVideoPlayerEvents_MouseDownEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_aEventSinkHelpers != null)) {
-                    int numSinks = this.m_aEventSinkHelpers.Count;
-                    int i = 0;
-                    if ((0 < numSinks)) {
-                        do {
-                            _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
-                            if (((helper.m_MouseDownDelegate != null) 
-                                        && helper.m_MouseDownDelegate.Equals(handler))) {
-                                this.m_aEventSinkHelpers.RemoveAt(i);
-                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if ((1 < numSinks)) {
-                                    break;
-                                }
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                            i = (i + 1);
-                        }
-                        while ((i < numSinks));
+        public event _DVideoPlayerEvents_MouseDownEventHandler MouseDown {
+            add {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_ConnectionPoint == null)) {
+                        this.Init();
                     }
+                    _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
+                    int tmp = 0;
+                    this.m_ConnectionPoint.Advise(helper, out tmp);
+                    helper.m_dwCookie = tmp;
+                    helper.m_MouseDownDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
                 }
             }
-            finally {
-                System.Threading.Monitor.Exit(this);
+            remove {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_aEventSinkHelpers != null)) {
+                        int numSinks = this.m_aEventSinkHelpers.Count;
+                        int i = 0;
+                        if ((0 < numSinks)) {
+                            do {
+                                _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
+                                if (((helper.m_MouseDownDelegate != null) 
+                                            && helper.m_MouseDownDelegate.Equals(value))) {
+                                    this.m_aEventSinkHelpers.RemoveAt(i);
+                                    this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                    if ((1 < numSinks)) {
+                                        break;
+                                    }
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                    break;
+                                }
+                                i = (i + 1);
+                            }
+                            while ((i < numSinks));
+                        }
+                    }
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
+                }
             }
         }
-        
+
         /// <summary>
         /// Follows the same rules as add_Click, with the handler kept in m_MouseMoveDelegate.
-        /// </summary>
-        public void add_MouseMove(_DVideoPlayerEvents_MouseMoveEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_ConnectionPoint == null)) {
-                    this.Init();
-                }
-                _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
-                int tmp = 0;
-                this.m_ConnectionPoint.Advise(helper, out tmp);
-                helper.m_dwCookie = tmp;
-                helper.m_MouseMoveDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
-            }
-            finally {
-                System.Threading.Monitor.Exit(this);
-            }
-        }
-        
-        /// <summary>
         /// Follows the same rules as remove_Click, matching on m_MouseMoveDelegate.
         /// </summary>
-        public void remove_MouseMove(_DVideoPlayerEvents_MouseMoveEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_aEventSinkHelpers != null)) {
-                    int numSinks = this.m_aEventSinkHelpers.Count;
-                    int i = 0;
-                    if ((0 < numSinks)) {
-                        do {
-                            _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
-                            if (((helper.m_MouseMoveDelegate != null) 
-                                        && helper.m_MouseMoveDelegate.Equals(handler))) {
-                                this.m_aEventSinkHelpers.RemoveAt(i);
-                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if ((1 < numSinks)) {
-                                    break;
-                                }
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                            i = (i + 1);
-                        }
-                        while ((i < numSinks));
+        public event _DVideoPlayerEvents_MouseMoveEventHandler MouseMove {
+            add {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_ConnectionPoint == null)) {
+                        this.Init();
                     }
+                    _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
+                    int tmp = 0;
+                    this.m_ConnectionPoint.Advise(helper, out tmp);
+                    helper.m_dwCookie = tmp;
+                    helper.m_MouseMoveDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
                 }
             }
-            finally {
-                System.Threading.Monitor.Exit(this);
+            remove {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_aEventSinkHelpers != null)) {
+                        int numSinks = this.m_aEventSinkHelpers.Count;
+                        int i = 0;
+                        if ((0 < numSinks)) {
+                            do {
+                                _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
+                                if (((helper.m_MouseMoveDelegate != null) 
+                                            && helper.m_MouseMoveDelegate.Equals(value))) {
+                                    this.m_aEventSinkHelpers.RemoveAt(i);
+                                    this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                    if ((1 < numSinks)) {
+                                        break;
+                                    }
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                    break;
+                                }
+                                i = (i + 1);
+                            }
+                            while ((i < numSinks));
+                        }
+                    }
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
+                }
             }
         }
-        
+
         /// <summary>
         /// Follows the same rules as add_Click, with the handler kept in m_DeviceStatusDelegate.
-        /// </summary>
-        public void add_DeviceStatus(_DVideoPlayerEvents_DeviceStatusEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_ConnectionPoint == null)) {
-                    this.Init();
-                }
-                _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
-                int tmp = 0;
-                this.m_ConnectionPoint.Advise(helper, out tmp);
-                helper.m_dwCookie = tmp;
-                helper.m_DeviceStatusDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
-            }
-            finally {
-                System.Threading.Monitor.Exit(this);
-            }
-        }
-        
-        /// <summary>
         /// Follows the same rules as remove_Click, matching on m_DeviceStatusDelegate.
         /// </summary>
-        public void remove_DeviceStatus(_DVideoPlayerEvents_DeviceStatusEventHandler handler) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_aEventSinkHelpers != null)) {
-                    int numSinks = this.m_aEventSinkHelpers.Count;
-                    int i = 0;
-                    if ((0 < numSinks)) {
-                        do {
-                            _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
-                            if (((helper.m_DeviceStatusDelegate != null) 
-                                        && helper.m_DeviceStatusDelegate.Equals(handler))) {
-                                this.m_aEventSinkHelpers.RemoveAt(i);
-                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if ((1 < numSinks)) {
-                                    break;
-                                }
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                            i = (i + 1);
-                        }
-                        while ((i < numSinks));
+        public event _DVideoPlayerEvents_DeviceStatusEventHandler DeviceStatus {
+            add {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_ConnectionPoint == null)) {
+                        this.Init();
                     }
+                    _DVideoPlayerEvents_SinkHelper helper = new _DVideoPlayerEvents_SinkHelper();
+                    int tmp = 0;
+                    this.m_ConnectionPoint.Advise(helper, out tmp);
+                    helper.m_dwCookie = tmp;
+                    helper.m_DeviceStatusDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
                 }
             }
-            finally {
-                System.Threading.Monitor.Exit(this);
+            remove {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_aEventSinkHelpers != null)) {
+                        int numSinks = this.m_aEventSinkHelpers.Count;
+                        int i = 0;
+                        if ((0 < numSinks)) {
+                            do {
+                                _DVideoPlayerEvents_SinkHelper helper = ((_DVideoPlayerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
+                                if (((helper.m_DeviceStatusDelegate != null) 
+                                            && helper.m_DeviceStatusDelegate.Equals(value))) {
+                                    this.m_aEventSinkHelpers.RemoveAt(i);
+                                    this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                    if ((1 < numSinks)) {
+                                        break;
+                                    }
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                    break;
+                                }
+                                i = (i + 1);
+                            }
+                            while ((i < numSinks));
+                        }
+                    }
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
+                }
             }
         }
         

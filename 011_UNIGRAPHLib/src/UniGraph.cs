@@ -23,6 +23,24 @@ namespace UNIGRAPHLib
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FHidden)]
     public interface _DUniGraph
     {
+        [DispId(1)]
+        string ImageFilePath { [DispId(1)] get; [DispId(1)] set; }
+
+        [DispId(2)]
+        int FrameIndex { [DispId(2)] get; [DispId(2)] set; }
+
+        [DispId(3)]
+        int FromIndex { [DispId(3)] get; [DispId(3)] set; }
+
+        [DispId(4)]
+        int ToIndex { [DispId(4)] get; [DispId(4)] set; }
+
+        [DispId(5)]
+        string FromTime { [DispId(5)] get; [DispId(5)] set; }
+
+        [DispId(6)]
+        string ToTime { [DispId(6)] get; [DispId(6)] set; }
+
         /// <summary>
         /// PreserveSig means the control's HRESULT is not turned into an exception, so a failing
         /// call returns silently.
@@ -67,6 +85,28 @@ namespace UNIGRAPHLib
     [TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)]
     public class UniGraphClass : _DUniGraph, UniGraph, _DUniGraphEvents_Event
     {
+        [DispId(1)]
+        public virtual extern string ImageFilePath { [MethodImpl(MethodImplOptions.InternalCall)] [DispId(1)] get; [MethodImpl(MethodImplOptions.InternalCall)] [DispId(1)] set; }
+
+        [DispId(2)]
+        public virtual extern int FrameIndex { [MethodImpl(MethodImplOptions.InternalCall)] [DispId(2)] get; [MethodImpl(MethodImplOptions.InternalCall)] [DispId(2)] set; }
+
+        [DispId(3)]
+        public virtual extern int FromIndex { [MethodImpl(MethodImplOptions.InternalCall)] [DispId(3)] get; [MethodImpl(MethodImplOptions.InternalCall)] [DispId(3)] set; }
+
+        [DispId(4)]
+        public virtual extern int ToIndex { [MethodImpl(MethodImplOptions.InternalCall)] [DispId(4)] get; [MethodImpl(MethodImplOptions.InternalCall)] [DispId(4)] set; }
+
+        [DispId(5)]
+        public virtual extern string FromTime { [MethodImpl(MethodImplOptions.InternalCall)] [DispId(5)] get; [MethodImpl(MethodImplOptions.InternalCall)] [DispId(5)] set; }
+
+        [DispId(6)]
+        public virtual extern string ToTime { [MethodImpl(MethodImplOptions.InternalCall)] [DispId(6)] get; [MethodImpl(MethodImplOptions.InternalCall)] [DispId(6)] set; }
+
+        public virtual extern event _DUniGraphEvents_DblClickEventHandler DblClick;
+
+        public virtual extern event _DUniGraphEvents_OnParseDataEventHandler OnParseData;
+
 
         #region _DUniGraph Members
         /// <summary>

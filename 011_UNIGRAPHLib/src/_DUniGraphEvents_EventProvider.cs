@@ -4,7 +4,6 @@ namespace UNIGRAPHLib {
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
     
-    
     /// <summary>
     ///This class supports the UNIGRAPHLib classes, and is not intended to be used directly from your code.
     ///</summary>
@@ -48,103 +47,105 @@ namespace UNIGRAPHLib {
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
-        public void add_DblClick(_DUniGraphEvents_DblClickEventHandler eh) {
-            // Add and remove lock this instance, so the list and the connection point change
-            // together.
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_ConnectionPoint == null)) {
-                    this.Init();
+        public event _DUniGraphEvents_DblClickEventHandler DblClick {
+            add {
+                // Add and remove lock this instance, so the list and the connection point change
+                // together.
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_ConnectionPoint == null)) {
+                        this.Init();
+                    }
+                    _DUniGraphEvents_SinkHelper sh = new _DUniGraphEvents_SinkHelper();
+                    int cookie = 0;
+                    // Each listener gets its own sink and its own connection. If Advise throws, the
+                    // sink never reaches the list, so nothing is left to unadvise.
+                    this.m_ConnectionPoint.Advise(sh, out cookie);
+                    // Kept so Unadvise can end exactly this connection on removal.
+                    sh.m_dwCookie = cookie;
+                    sh.m_DblClickDelegate = value;
+                    this.m_aEventSinkHelpers.Add(sh);
                 }
-                _DUniGraphEvents_SinkHelper sh = new _DUniGraphEvents_SinkHelper();
-                int cookie = 0;
-                // Each listener gets its own sink and its own connection. If Advise throws, the
-                // sink never reaches the list, so nothing is left to unadvise.
-                this.m_ConnectionPoint.Advise(sh, out cookie);
-                // Kept so Unadvise can end exactly this connection on removal.
-                sh.m_dwCookie = cookie;
-                sh.m_DblClickDelegate = eh;
-                this.m_aEventSinkHelpers.Add(sh);
+                finally {
+                    System.Threading.Monitor.Exit(this);
+                }
             }
-            finally {
-                System.Threading.Monitor.Exit(this);
-            }
-        }
-        
-        public void remove_DblClick(_DUniGraphEvents_DblClickEventHandler eh) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                // A null list means no listener is connected, so removal does nothing.
-                if ((this.m_aEventSinkHelpers != null)) {
-                    int cnt = this.m_aEventSinkHelpers.Count;
-                    // Only the first sink whose double-click delegate equals eh is removed, so a
-                    // handler added twice must be removed twice. Sinks holding only a parse-data
-                    // delegate are skipped.
-                    for (int index = 0; (index < cnt); index = (index + 1)) {
-                        _DUniGraphEvents_SinkHelper sh = ((_DUniGraphEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                        if (((sh.m_DblClickDelegate != null) 
-                                    && sh.m_DblClickDelegate.Equals(eh))) {
-                            this.m_aEventSinkHelpers.RemoveAt(index);
-                            this.m_ConnectionPoint.Unadvise(sh.m_dwCookie);
-                            // cnt is the count before RemoveAt, so 1 means the last listener just
-                            // left. The connection point is released and both fields reset, so the
-                            // next add calls Init again.
-                            if ((cnt == 1)) {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
+            remove {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    // A null list means no listener is connected, so removal does nothing.
+                    if ((this.m_aEventSinkHelpers != null)) {
+                        int cnt = this.m_aEventSinkHelpers.Count;
+                        // Only the first sink whose double-click delegate equals eh is removed, so a
+                        // handler added twice must be removed twice. Sinks holding only a parse-data
+                        // delegate are skipped.
+                        for (int index = 0; (index < cnt); index = (index + 1)) {
+                            _DUniGraphEvents_SinkHelper sh = ((_DUniGraphEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                            if (((sh.m_DblClickDelegate != null) 
+                                        && sh.m_DblClickDelegate.Equals(value))) {
+                                this.m_aEventSinkHelpers.RemoveAt(index);
+                                this.m_ConnectionPoint.Unadvise(sh.m_dwCookie);
+                                // cnt is the count before RemoveAt, so 1 means the last listener just
+                                // left. The connection point is released and both fields reset, so the
+                                // next add calls Init again.
+                                if ((cnt == 1)) {
+                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                }
+                                break;
                             }
-                            break;
                         }
                     }
                 }
-            }
-            finally {
-                System.Threading.Monitor.Exit(this);
-            }
-        }
-        
-        public void add_OnParseData(_DUniGraphEvents_OnParseDataEventHandler eh) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_ConnectionPoint == null)) {
-                    this.Init();
+                finally {
+                    System.Threading.Monitor.Exit(this);
                 }
-                _DUniGraphEvents_SinkHelper sh = new _DUniGraphEvents_SinkHelper();
-                int cookie = 0;
-                this.m_ConnectionPoint.Advise(sh, out cookie);
-                sh.m_dwCookie = cookie;
-                sh.m_OnParseDataDelegate = eh;
-                this.m_aEventSinkHelpers.Add(sh);
-            }
-            finally {
-                System.Threading.Monitor.Exit(this);
             }
         }
-        
-        public void remove_OnParseData(_DUniGraphEvents_OnParseDataEventHandler eh) {
-            System.Threading.Monitor.Enter(this);
-            try {
-                if ((this.m_aEventSinkHelpers != null)) {
-                    int cnt = this.m_aEventSinkHelpers.Count;
-                    for (int index = 0; (index < cnt); index = (index + 1)) {
-                        _DUniGraphEvents_SinkHelper sh = ((_DUniGraphEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                        if (((sh.m_OnParseDataDelegate != null) 
-                                    && sh.m_OnParseDataDelegate.Equals(eh))) {
-                            this.m_aEventSinkHelpers.RemoveAt(index);
-                            this.m_ConnectionPoint.Unadvise(sh.m_dwCookie);
-                            if ((cnt == 1)) {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
+
+        public event _DUniGraphEvents_OnParseDataEventHandler OnParseData {
+            add {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_ConnectionPoint == null)) {
+                        this.Init();
+                    }
+                    _DUniGraphEvents_SinkHelper sh = new _DUniGraphEvents_SinkHelper();
+                    int cookie = 0;
+                    this.m_ConnectionPoint.Advise(sh, out cookie);
+                    sh.m_dwCookie = cookie;
+                    sh.m_OnParseDataDelegate = value;
+                    this.m_aEventSinkHelpers.Add(sh);
+                }
+                finally {
+                    System.Threading.Monitor.Exit(this);
+                }
+            }
+            remove {
+                System.Threading.Monitor.Enter(this);
+                try {
+                    if ((this.m_aEventSinkHelpers != null)) {
+                        int cnt = this.m_aEventSinkHelpers.Count;
+                        for (int index = 0; (index < cnt); index = (index + 1)) {
+                            _DUniGraphEvents_SinkHelper sh = ((_DUniGraphEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                            if (((sh.m_OnParseDataDelegate != null) 
+                                        && sh.m_OnParseDataDelegate.Equals(value))) {
+                                this.m_aEventSinkHelpers.RemoveAt(index);
+                                this.m_ConnectionPoint.Unadvise(sh.m_dwCookie);
+                                if ((cnt == 1)) {
+                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                }
+                                break;
                             }
-                            break;
                         }
                     }
                 }
-            }
-            finally {
-                System.Threading.Monitor.Exit(this);
+                finally {
+                    System.Threading.Monitor.Exit(this);
+                }
             }
         }
         

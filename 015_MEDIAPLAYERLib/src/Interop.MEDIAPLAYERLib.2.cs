@@ -11,6 +11,20 @@ namespace MEDIAPLAYERLib
 	[TypeLibType(4112), Guid("9392E863-E3F9-413B-B120-B2DD7B0C12E4"), InterfaceType(2), ComImport]
 	public interface _DMediaPlayer
 	{
+		[DispId(1)]
+		int FrameIndex { [DispId(1)] get; [DispId(1)] set; }
+		[DispId(2)]
+		int TotalImageFrameNum { [DispId(2)] get; [DispId(2)] set; }
+		[DispId(3)]
+		short MediaType { [DispId(3)] get; [DispId(3)] set; }
+		[DispId(4)]
+		string ImageFilePath { [DispId(4)] get; [DispId(4)] set; }
+		[DispId(5)]
+		string TotalTime { [DispId(5)] get; [DispId(5)] set; }
+		[DispId(6)]
+		string FrameTime { [DispId(6)] get; [DispId(6)] set; }
+		[DispId(7)]
+		bool ShowDateTime { [DispId(7)] get; [DispId(7)] set; }
 		/// <summary>
 		/// PreserveSig means the control's return value comes back as is; a failure is not turned
 		/// into an exception, so callers must check the bool result.

@@ -107,6 +107,43 @@ namespace MEDIAPLAYERLib {
 	[ClassInterface ( ClassInterfaceType . None )]
 	public class MediaPlayerClass : _DMediaPlayer , MediaPlayer , _DMediaPlayerEvents_Event {
 		
+		public virtual extern event _DMediaPlayerEvents_OnNewImageEventHandler OnNewImage ;
+		
+		public virtual extern event _DMediaPlayerEvents_OnConnectEventHandler OnConnect ;
+		
+		public virtual extern event _DMediaPlayerEvents_OnMessageEventHandler OnMessage ;
+		
+		public virtual extern event _DMediaPlayerEvents_OnSnapshotEventHandler OnSnapshot ;
+		
+		public virtual extern event _DMediaPlayerEvents_OnConvertAVIEventHandler OnConvertAVI ;
+		
+		public virtual extern event _DMediaPlayerEvents_OnMotionImageEventHandler OnMotionImage ;
+		
+		public virtual extern event _DMediaPlayerEvents_DblClickEventHandler DblClick ;
+		
+		public virtual extern event _DMediaPlayerEvents_OnDBClickEventHandler OnDBClick ;
+		
+		[DispId ( 1 )]
+		public virtual extern int FrameIndex { [MethodImpl ( MethodImplOptions . InternalCall )] [DispId ( 1 )] get ; [MethodImpl ( MethodImplOptions . InternalCall )] [DispId ( 1 )] set ; }
+		
+		[DispId ( 2 )]
+		public virtual extern int TotalImageFrameNum { [MethodImpl ( MethodImplOptions . InternalCall )] [DispId ( 2 )] get ; [MethodImpl ( MethodImplOptions . InternalCall )] [DispId ( 2 )] set ; }
+		
+		[DispId ( 3 )]
+		public virtual extern short MediaType { [MethodImpl ( MethodImplOptions . InternalCall )] [DispId ( 3 )] get ; [MethodImpl ( MethodImplOptions . InternalCall )] [DispId ( 3 )] set ; }
+		
+		[DispId ( 4 )]
+		public virtual extern string ImageFilePath { [MethodImpl ( MethodImplOptions . InternalCall )] [DispId ( 4 )] get ; [MethodImpl ( MethodImplOptions . InternalCall )] [DispId ( 4 )] set ; }
+		
+		[DispId ( 5 )]
+		public virtual extern string TotalTime { [MethodImpl ( MethodImplOptions . InternalCall )] [DispId ( 5 )] get ; [MethodImpl ( MethodImplOptions . InternalCall )] [DispId ( 5 )] set ; }
+		
+		[DispId ( 6 )]
+		public virtual extern string FrameTime { [MethodImpl ( MethodImplOptions . InternalCall )] [DispId ( 6 )] get ; [MethodImpl ( MethodImplOptions . InternalCall )] [DispId ( 6 )] set ; }
+		
+		[DispId ( 7 )]
+		public virtual extern bool ShowDateTime { [MethodImpl ( MethodImplOptions . InternalCall )] [DispId ( 7 )] get ; [MethodImpl ( MethodImplOptions . InternalCall )] [DispId ( 7 )] set ; }
+		
 		/// <summary>
 		/// PreserveSig returns the control's bool result directly instead of turning a failure
 		/// HRESULT into an exception, so callers must check the return value themselves.

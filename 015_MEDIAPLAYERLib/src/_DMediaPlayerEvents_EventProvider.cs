@@ -40,193 +40,485 @@ namespace MEDIAPLAYERLib
 
         /// <summary>
         /// The add methods mirror each other and differ only in which delegate slot they fill.
+        /// The remove methods mirror each other and differ only in which delegate slot they
+        /// compare.
         /// </summary>
-        public void add_OnNewImage(_DMediaPlayerEvents_OnNewImageEventHandler handler)
+        public event _DMediaPlayerEvents_OnNewImageEventHandler OnNewImage
         {
-            // Every add and remove locks this instance. Attaching, detaching and the lazy Init are
-            // therefore serialized, and a remove cannot release the connection point while an add
-            // is advising on it. The finally block frees the lock even if Advise or Init throws.
-            Monitor.Enter(this);
-            try
+            add
             {
-                // This handles the first attach, and any attach after the last handler was
-                // removed.
-                if (this.m_ConnectionPoint == null)
+                // Every add and remove locks this instance. Attaching, detaching and the lazy Init are
+                // therefore serialized, and a remove cannot release the connection point while an add
+                // is advising on it. The finally block frees the lock even if Advise or Init throws.
+                Monitor.Enter(this);
+                try
                 {
-                    this.Init();
+                    // This handles the first attach, and any attach after the last handler was
+                    // removed.
+                    if (this.m_ConnectionPoint == null)
+                    {
+                        this.Init();
+                    }
+                    // Each attach gets its own helper and its own Advise, even for a handler already
+                    // attached. Adding the same handler twice therefore gives two subscriptions, and
+                    // it takes two removes to detach them.
+                    _DMediaPlayerEvents_SinkHelper helper = new _DMediaPlayerEvents_SinkHelper();
+                    int pdwCookie = 0;
+                    // Advise comes first. If it throws, the helper is never put in the list, so the
+                    // list holds only helpers that have a live cookie. The cookie is kept on the
+                    // helper because Unadvise needs it later.
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    // A helper carries exactly one delegate, in the slot for its event kind. Helpers
+                    // of every kind share one list and one connection point.
+                    helper.m_OnNewImageDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
-                // Each attach gets its own helper and its own Advise, even for a handler already
-                // attached. Adding the same handler twice therefore gives two subscriptions, and
-                // it takes two removes to detach them.
-                _DMediaPlayerEvents_SinkHelper helper = new _DMediaPlayerEvents_SinkHelper();
-                int pdwCookie = 0;
-                // Advise comes first. If it throws, the helper is never put in the list, so the
-                // list holds only helpers that have a live cookie. The cookie is kept on the
-                // helper because Unadvise needs it later.
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
-                // A helper carries exactly one delegate, in the slot for its event kind. Helpers
-                // of every kind share one list and one connection point.
-                helper.m_OnNewImageDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
-            finally
+            remove
             {
-                Monitor.Exit(this);
+                Monitor.Enter(this);
+                try
+                {
+                    // A null list means nothing is attached, either before the first add or after the
+                    // last remove. In that case the call does nothing.
+                    if (this.m_aEventSinkHelpers != null)
+                    {
+                        int count = this.m_aEventSinkHelpers.Count;
+                        for (int i = 0; i < count; i++)
+                        {
+                            _DMediaPlayerEvents_SinkHelper helper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                            // Only this event's slot is checked, so a helper of another kind never
+                            // matches, even if it holds an equal delegate. A handler that was never
+                            // added finds no match, and the call does nothing.
+                            if ((helper.m_OnNewImageDelegate != null) && helper.m_OnNewImageDelegate.Equals(value))
+                            {
+                                // The helper leaves the list before Unadvise. If Unadvise throws, the
+                                // helper is already gone from the list.
+                                this.m_aEventSinkHelpers.RemoveAt(i);
+                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                // count was read before RemoveAt, so a value of 1 means the helper
+                                // just removed was the last one of any kind. Only then is the
+                                // connection point released. With two or more helpers, the link stays
+                                // open for the others.
+                                if (count == 1)
+                                {
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    // Both fields are nulled together. The next add then sees a null
+                                    // connection point and calls Init again, which finds a fresh
+                                    // connection point from the container kept by the constructor and
+                                    // starts a new list.
+                                    this.m_aEventSinkHelpers = null;
+                                }
+                                // Stop after the first match. Each remove call drops one subscription,
+                                // even if the same handler was added twice and so has two helpers. The
+                                // loop bound count is also stale once RemoveAt has shifted the list.
+                                break;
+                            }
+                        }
+                    }
+                }
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
         }
 
-        public void add_OnConnect(_DMediaPlayerEvents_OnConnectEventHandler handler)
+        public event _DMediaPlayerEvents_OnConnectEventHandler OnConnect
         {
-            Monitor.Enter(this);
-            try
+            add
             {
-                if (this.m_ConnectionPoint == null)
+                Monitor.Enter(this);
+                try
                 {
-                    this.Init();
+                    if (this.m_ConnectionPoint == null)
+                    {
+                        this.Init();
+                    }
+                    _DMediaPlayerEvents_SinkHelper helper = new _DMediaPlayerEvents_SinkHelper();
+                    int pdwCookie = 0;
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_OnConnectDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
-                _DMediaPlayerEvents_SinkHelper helper = new _DMediaPlayerEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
-                helper.m_OnConnectDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
-            finally
+            remove
             {
-                Monitor.Exit(this);
+                Monitor.Enter(this);
+                try
+                {
+                    if (this.m_aEventSinkHelpers != null)
+                    {
+                        int count = this.m_aEventSinkHelpers.Count;
+                        for (int i = 0; i < count; i++)
+                        {
+                            _DMediaPlayerEvents_SinkHelper helper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                            if ((helper.m_OnConnectDelegate != null) && helper.m_OnConnectDelegate.Equals(value))
+                            {
+                                this.m_aEventSinkHelpers.RemoveAt(i);
+                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                if (count == 1)
+                                {
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                }
+                                break;
+                            }
+                        }
+                    }
+                }
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
         }
 
-        public void add_OnMessage(_DMediaPlayerEvents_OnMessageEventHandler handler)
+        public event _DMediaPlayerEvents_OnMessageEventHandler OnMessage
         {
-            Monitor.Enter(this);
-            try
+            add
             {
-                if (this.m_ConnectionPoint == null)
+                Monitor.Enter(this);
+                try
                 {
-                    this.Init();
+                    if (this.m_ConnectionPoint == null)
+                    {
+                        this.Init();
+                    }
+                    _DMediaPlayerEvents_SinkHelper helper = new _DMediaPlayerEvents_SinkHelper();
+                    int pdwCookie = 0;
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_OnMessageDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
-                _DMediaPlayerEvents_SinkHelper helper = new _DMediaPlayerEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
-                helper.m_OnMessageDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
-            finally
+            remove
             {
-                Monitor.Exit(this);
+                Monitor.Enter(this);
+                try
+                {
+                    if (this.m_aEventSinkHelpers != null)
+                    {
+                        int count = this.m_aEventSinkHelpers.Count;
+                        for (int i = 0; i < count; i++)
+                        {
+                            _DMediaPlayerEvents_SinkHelper helper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                            if ((helper.m_OnMessageDelegate != null) && helper.m_OnMessageDelegate.Equals(value))
+                            {
+                                this.m_aEventSinkHelpers.RemoveAt(i);
+                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                if (count == 1)
+                                {
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                }
+                                break;
+                            }
+                        }
+                    }
+                }
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
         }
 
-        public void add_OnSnapshot(_DMediaPlayerEvents_OnSnapshotEventHandler handler)
+        public event _DMediaPlayerEvents_OnSnapshotEventHandler OnSnapshot
         {
-            Monitor.Enter(this);
-            try
+            add
             {
-                if (this.m_ConnectionPoint == null)
+                Monitor.Enter(this);
+                try
                 {
-                    this.Init();
+                    if (this.m_ConnectionPoint == null)
+                    {
+                        this.Init();
+                    }
+                    _DMediaPlayerEvents_SinkHelper helper = new _DMediaPlayerEvents_SinkHelper();
+                    int pdwCookie = 0;
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_OnSnapshotDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
-                _DMediaPlayerEvents_SinkHelper helper = new _DMediaPlayerEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
-                helper.m_OnSnapshotDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
-            finally
+            remove
             {
-                Monitor.Exit(this);
+                Monitor.Enter(this);
+                try
+                {
+                    if (this.m_aEventSinkHelpers != null)
+                    {
+                        int count = this.m_aEventSinkHelpers.Count;
+                        for (int i = 0; i < count; i++)
+                        {
+                            _DMediaPlayerEvents_SinkHelper helper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                            if ((helper.m_OnSnapshotDelegate != null) && helper.m_OnSnapshotDelegate.Equals(value))
+                            {
+                                this.m_aEventSinkHelpers.RemoveAt(i);
+                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                if (count == 1)
+                                {
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                }
+                                break;
+                            }
+                        }
+                    }
+                }
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
         }
 
-        public void add_OnConvertAVI(_DMediaPlayerEvents_OnConvertAVIEventHandler handler)
+        public event _DMediaPlayerEvents_OnConvertAVIEventHandler OnConvertAVI
         {
-            Monitor.Enter(this);
-            try
+            add
             {
-                if (this.m_ConnectionPoint == null)
+                Monitor.Enter(this);
+                try
                 {
-                    this.Init();
+                    if (this.m_ConnectionPoint == null)
+                    {
+                        this.Init();
+                    }
+                    _DMediaPlayerEvents_SinkHelper helper = new _DMediaPlayerEvents_SinkHelper();
+                    int pdwCookie = 0;
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_OnConvertAVIDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
-                _DMediaPlayerEvents_SinkHelper helper = new _DMediaPlayerEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
-                helper.m_OnConvertAVIDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
-            finally
+            remove
             {
-                Monitor.Exit(this);
+                Monitor.Enter(this);
+                try
+                {
+                    if (this.m_aEventSinkHelpers != null)
+                    {
+                        int count = this.m_aEventSinkHelpers.Count;
+                        for (int i = 0; i < count; i++)
+                        {
+                            _DMediaPlayerEvents_SinkHelper helper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                            if ((helper.m_OnConvertAVIDelegate != null) && helper.m_OnConvertAVIDelegate.Equals(value))
+                            {
+                                this.m_aEventSinkHelpers.RemoveAt(i);
+                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                if (count == 1)
+                                {
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                }
+                                break;
+                            }
+                        }
+                    }
+                }
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
         }
 
-        public void add_OnMotionImage(_DMediaPlayerEvents_OnMotionImageEventHandler handler)
+        public event _DMediaPlayerEvents_OnMotionImageEventHandler OnMotionImage
         {
-            Monitor.Enter(this);
-            try
+            add
             {
-                if (this.m_ConnectionPoint == null)
+                Monitor.Enter(this);
+                try
                 {
-                    this.Init();
+                    if (this.m_ConnectionPoint == null)
+                    {
+                        this.Init();
+                    }
+                    _DMediaPlayerEvents_SinkHelper helper = new _DMediaPlayerEvents_SinkHelper();
+                    int pdwCookie = 0;
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_OnMotionImageDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
-                _DMediaPlayerEvents_SinkHelper helper = new _DMediaPlayerEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
-                helper.m_OnMotionImageDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
-            finally
+            remove
             {
-                Monitor.Exit(this);
+                Monitor.Enter(this);
+                try
+                {
+                    if (this.m_aEventSinkHelpers != null)
+                    {
+                        int count = this.m_aEventSinkHelpers.Count;
+                        for (int i = 0; i < count; i++)
+                        {
+                            _DMediaPlayerEvents_SinkHelper helper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                            if ((helper.m_OnMotionImageDelegate != null) && helper.m_OnMotionImageDelegate.Equals(value))
+                            {
+                                this.m_aEventSinkHelpers.RemoveAt(i);
+                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                if (count == 1)
+                                {
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                }
+                                break;
+                            }
+                        }
+                    }
+                }
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
         }
 
-        public void add_DblClick(_DMediaPlayerEvents_DblClickEventHandler handler)
+        public event _DMediaPlayerEvents_DblClickEventHandler DblClick
         {
-            Monitor.Enter(this);
-            try
+            add
             {
-                if (this.m_ConnectionPoint == null)
+                Monitor.Enter(this);
+                try
                 {
-                    this.Init();
+                    if (this.m_ConnectionPoint == null)
+                    {
+                        this.Init();
+                    }
+                    _DMediaPlayerEvents_SinkHelper helper = new _DMediaPlayerEvents_SinkHelper();
+                    int pdwCookie = 0;
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_DblClickDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
-                _DMediaPlayerEvents_SinkHelper helper = new _DMediaPlayerEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
-                helper.m_DblClickDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
-            finally
+            remove
             {
-                Monitor.Exit(this);
+                Monitor.Enter(this);
+                try
+                {
+                    if (this.m_aEventSinkHelpers != null)
+                    {
+                        int count = this.m_aEventSinkHelpers.Count;
+                        for (int i = 0; i < count; i++)
+                        {
+                            _DMediaPlayerEvents_SinkHelper helper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                            if ((helper.m_DblClickDelegate != null) && helper.m_DblClickDelegate.Equals(value))
+                            {
+                                this.m_aEventSinkHelpers.RemoveAt(i);
+                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                if (count == 1)
+                                {
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                }
+                                break;
+                            }
+                        }
+                    }
+                }
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
         }
 
-        public void add_OnDBClick(_DMediaPlayerEvents_OnDBClickEventHandler handler)
+        public event _DMediaPlayerEvents_OnDBClickEventHandler OnDBClick
         {
-            Monitor.Enter(this);
-            try
+            add
             {
-                if (this.m_ConnectionPoint == null)
+                Monitor.Enter(this);
+                try
                 {
-                    this.Init();
+                    if (this.m_ConnectionPoint == null)
+                    {
+                        this.Init();
+                    }
+                    _DMediaPlayerEvents_SinkHelper helper = new _DMediaPlayerEvents_SinkHelper();
+                    int pdwCookie = 0;
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_OnDBClickDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
-                _DMediaPlayerEvents_SinkHelper helper = new _DMediaPlayerEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
-                helper.m_OnDBClickDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
-            finally
+            remove
             {
-                Monitor.Exit(this);
+                Monitor.Enter(this);
+                try
+                {
+                    if (this.m_aEventSinkHelpers != null)
+                    {
+                        int count = this.m_aEventSinkHelpers.Count;
+                        for (int i = 0; i < count; i++)
+                        {
+                            _DMediaPlayerEvents_SinkHelper helper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                            if ((helper.m_OnDBClickDelegate != null) && helper.m_OnDBClickDelegate.Equals(value))
+                            {
+                                this.m_aEventSinkHelpers.RemoveAt(i);
+                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                if (count == 1)
+                                {
+                                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                    this.m_ConnectionPoint = null;
+                                    this.m_aEventSinkHelpers = null;
+                                }
+                                break;
+                            }
+                        }
+                    }
+                }
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
         }
 
@@ -237,284 +529,6 @@ namespace MEDIAPLAYERLib
         public _DMediaPlayerEvents_EventProvider(object RCWObject)
         {
             this.m_ConnectionPointContainer = (IConnectionPointContainer) RCWObject;
-        }
-
-        /// <summary>
-        /// The remove methods mirror each other and differ only in which delegate slot they
-        /// compare.
-        /// </summary>
-        public void remove_OnNewImage(_DMediaPlayerEvents_OnNewImageEventHandler handler)
-        {
-            Monitor.Enter(this);
-            try
-            {
-                // A null list means nothing is attached, either before the first add or after the
-                // last remove. In that case the call does nothing.
-                if (this.m_aEventSinkHelpers != null)
-                {
-                    int count = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < count; i++)
-                    {
-                        _DMediaPlayerEvents_SinkHelper helper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        // Only this event's slot is checked, so a helper of another kind never
-                        // matches, even if it holds an equal delegate. A handler that was never
-                        // added finds no match, and the call does nothing.
-                        if ((helper.m_OnNewImageDelegate != null) && helper.m_OnNewImageDelegate.Equals(handler))
-                        {
-                            // The helper leaves the list before Unadvise. If Unadvise throws, the
-                            // helper is already gone from the list.
-                            this.m_aEventSinkHelpers.RemoveAt(i);
-                            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            // count was read before RemoveAt, so a value of 1 means the helper
-                            // just removed was the last one of any kind. Only then is the
-                            // connection point released. With two or more helpers, the link stays
-                            // open for the others.
-                            if (count == 1)
-                            {
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                // Both fields are nulled together. The next add then sees a null
-                                // connection point and calls Init again, which finds a fresh
-                                // connection point from the container kept by the constructor and
-                                // starts a new list.
-                                this.m_aEventSinkHelpers = null;
-                            }
-                            // Stop after the first match. Each remove call drops one subscription,
-                            // even if the same handler was added twice and so has two helpers. The
-                            // loop bound count is also stale once RemoveAt has shifted the list.
-                            break;
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                Monitor.Exit(this);
-            }
-        }
-
-        public void remove_OnConnect(_DMediaPlayerEvents_OnConnectEventHandler handler)
-        {
-            Monitor.Enter(this);
-            try
-            {
-                if (this.m_aEventSinkHelpers != null)
-                {
-                    int count = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < count; i++)
-                    {
-                        _DMediaPlayerEvents_SinkHelper helper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_OnConnectDelegate != null) && helper.m_OnConnectDelegate.Equals(handler))
-                        {
-                            this.m_aEventSinkHelpers.RemoveAt(i);
-                            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            if (count == 1)
-                            {
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                            }
-                            break;
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                Monitor.Exit(this);
-            }
-        }
-
-        public void remove_OnMessage(_DMediaPlayerEvents_OnMessageEventHandler handler)
-        {
-            Monitor.Enter(this);
-            try
-            {
-                if (this.m_aEventSinkHelpers != null)
-                {
-                    int count = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < count; i++)
-                    {
-                        _DMediaPlayerEvents_SinkHelper helper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_OnMessageDelegate != null) && helper.m_OnMessageDelegate.Equals(handler))
-                        {
-                            this.m_aEventSinkHelpers.RemoveAt(i);
-                            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            if (count == 1)
-                            {
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                            }
-                            break;
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                Monitor.Exit(this);
-            }
-        }
-
-        public void remove_OnSnapshot(_DMediaPlayerEvents_OnSnapshotEventHandler handler)
-        {
-            Monitor.Enter(this);
-            try
-            {
-                if (this.m_aEventSinkHelpers != null)
-                {
-                    int count = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < count; i++)
-                    {
-                        _DMediaPlayerEvents_SinkHelper helper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_OnSnapshotDelegate != null) && helper.m_OnSnapshotDelegate.Equals(handler))
-                        {
-                            this.m_aEventSinkHelpers.RemoveAt(i);
-                            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            if (count == 1)
-                            {
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                            }
-                            break;
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                Monitor.Exit(this);
-            }
-        }
-
-        public void remove_OnConvertAVI(_DMediaPlayerEvents_OnConvertAVIEventHandler handler)
-        {
-            Monitor.Enter(this);
-            try
-            {
-                if (this.m_aEventSinkHelpers != null)
-                {
-                    int count = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < count; i++)
-                    {
-                        _DMediaPlayerEvents_SinkHelper helper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_OnConvertAVIDelegate != null) && helper.m_OnConvertAVIDelegate.Equals(handler))
-                        {
-                            this.m_aEventSinkHelpers.RemoveAt(i);
-                            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            if (count == 1)
-                            {
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                            }
-                            break;
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                Monitor.Exit(this);
-            }
-        }
-
-        public void remove_OnMotionImage(_DMediaPlayerEvents_OnMotionImageEventHandler handler)
-        {
-            Monitor.Enter(this);
-            try
-            {
-                if (this.m_aEventSinkHelpers != null)
-                {
-                    int count = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < count; i++)
-                    {
-                        _DMediaPlayerEvents_SinkHelper helper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_OnMotionImageDelegate != null) && helper.m_OnMotionImageDelegate.Equals(handler))
-                        {
-                            this.m_aEventSinkHelpers.RemoveAt(i);
-                            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            if (count == 1)
-                            {
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                            }
-                            break;
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                Monitor.Exit(this);
-            }
-        }
-
-        public void remove_DblClick(_DMediaPlayerEvents_DblClickEventHandler handler)
-        {
-            Monitor.Enter(this);
-            try
-            {
-                if (this.m_aEventSinkHelpers != null)
-                {
-                    int count = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < count; i++)
-                    {
-                        _DMediaPlayerEvents_SinkHelper helper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_DblClickDelegate != null) && helper.m_DblClickDelegate.Equals(handler))
-                        {
-                            this.m_aEventSinkHelpers.RemoveAt(i);
-                            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            if (count == 1)
-                            {
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                            }
-                            break;
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                Monitor.Exit(this);
-            }
-        }
-
-        public void remove_OnDBClick(_DMediaPlayerEvents_OnDBClickEventHandler handler)
-        {
-            Monitor.Enter(this);
-            try
-            {
-                if (this.m_aEventSinkHelpers != null)
-                {
-                    int count = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < count; i++)
-                    {
-                        _DMediaPlayerEvents_SinkHelper helper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_OnDBClickDelegate != null) && helper.m_OnDBClickDelegate.Equals(handler))
-                        {
-                            this.m_aEventSinkHelpers.RemoveAt(i);
-                            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            if (count == 1)
-                            {
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                            }
-                            break;
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                Monitor.Exit(this);
-            }
         }
 
         public void Dispose()
