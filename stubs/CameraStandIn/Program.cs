@@ -3,7 +3,7 @@
 // WelviTra.Camera (login check, MAC address) read, behind Basic authentication; a wrong login
 // gets 401. Every value in the pages comes from the command line:
 //   CameraStandIn.exe --port 8081 --user admin --password secret --mac 00:0D:88:12:34:56
-//                     --model DCS-5220 --brightness 128 --contrast 64 --saturation 50 --hue 0
+//                     --model CAM-1 --brightness 128 --contrast 64 --saturation 50 --hue 0
 // Each page is one entry of the Pages table below; a path that is not in it gets 404.
 using System;
 using System.Collections.Generic;
