@@ -129,6 +129,7 @@ namespace TelvanorDB
 				}
 				else
 				{
+					cXML.ChildNodes.Item(0).AddNode("Key").AddNode("DeviceDetailOID", m_intDeviceDetailOID.ToString());
 					cDB.uUpdateRow(cXML.xml);
 				}
 			}

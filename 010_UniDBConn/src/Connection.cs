@@ -17,5 +17,13 @@ namespace UniDBConn
         /// Not synchronized; callers set and check it themselves to avoid overlapping commands.
         /// </summary>
         public static bool isExecuting = false;
+        /// <summary>
+        /// A bare database file name (as the workstation passes, e.g. "D-ViewCamAlm.sdf") names that
+        /// file beside the Basic database of Conn; a connection string is returned as it is.
+        /// </summary>
+        public static string ConnectString(string DB)
+        {
+            return DB.IndexOf('=') >= 0 ? DB : Conn.ConnectionString.Replace("D-ViewCamBasic.sdf", DB);
+        }
     }
 }

@@ -141,7 +141,7 @@ namespace UniDBAdaptor
                 String TableName = Msg.ChildNodes.Item(0).ChildNodes.Item("Table").Text;
                 String SQL = "Select * from " + TableName;
                 SqlCeDataAdapter Da;
-                SqlCeConnection Conn = new SqlCeConnection(ConnectString);
+                SqlCeConnection Conn = new SqlCeConnection(Connection.ConnectString(ConnectString));
                 Conn.Open();
                 Da = new SqlCeDataAdapter(SQL, Conn);
                 SqlCeCommandBuilder CB = new SqlCeCommandBuilder(Da);
@@ -273,7 +273,7 @@ namespace UniDBAdaptor
                     strSQL = strSQL.Substring(0, strSQL.Length - 4);
                 }
                 SqlCeDataAdapter Da;
-                SqlCeConnection Conn = new SqlCeConnection(ConnectString);
+                SqlCeConnection Conn = new SqlCeConnection(Connection.ConnectString(ConnectString));
                 Conn.Open();
                 Da = new SqlCeDataAdapter(strSQL, Conn);
                 foreach (SqlCeParameter KeyParam in KeyParams)
@@ -386,7 +386,7 @@ namespace UniDBAdaptor
                     strSQL = strSQL.Substring(0, strSQL.Length - 4);
                 }
                 SqlCeDataAdapter Da;
-                SqlCeConnection Conn = new SqlCeConnection(ConnectString);
+                SqlCeConnection Conn = new SqlCeConnection(Connection.ConnectString(ConnectString));
                 Conn.Open();
                 Da = new SqlCeDataAdapter(strSQL, Conn);
                 foreach (SqlCeParameter KeyParam in KeyParams)
@@ -548,7 +548,7 @@ namespace UniDBAdaptor
                     }
                     SQL = SQL.Substring(0, SQL.Length - 4);
                 }
-                SqlCeConnection Conn = new SqlCeConnection(ConnectString);
+                SqlCeConnection Conn = new SqlCeConnection(Connection.ConnectString(ConnectString));
                 Conn.Open();
                 cmd = new SqlCeCommand(SQL, Conn);
                 foreach (SqlCeParameter KeyParam in KeyParams)
@@ -906,7 +906,7 @@ namespace UniDBAdaptor
                 String str;
                 str = Msg.ChildNodes.Item(0).ChildNodes.Item("SQLCommand").Text;
                 SqlCeCommand cmd;
-                SqlCeConnection Conn = new SqlCeConnection(ConnectString);
+                SqlCeConnection Conn = new SqlCeConnection(Connection.ConnectString(ConnectString));
                 Conn.Open();
                 cmd = new SqlCeCommand(str, Conn);
                 int iEfcRow = cmd.ExecuteNonQuery();
@@ -972,7 +972,7 @@ namespace UniDBAdaptor
                 String strSQL;
                 Boolean HasData = false;
                     strSQL = Msg.ChildNodes.Item(0).ChildNodes.Item("SQLCommand").Text;
-                SqlCeConnection Conn = new SqlCeConnection(ConnectString);
+                SqlCeConnection Conn = new SqlCeConnection(Connection.ConnectString(ConnectString));
                 Conn.Open();
                 cmd = new SqlCeCommand(strSQL, Conn);
                 Msg.LoadXML("<UniMSG></UniMSG>");
