@@ -5,10 +5,15 @@
 //   CameraStandIn.exe --port 8081 --user admin --password secret --mac 00:0D:88:12:34:56
 //                     --model CAM-1 --brightness 128 --contrast 64 --saturation 50 --hue 0
 // Each page is one entry of the Pages table below; a path that is not in it gets 404.
+// With --ssdp PORT it also answers the UPnP (SSDP) search on 127.0.0.1:PORT, as WelviTra.UPNP
+// sends it, with the address of its device description, /upnp/desc.xml, served without login:
+// the MAC as serial number, the model as model number.
 using System;
 using System.Collections.Generic;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 
 namespace CameraStandIn
 {
@@ -18,7 +23,7 @@ namespace CameraStandIn
         static readonly Dictionary<string, string> Values = new Dictionary<string, string>
         {
             { "port", "8081" }, { "user", "admin" }, { "password", "" }, { "mac", "00:00:00:00:00:00" },
-            { "model", "" }, { "brightness", "0" }, { "contrast", "0" }, { "saturation", "0" }, { "hue", "0" },
+            { "model", "" }, { "ssdp", "" }, { "brightness", "0" }, { "contrast", "0" }, { "saturation", "0" }, { "hue", "0" },
         };
 
         static string V(string name) { return Values[name]; }
@@ -85,9 +90,14 @@ namespace CameraStandIn
             }
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + V("port") + "/");
-            listener.AuthenticationSchemes = AuthenticationSchemes.Basic;
+            // The UPnP description is read without a login.
+            listener.AuthenticationSchemeSelectorDelegate = r => r.Url.AbsolutePath == "/upnp/desc.xml" ? AuthenticationSchemes.Anonymous : AuthenticationSchemes.Basic;
             listener.Start();
             Console.WriteLine("camera stand-in on http://127.0.0.1:" + V("port") + "/ (user " + V("user") + ")");
+            if (V("ssdp") != "")
+            {
+                new Thread(AnswerSearch) { IsBackground = true }.Start();
+            }
             while (true)
             {
                 HttpListenerContext c = listener.GetContext();
@@ -101,7 +111,11 @@ namespace CameraStandIn
             HttpListenerBasicIdentity id = c.User == null ? null : c.User.Identity as HttpListenerBasicIdentity;
             Func<string> page;
             string body = "";
-            if (id == null || id.Name != V("user") || id.Password != V("password"))
+            if (c.Request.Url.PathAndQuery == "/upnp/desc.xml")
+            {
+                body = Description();
+            }
+            else if (id == null || id.Name != V("user") || id.Password != V("password"))
             {
                 c.Response.StatusCode = 401;
                 c.Response.AddHeader("WWW-Authenticate", "Basic realm=\"camera\"");
@@ -119,6 +133,39 @@ namespace CameraStandIn
             c.Response.ContentLength64 = b.Length;
             c.Response.OutputStream.Write(b, 0, b.Length);
             c.Response.Close();
+        }
+        // The UPnP device description; the MAC is its serial number.
+        static string Description()
+        {
+            return "<?xml version=\"1.0\"?><root xmlns=\"urn:schemas-upnp-org:device-1-0\">"
+                + "<specVersion><major>1</major><minor>0</minor></specVersion><device>"
+                + "<deviceType>urn:schemas-upnp-org:device:Basic:1</deviceType>"
+                + "<friendlyName>" + V("model") + " " + Mac("") + "</friendlyName>"
+                + "<manufacturer>Camera stand-in</manufacturer><modelDescription>Network camera</modelDescription>"
+                + "<modelName>" + V("model") + "</modelName><modelNumber>" + V("model") + "</modelNumber>"
+                + "<serialNumber>" + Mac(":") + "</serialNumber><UDN>uuid:camera-" + Mac("") + "</UDN>"
+                + "<presentationURL>http://127.0.0.1:" + V("port") + "/</presentationURL></device></root>";
+        }
+
+        // Answers each SSDP search for root devices (or all devices) with the description's address.
+        static void AnswerSearch()
+        {
+            UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, int.Parse(V("ssdp"))));
+            Console.WriteLine("camera stand-in answers the UPnP search on 127.0.0.1:" + V("ssdp"));
+            while (true)
+            {
+                IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                string search = Encoding.ASCII.GetString(udp.Receive(ref from)).ToLowerInvariant();
+                if (!search.StartsWith("m-search") || !(search.Contains("upnp:rootdevice") || search.Contains("ssdp:all")))
+                {
+                    continue;
+                }
+                byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nCACHE-CONTROL: max-age=1800\r\nEXT:\r\n"
+                    + "LOCATION: http://127.0.0.1:" + V("port") + "/upnp/desc.xml\r\nSERVER: CameraStandIn UPnP/1.0\r\n"
+                    + "ST: upnp:rootdevice\r\nUSN: uuid:camera-" + Mac("") + "::upnp:rootdevice\r\n\r\n");
+                udp.Send(answer, answer.Length, from);
+                Console.WriteLine("SSDP search from " + from + " answered");
+            }
         }
     }
 }
