@@ -50,6 +50,7 @@ namespace Tests
                 start.UseShellExecute = false;
                 start.RedirectStandardOutput = true;
                 start.RedirectStandardError = true;
+                start.EnvironmentVariables["MONO_IOMAP"] = "all";
                 using (Process setup = Process.Start(start))
                 {
                     string output = setup.StandardOutput.ReadToEnd() + setup.StandardError.ReadToEnd();

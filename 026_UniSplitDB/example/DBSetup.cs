@@ -2,7 +2,7 @@
 // them in DB\ beside the run folder (StartupPath\..\DB): an empty Basic database, then the shipped
 // script Upgrade.sql run from SourceVersion 0.0 (the tables, the seed rows, then {SplitDB}, which
 // makes the alarm, event, manual and schedule databases). Run it from the run folder's bin:
-//   mono run/bin/DBSetup.exe
+//   MONO_IOMAP=all mono run/bin/DBSetup.exe
 using System;
 using System.IO;
 using System.Reflection;
@@ -31,8 +31,14 @@ namespace UpgradeDB
             oUpgrade.SourceVersion = "0.0";
             string strError = oUpgrade.Execute();
             UniDBConn.Connection.Conn.Close();
+            // The split finds the Basic database through a backslash path, which Mono resolves
+            // only with MONO_IOMAP=all; without it the split is skipped and no split database made.
+            if (strError == "" && !File.Exists(Path.Combine(strDB, "D-ViewCamAlm.sdf")))
+                strError = "the split databases were not made (run with MONO_IOMAP=all)";
             if (strError != "")
             {
+                foreach (string strFile in Directory.GetFiles(strDB, "D-ViewCam*.sdf"))
+                    File.Delete(strFile);
                 Console.Error.WriteLine("Database setup failed: " + strError);
                 return 1;
             }
