@@ -2,6 +2,7 @@
 // through Mono.Data.Sqlite. Only what SQLite lacks is translated: "@@IDENTITY" (the key of the last
 // row added on this connection, returned as a decimal as SQL Server Compact does) and "GetDate()"
 // (the local time, in the text form dates are stored in: see SqlCeParameter).
+// The database password and encryption of the connection string are not applied here (see SqlCeConnection).
 using System;
 using System.Data;
 using System.Data.Common;

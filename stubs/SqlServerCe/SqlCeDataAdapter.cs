@@ -2,6 +2,7 @@
 // SqlCeRowUpdatedEventArgs (System.Data.SqlServerCe). They run on ADO.NET's own DbDataAdapter and
 // DbCommandBuilder over the SqlCe* stand-ins; the builder's UPDATE and DELETE find their row by its
 // primary key.
+// The database password and encryption of the connection string are not applied here (see SqlCeConnection).
 using System;
 using System.Data;
 using System.Data.Common;

@@ -1,6 +1,7 @@
 // Stand-in for SQL Server Compact's SqlCeDataReader (System.Data.SqlServerCe), reading through
 // Mono.Data.Sqlite. A column declared as a date returns a DateTime read from the stored text
 // (see SqlCeParameter for its form).
+// The database password and encryption of the connection string are not applied here (see SqlCeConnection).
 using System;
 using System.Collections;
 using System.Data;

@@ -1,5 +1,6 @@
 // Stand-in for SQL Server Compact's SqlCeException (System.Data.SqlServerCe): carries the message of
 // the SQLite error it stands for.
+// The database password and encryption of the connection string are not applied here (see SqlCeConnection).
 using System;
 using System.Data.Common;
 

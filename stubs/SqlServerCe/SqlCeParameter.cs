@@ -2,6 +2,7 @@
 // (System.Data.SqlServerCe). A date value is handed to SQLite as text "yyyy/MM/dd HH:mm:ss", so that
 // stored dates compare as text in the order of time, also with the code's filters
 // ("StartTime BETWEEN 'yyyy/MM/dd HH:mm' AND '...'"); SqlCeDataReader reads them back as dates.
+// The database password and encryption of the connection string are not applied here (see SqlCeConnection).
 using System;
 using System.Collections;
 using System.Collections.Generic;
