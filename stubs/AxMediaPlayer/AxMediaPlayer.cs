@@ -10,7 +10,8 @@
 //   A clip that cannot be read raises OnMessage("E1234", reason) and has no frames.
 // - FilePlay(speed) / FilePlayBack(speed) step FrameIndex forward / back, 10 frames a second at
 //   speed 1 (speed n: n times as fast), and raise OnNewImage for each frame shown; they stop at
-//   either end. FileSnapshotImage(index) stops and shows that frame (raising OnNewImage);
+//   either end. FileSnapshotImage(index) stops and shows that frame (its OnNewImage is raised
+//   from the message loop, after the call has returned);
 //   FileStop and Stop stop; FileClose forgets the clip.
 // - It paints the picture with the frame time (ShowDateTime) over it.
 // - SnapShoot writes the frame shown as a JPEG file in the temp folder and raises
@@ -25,6 +26,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace AxMEDIAPLAYERLib
@@ -40,8 +42,8 @@ namespace AxMEDIAPLAYERLib
         private int m_nFrameIndex;
         private int m_nStep = 1;
         private bool m_bShowCurrent;
-        private readonly Timer m_PlayTimer = new Timer();
-        private readonly Timer m_ConvertTimer = new Timer();
+        private readonly System.Windows.Forms.Timer m_PlayTimer = new System.Windows.Forms.Timer();
+        private readonly System.Windows.Forms.Timer m_ConvertTimer = new System.Windows.Forms.Timer();
         private AviWriter m_Avi;
         private int m_nAviFrom, m_nAviTo, m_nAviNext;
         private AxHost.State m_OcxState;
@@ -189,7 +191,11 @@ namespace AxMEDIAPLAYERLib
                 return;
             m_nFrameIndex = ClampIndex(dwFrameIndex);
             Invalidate();
-            RaiseNewImage();
+            // The frame's OnNewImage follows once the caller has returned to the message loop, as
+            // the control's own does: callers seek from inside their OnNewImage handler.
+            SynchronizationContext context = SynchronizationContext.Current;
+            if (context != null)
+                context.Post(delegate { if (!IsDisposed) RaiseNewImage(); }, null);
         }
 
         public virtual bool SnapShoot()
