@@ -35,7 +35,14 @@ namespace uniTree
 			DISPATCH_UPDATE_PERIODPAN      = 306,
 			DISPATCH_START_MANUAL      = 307,
 			DISPATCH_STOP_MANUAL      = 308,			
-			DISPATCH_AUTO_REFRESH           = 401        
+			DISPATCH_AUTO_REFRESH           = 401,
+			UPDATE_SCHEDULE = 402,
+			ChangePageBack = 403,
+			Auto_Save = 404,
+			Configuration_List = 405,
+			MailServerConfig = 406,
+			SYSTEM_DATA_CHANGED = 407,
+			J_Update_Camera_Status = 408
 		}
 
 		public delegate void AfterSelectHandler(object sender, System.Windows.Forms.TreeViewEventArgs e);
@@ -470,6 +477,37 @@ namespace uniTree
 			set{m_bLocal=value;}
 		}
 
+		// The split databases that hold the video lists DelDevice clears (the names the
+		// workstation uses for them).
+		private string m_strAlarmDBConnString = "D-ViewCamAlm.sdf";
+		private string m_strEventDBConnString = "D-ViewCamEvent.sdf";
+		private string m_strManualDBConnString = "D-ViewCamManual.sdf";
+		private string m_strSchdDBConnString = "D-ViewCamSchd.sdf";
+
+		public string AlarmDBConnString
+		{
+			get{return m_strAlarmDBConnString;}
+			set{m_strAlarmDBConnString=value;}
+		}
+
+		public string EventDBConnString
+		{
+			get{return m_strEventDBConnString;}
+			set{m_strEventDBConnString=value;}
+		}
+
+		public string ManualDBConnString
+		{
+			get{return m_strManualDBConnString;}
+			set{m_strManualDBConnString=value;}
+		}
+
+		public string SchdDBConnString
+		{
+			get{return m_strSchdDBConnString;}
+			set{m_strSchdDBConnString=value;}
+		}
+
 		#endregion
 
 		#region Functions
@@ -480,6 +518,15 @@ namespace uniTree
 		/// </summary>
 		public void GenRegionTree()
 		{
+			GenRegionTree(m_ShowMenu);
+		}
+
+		/// <summary>
+		/// ShowMenu false builds the reduced tree: regions and devices without the menu roots.
+		/// </summary>
+		public void GenRegionTree(bool ShowMenu)
+		{
+			m_ShowMenu = ShowMenu;
 			ControlResize();
 
 			System.Windows.Forms.TreeNode oSelectNode = trvMap.SelectedNode;
@@ -783,7 +830,7 @@ namespace uniTree
 		/// Each detail's dependent rows go first, then the detail, then the device, and last every
 		/// region link of the device at both levels.
 		/// </summary>
-		public void DelDevice(int DeviceOID)
+		public bool DelDevice(int DeviceOID)
 		{
 			//Delete DeviceVideo / AlarmConfig / AlarmPeriod / AlmVideoData / HolidayData / ManualVideoData / PresetConfig / RotationData / SchdVideoData / SchedulePeriod
 			DeviceDetailList oDeviceDetailList = new DeviceDetailList();
@@ -812,7 +859,7 @@ namespace uniTree
 
 					AlmVideoDataList oAlmVideoDataList = new AlmVideoDataList();
 					oAlmVideoDataList.Filter = "DeviceDetailOID = " + oDeviceDetail.OID.ToString();
-					oAlmVideoDataList.Clear();
+					oAlmVideoDataList.Clear(m_strAlarmDBConnString);
 
 					HolidayList oHolidayDataList = new HolidayList();
 					oHolidayDataList.Filter = "DeviceDetailOID = " + oDeviceDetail.OID.ToString();
@@ -820,7 +867,7 @@ namespace uniTree
 
 					ManualVideoDataList oManualVideoDataList = new ManualVideoDataList();
 					oManualVideoDataList.Filter = "DeviceDetailOID = " + oDeviceDetail.OID.ToString();
-					oManualVideoDataList.Clear();
+					oManualVideoDataList.Clear(m_strManualDBConnString);
 
 					PresetConfigList oPresetConfigList = new PresetConfigList();
 					oPresetConfigList.Filter = "DeviceDetailOID = " + oDeviceDetail.OID.ToString();
@@ -832,7 +879,7 @@ namespace uniTree
 
 					SchdVideoDataList oSchdVideoDataList = new SchdVideoDataList();
 					oSchdVideoDataList.Filter = "DeviceDetailOID = " + oDeviceDetail.OID.ToString();
-					oSchdVideoDataList.Clear();
+					oSchdVideoDataList.Clear(m_strSchdDBConnString);
 
 					SchedulePeriodList oSchedulePeriodList = new SchedulePeriodList();
 					oSchedulePeriodList.Filter = "DeviceDetailOID = " + oDeviceDetail.OID.ToString();
@@ -865,6 +912,7 @@ namespace uniTree
 				RegionDevice oRegionDevice = oRegionDeviceList.Item(iIndex);
 				oRegionDevice.Remove();
 			}
+			return true;
 		}
 
 		public void DelRegion(int RegionOID)
@@ -883,7 +931,7 @@ namespace uniTree
 				DelDevice(oRegionDeviceList.Item(i).DeviceOID);
 			}
 
-			RegionList oRegionList = new RegionList();
+			RegionList oRegionList = new RegionList(RegionOID);
 			for(int iIndex=0;iIndex<oRegionList.Count;iIndex++)
 			{
 				DelRegion(oRegionList.Item(iIndex).OID);
@@ -1539,7 +1587,7 @@ namespace uniTree
 								oRegionDevice.Save();
 								if(oRegionDevice.DeviceDetailOID != 0)
 								{
-									DeviceDetail oDeviceDetail = new DeviceDetail();
+									DeviceDetail oDeviceDetail = new DeviceDetail(oRegionDevice.DeviceDetailOID);
 									oDeviceDetail.IsInsideMap = "N";
 									oDeviceDetail.Height = 0;
 									oDeviceDetail.Width = 0;
@@ -1567,7 +1615,7 @@ namespace uniTree
 									oRegionDevice.Save();
 									if(oRegionDevice.DeviceDetailOID != 0)
 									{
-										DeviceDetail oRegionDeviceDetail = new DeviceDetail();
+										DeviceDetail oRegionDeviceDetail = new DeviceDetail(oRegionDevice.DeviceDetailOID);
 										oRegionDeviceDetail.IsInsideMap = "N";
 										oRegionDeviceDetail.Height = 0;
 										oRegionDeviceDetail.Width = 0;
@@ -1752,7 +1800,7 @@ namespace uniTree
 			// 
 			this.imlMap.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imlMap.ImageStream")));
 			this.imlMap.TransparentColor = System.Drawing.Color.Transparent;
-			this.imlMap.Images.SetKeyName(0, "CCD");
+			this.imlMap.Images.SetKeyName(0, "Video");
 			this.imlMap.Images.SetKeyName(1, "DI");
 			this.imlMap.Images.SetKeyName(2, "DO");
 			this.imlMap.Images.SetKeyName(3, "Wizard");

@@ -235,6 +235,11 @@ namespace VideoControl
         private string m_strLogonServer = "127.0.0.1";
         private int m_intLogonPort = 8000;
         private string m_strSetQuality = "";
+        // The split database that holds TblSchdVideoData (the name the workstation uses).
+        private const string SchdDB = "D-ViewCamSchd.sdf";
+        private bool m_bLocal = true;
+        private bool m_bAllowGetPTZMode = true;
+        private short m_sPTZMode = 0;
 
 
         private void axVideoPlayer_OnMessage(object sender, _DVideoPlayerEvents_OnMessageEvent e)
@@ -461,6 +466,11 @@ namespace VideoControl
                 // The command is sent by its enum name, for example PTZCommands.Tilt sends "Tilt".
                 // Errors are shown in a message box and not passed on to the caller.
                 this.axVideoPlayer.ControlCamera(Enum.GetName(typeof(PTZCommands), PTZCommand), value);
+                // A cruise or patrol keeps the camera in PTZ mode until Stop is sent.
+                if (PTZCommand == PTZCommands.Cruise || PTZCommand == PTZCommands.Patrol)
+                    m_sPTZMode = 1;
+                else if (PTZCommand == PTZCommands.Stop)
+                    m_sPTZMode = 0;
             }
             catch (Exception Err)
             {
@@ -582,7 +592,8 @@ namespace VideoControl
             o.Filter = "DeviceDetailOID =" + m_iDeviceDetailOID.ToString() + " AND ";
             o.Filter = o.Filter + "StartTime <= GetDate() AND Endtime >= GetDate() AND ";
             o.Filter = o.Filter + "VideoFileSize = 1 ";
-            o.Execute();
+            // Schedule recordings live in the schedule database since the databases were split.
+            o.Execute(SchdDB);
             if (o.Count > 0)
             {
                 this.CameraStatus = 3;
@@ -1004,6 +1015,31 @@ namespace VideoControl
                 this.axVideoPlayer.LocalPath = value;
             }
         }
+        /// <summary>
+        /// False when the workstation runs against a remote server. AddCam then connects through
+        /// LogonServer:LogonPort.
+        /// </summary>
+        public bool IsLocal
+        {
+            get { return this.m_bLocal; }
+            set { this.m_bLocal = value; }
+        }
+
+        public bool AllowGetPTZMode
+        {
+            get { return this.m_bAllowGetPTZMode; }
+            set { this.m_bAllowGetPTZMode = value; }
+        }
+
+        /// <summary>
+        /// 1 while a cruise or patrol runs on the camera, else 0. Always 0 when AllowGetPTZMode is
+        /// off.
+        /// </summary>
+        public short IsPTZMode
+        {
+            get { return this.m_bAllowGetPTZMode ? this.m_sPTZMode : (short)0; }
+        }
+
         public int LogonPort
         {
             get { return this.m_intLogonPort; }
@@ -1113,6 +1149,18 @@ namespace VideoControl
 
         #region comm Methods
 
+        /// <summary>
+        /// A remote client passes its logon server, so the player's requests to the control
+        /// server (image quality) go there.
+        /// </summary>
+        public void AddCam(int DeviceDetailOID, string LogonServer, int LogonPort)
+        {
+            this.m_strLogonServer = LogonServer;
+            this.m_intLogonPort = LogonPort;
+            this.m_bLocal = false;
+            AddCam(DeviceDetailOID);
+        }
+
         /// <param name="DeviceDetailOID">DeviceDetail資料庫中的OID</param>
         public void AddCam(int DeviceDetailOID)
         {
@@ -1122,6 +1170,7 @@ namespace VideoControl
             if (deviceDatail.OID == 0)
                 return;
             this.m_iDeviceDetailOID = deviceDatail.OID;
+            this.m_sPTZMode = 0;
             Device device = new Device(deviceDatail.DeviceOID);
             DeviceType deviceType = new DeviceType(device.DeviceKey);
             DeviceVideo deviceVideo = new DeviceVideo(DeviceDetailOID);
@@ -1459,7 +1508,9 @@ namespace VideoControl
         /// </summary>
         public enum DeviceStatus : short
         {
-            NoCamera = -1, Connecting = 0, Connected = 1, Playing = 2, NoVideo = 3, ConnectFail = 9
+            NoCamera = -1, Connecting = 0, Connected = 1, Playing = 2, NoVideo = 3, ConnectFail = 9,
+            // The video is running (the green state of setDeviceStatus).
+            RUNNING = Playing
         };
         /// <summary>
         /// Only the member names reach the player, through ControlCamera. The numeric values are
