@@ -15,8 +15,9 @@ namespace Tests
     /// The server BelsaNix (007): remoting (B1, with the workstation's side W3), router mapping
     /// (B3) and camera scan (B4), through FrmMain as the program runs them. One class, so that
     /// its tests (which share SCPD.xml in the current folder and the search settings) run one
-    /// after another.
+    /// after another; in the "Database" collection, as the database connection is shared.
     /// </summary>
+    [Collection("Database")]
     public class BelsaNixServerTests
     {
         const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
@@ -69,7 +70,7 @@ namespace Tests
             try
             {
                 BelsaNixServerSide host = (BelsaNixServerSide)server.CreateInstanceAndUnwrap(typeof(BelsaNixServerSide).Assembly.FullName, typeof(BelsaNixServerSide).FullName);
-                host.StartRemoting();
+                host.StartRemoting(DatabaseTestSetup.Create());
                 Assert.Equal(port.ToString(), RemotePortOf(scpd));
 
                 BelsaNixWorkstationSide ws = (BelsaNixWorkstationSide)client.CreateInstanceAndUnwrap(typeof(BelsaNixWorkstationSide).Assembly.FullName, typeof(BelsaNixWorkstationSide).FullName);
@@ -163,6 +164,7 @@ namespace Tests
         /// </summary>
         static string Scan(string storedIP)
         {
+            DatabaseTestSetup.Create();
             TelvanorDB.Device device = new TelvanorDB.Device();
             device.MacAddress = BelsaNixTestCamera.Mac;
             device.NetworkIP = storedIP;
@@ -205,8 +207,6 @@ namespace Tests
             {
                 control.Stop();
                 controlThread.Join(5000);
-                detail.Remove();
-                device.Remove();
             }
             if (sent != null)
             {
@@ -219,8 +219,9 @@ namespace Tests
     /// <summary>The server's remoting, started in its own application domain.</summary>
     public class BelsaNixServerSide : MarshalByRefObject
     {
-        public void StartRemoting()
+        public void StartRemoting(string db)
         {
+            UniDBConn.Connection.Conn.ConnectionString = "Data Source='" + Path.Combine(db, "D-ViewCamBasic.sdf") + "'; LCID=1033;Password=''; Encrypt = TRUE;";
             new BelsaNix.FrmMain().Remoting();
         }
 
@@ -237,7 +238,9 @@ namespace Tests
     {
         public string[] ReadUsers(string server, string port)
         {
-            System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel(new System.Runtime.Remoting.Channels.Tcp.TcpChannel(), false);
+            // A client-only TcpChannel, as frmLogin makes (System.Runtime.Remoting is not referenced here).
+            Type tcp = Type.GetType("System.Runtime.Remoting.Channels.Tcp.TcpChannel, System.Runtime.Remoting, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089");
+            System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel((System.Runtime.Remoting.Channels.IChannel)Activator.CreateInstance(tcp), false);
             string url = "tcp://" + server + ":" + port;
             System.Runtime.Remoting.RemotingConfiguration.RegisterActivatedClientType(new System.Runtime.Remoting.ActivatedClientTypeEntry(typeof(TelvanorDB.UserList), url));
             TelvanorDB.UserList users = new TelvanorDB.UserList();
