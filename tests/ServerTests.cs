@@ -222,6 +222,7 @@ namespace Tests
         public void StartRemoting(string db)
         {
             UniDBConn.Connection.Conn.ConnectionString = "Data Source='" + Path.Combine(db, "D-ViewCamBasic.sdf") + "'; LCID=1033;Password=''; Encrypt = TRUE;";
+            BelsaNix.FrmMain.RemotingBindTo = "127.0.0.1";
             new BelsaNix.FrmMain().Remoting();
         }
 

@@ -132,6 +132,8 @@ namespace BelsaNix
                timPort.Enabled = true;
           }
 
+          public static string RemotingBindTo = System.Configuration.ConfigurationManager.AppSettings["RemotingBindTo"];
+
           public void Remoting()
           {
                TcpChannel TheHostChannel;
@@ -140,7 +142,15 @@ namespace BelsaNix
                try
                {
                     chPort = GetAvailablePort();
-                    TheHostChannel = new TcpChannel(chPort);
+                    // The channel listens on every address of this machine unless the config
+                    // names one (appSettings "RemotingBindTo").
+                    System.Collections.Hashtable chProps = new System.Collections.Hashtable();
+                    chProps["port"] = chPort;
+                    if (!string.IsNullOrEmpty(RemotingBindTo))
+                    {
+                         chProps["bindTo"] = RemotingBindTo;
+                    }
+                    TheHostChannel = new TcpChannel(chProps, null, null);
                     ChannelServices.RegisterChannel(TheHostChannel, false);
                     TrackingServices.RegisterTrackingHandler(new UniTrackingHandler());
                     RemotingConfiguration.RegisterActivatedServiceType(typeof(TelvanorDB.AlarmAction));
