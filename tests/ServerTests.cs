@@ -74,10 +74,9 @@ namespace Tests
                 Assert.Equal(port.ToString(), RemotePortOf(scpd));
 
                 BelsaNixWorkstationSide ws = (BelsaNixWorkstationSide)client.CreateInstanceAndUnwrap(typeof(BelsaNixWorkstationSide).Assembly.FullName, typeof(BelsaNixWorkstationSide).FullName);
-                // The user table, read through objects that live in the server's domain.
-                string[] result = ws.ReadUsers("127.0.0.1", port.ToString());
-                Assert.Equal("proxy", result[0]);
-                Assert.Equal(host.UserCount().ToString(), result[1]);
+                // The login's checks, on objects that live in the server's domain: the seeded
+                // administrator, the right and a wrong password, the level of the user's group.
+                Assert.Equal(new[] { "proxy", "True", "False", "0" }, ws.LogIn("127.0.0.1", port.ToString(), "Admin", "admin"));
             }
             finally
             {
@@ -225,28 +224,33 @@ namespace Tests
             BelsaNix.FrmMain.RemotingBindTo = "127.0.0.1";
             new BelsaNix.FrmMain().Remoting();
         }
-
-        public int UserCount()
-        {
-            TelvanorDB.UserList users = new TelvanorDB.UserList();
-            users.Execute();
-            return users.Count;
-        }
     }
 
-    /// <summary>The workstation's side: registers the types as frmLogin does and reads users.</summary>
+    /// <summary>
+    /// The workstation's side: registers the types as frmLogin.RegRemoting does (those the login
+    /// uses) and makes the login's checks of frmLogin.btnOK_Click.
+    /// </summary>
     public class BelsaNixWorkstationSide : MarshalByRefObject
     {
-        public string[] ReadUsers(string server, string port)
+        public string[] LogIn(string server, string port, string userID, string password)
         {
-            // A client-only TcpChannel, as frmLogin makes (System.Runtime.Remoting is not referenced here).
+            // A client-only TcpChannel (System.Runtime.Remoting is not referenced here).
             Type tcp = Type.GetType("System.Runtime.Remoting.Channels.Tcp.TcpChannel, System.Runtime.Remoting, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089");
             System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel((System.Runtime.Remoting.Channels.IChannel)Activator.CreateInstance(tcp), false);
             string url = "tcp://" + server + ":" + port;
-            System.Runtime.Remoting.RemotingConfiguration.RegisterActivatedClientType(new System.Runtime.Remoting.ActivatedClientTypeEntry(typeof(TelvanorDB.UserList), url));
-            TelvanorDB.UserList users = new TelvanorDB.UserList();
-            users.Execute();
-            return new[] { System.Runtime.Remoting.RemotingServices.IsTransparentProxy(users) ? "proxy" : "local", users.Count.ToString() };
+            foreach (Type type in new[] { typeof(TelvanorDB.Group), typeof(TelvanorDB.User), typeof(TelvanorDB.UserGroups) })
+            {
+                System.Runtime.Remoting.RemotingConfiguration.RegisterActivatedClientType(new System.Runtime.Remoting.ActivatedClientTypeEntry(type, url));
+            }
+            TelvanorDB.User user = new TelvanorDB.User(userID);
+            TelvanorDB.UserGroups groups = new TelvanorDB.UserGroups(user.IntOID);
+            return new[]
+            {
+                System.Runtime.Remoting.RemotingServices.IsTransparentProxy(user) ? "proxy" : "local",
+                user.CheckPassword(password).ToString(),
+                user.CheckPassword(password + "x").ToString(),
+                groups.Item(0).IntGroupLevel.ToString()
+            };
         }
     }
 
