@@ -215,6 +215,28 @@ namespace Tests
         }
     }
 
+    /// <summary>WelviTra.UPNP: what it adds to the list found so far.</summary>
+    [Collection("Database")]
+    public class WelviTraUPNPTests
+    {
+        [Fact]
+        public void ScanAddsACameraAfterTheListedOnesAndNoMacTwice()
+        {
+            using (BelsaNixTestCamera camera = new BelsaNixTestCamera())
+            {
+                WelviTra.UPNP.SearchAddress = camera.SearchAddress;
+                UniXML.uXML list = new UniXML.uXML(new WelviTra.UPNP("<UniMSG><Device><Mac>001122334455</Mac></Device></UniMSG>").ScanSync());
+                Assert.Equal(2, list.ChildNodes.Item(0).ChildNodes.Count);
+                Assert.Equal("001122334455", list.ChildNodes.Item(0).ChildNodes.Item(0).ChildNodes.Item("Mac").Text);
+                Assert.Equal("<Device><Mac>00:AB:12:CD:34:EF</Mac><IP>127.0.0.1</IP><ModelNumber>DCS-2120</ModelNumber><ManufacturerName>Test</ManufacturerName><Description>Test camera</Description></Device>",
+                    list.ChildNodes.Item(0).ChildNodes.Item(1)._XmlNode.OuterXml);
+
+                string known = "<UniMSG><Device><Mac>" + BelsaNixTestCamera.Mac + "</Mac></Device></UniMSG>";
+                Assert.Equal(known, new WelviTra.UPNP(known).ScanSync());
+            }
+        }
+    }
+
     /// <summary>The server's remoting, started in its own application domain.</summary>
     public class BelsaNixServerSide : MarshalByRefObject
     {
