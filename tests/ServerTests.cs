@@ -110,7 +110,7 @@ namespace Tests
         // ---- B3: port mapping on the router ----
 
         [Fact]
-        public void SetIGDMapsTheControlAndRemotePortsOnTheRouter()
+        public void SetIGDMapsTheControlAndRemotePortsOnTheRouterEveryTime()
         {
             WriteScpd("8002", 8000, 8002);
             using (BelsaNixTestRouter router = new BelsaNixTestRouter())
@@ -120,6 +120,13 @@ namespace Tests
                 Call(frm, "SetIGD");
                 Assert.Equal("127.0.0.1:8000 UniTelvanor Port1", router.Table[8000]);
                 Assert.Equal("127.0.0.1:8002 UniTelvanor Port2", router.Table[8002]);
+
+                // A minute later (the timer): the router is asked again and the mappings stay.
+                router.Calls.Clear();
+                Thread tick = new Thread(() => Call(frm, "SetIGD"));
+                tick.Start();
+                Assert.True(tick.Join(30000), "SetIGD did not end");
+                Assert.Equal(new[] { "Get 8000", "Get 8002" }, router.Calls.ToArray());
             }
         }
 
@@ -341,6 +348,7 @@ namespace Tests
                         body = "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>" + (body ?? "<s:Fault><faultstring>UPnPError</faultstring></s:Fault>") + "</s:Body></s:Envelope>";
                     }
                     byte[] data = Encoding.UTF8.GetBytes(body);
+                    ctx.Response.ContentLength64 = data.Length;
                     ctx.Response.OutputStream.Write(data, 0, data.Length);
                     ctx.Response.Close();
                 }

@@ -219,8 +219,11 @@ namespace UniIGD {
                 // With no resolver, the parser fetches no external DTD or entity named in the
                 // device's description.
                 xdd.XmlResolver = null;
-                xdd.Load(
-					System.Net.WebRequest.Create(resp).GetResponse().GetResponseStream());
+                // The response is closed after reading, or its connection stays taken and the
+                // next minute's requests to the router wait for it.
+                using (System.Net.WebResponse descResp = System.Net.WebRequest.Create(resp).GetResponse()) {
+                    xdd.Load(descResp.GetResponseStream());
+                }
 
                 System.Xml.XmlNamespaceManager nsMgr =
 					new System.Xml.XmlNamespaceManager(xdd.NameTable);
