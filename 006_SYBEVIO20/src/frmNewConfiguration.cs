@@ -10,7 +10,7 @@ using uniTree;
 using VideoControl;
 using System.Resources;
 using System.Threading;
-using uniXML;
+using UniXML;
 
 namespace SYBEVIO2._0
 {

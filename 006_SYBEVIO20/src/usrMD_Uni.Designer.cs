@@ -1,5 +1,4 @@
 using UniBasic;
-using UniControl;
 
 namespace SYBEVIO2._0
 {

@@ -7,8 +7,6 @@ using System.Drawing;
 using TelvanorDB;
 using UniXML;
 using UniBasic;
-using UniControl;
-using UniMessage;
 
 using System.Net;
 using System.Net.Sockets;
@@ -123,7 +121,7 @@ namespace SYBEVIO2._0
 					{
 						if (errorResponse.StatusCode == HttpStatusCode.Unauthorized)
 						{
-							MessageBox.Show(ResourceManager.GetString("E034"),
+							MessageBox.Show(UniMessage.ResourceManager.GetString("E034"),
 											Common.strTitle, MessageBoxButtons.OK,
 											MessageBoxIcon.Error);
 						}

@@ -55,23 +55,23 @@ namespace SYBEVIO2._0
             string strShow="";
             if (!System.IO.Directory.Exists(txtSchdPath.Text))
             {
-                strShow = lblSchdPath.Text + UniBasic.UniMessage.ResourceManager.GetString( "E019" )+  "\r\n";
+                strShow = lblSchdPath.Text + UniMessage.ResourceManager.GetString( "E019" )+  "\r\n";
             }
             if (!System.IO.Directory.Exists(txtAlarmPath.Text))
             {
-                strShow = strShow + lblAlarmPath.Text + UniBasic.UniMessage.ResourceManager.GetString( "E019" )+ "\r\n";
+                strShow = strShow + lblAlarmPath.Text + UniMessage.ResourceManager.GetString( "E019" )+ "\r\n";
             }
             if (!System.IO.Directory.Exists(txtManualPath.Text))
             {
-                strShow = strShow + lblManualPath.Text + UniBasic.UniMessage.ResourceManager.GetString( "E019" )+ "\r\n";
+                strShow = strShow + lblManualPath.Text + UniMessage.ResourceManager.GetString( "E019" )+ "\r\n";
             }
             if (!System.IO.Directory.Exists(txtSnapshotPath.Text))
             {
-                strShow = strShow + lblSnapshotPath.Text + UniBasic.UniMessage.ResourceManager.GetString( "E019" )+ "\r\n";
+                strShow = strShow + lblSnapshotPath.Text + UniMessage.ResourceManager.GetString( "E019" )+ "\r\n";
             }
             if (!System.IO.Directory.Exists(txtBackupPath.Text))
             {
-                strShow = strShow + lblBackupPath.Text + UniBasic.UniMessage.ResourceManager.GetString( "E019" )+ "\r\n";
+                strShow = strShow + lblBackupPath.Text + UniMessage.ResourceManager.GetString( "E019" )+ "\r\n";
             }
             if (strShow != "")
             {
@@ -82,7 +82,7 @@ namespace SYBEVIO2._0
             if (!IsPositiveNumber(cmbAlarmValue.Text))
             {
                 cmbAlarmValue.Focus();
-                MessageBox.Show(UniBasic.UniMessage.ResourceManager.GetString("W023"), Common.strTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(UniMessage.ResourceManager.GetString("W023"), Common.strTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             if (cmbAlarmValue.Text == "") cmbAlarmValue.Text = "0";
@@ -107,7 +107,7 @@ namespace SYBEVIO2._0
             if (!IsPositiveNumber(cmbManualValue.Text))
             {
                 cmbManualValue.Focus();
-                MessageBox.Show(UniBasic.UniMessage.ResourceManager.GetString("W023"), Common.strTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(UniMessage.ResourceManager.GetString("W023"), Common.strTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             if (cmbManualUnit.Text == "Day")
@@ -126,7 +126,7 @@ namespace SYBEVIO2._0
             if (!IsPositiveNumber(cmbSchdValue.Text))
             {
                 cmbSchdValue.Focus();
-                MessageBox.Show(UniBasic.UniMessage.ResourceManager.GetString("W023"), Common.strTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(UniMessage.ResourceManager.GetString("W023"), Common.strTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             m_oSystemConfig[11].Value = txtSchdPath.Text;
@@ -200,12 +200,12 @@ namespace SYBEVIO2._0
             uNode uMSG = uXML.ChildNodes.Item(0);
             uMSG.AddNode("Keyword", "Alarm");
             map.SubmitMessage(Map.Dispatch_Notification.Configuration_List, uXML.xml);
-            MessageBox.Show(UniBasic.UniMessage.ResourceManager.GetString("I001"), Common.strTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(UniMessage.ResourceManager.GetString("I001"), Common.strTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
             // The language is compared with the value read before the switch, so the extra notice
             // appears only when the choice really changed.
             if (strOldLanguage != global::SYBEVIO2._0.Properties.Settings.Default.DefaultLanguage)//語言
             {
-                MessageBox.Show(UniBasic.UniMessage.ResourceManager.GetString("I024"), Common.strTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(UniMessage.ResourceManager.GetString("I024"), Common.strTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
         /// <summary>
@@ -236,7 +236,7 @@ namespace SYBEVIO2._0
 
             if (!System.IO.Directory.Exists(item.Text))
             {
-                MessageBox.Show(name + UniBasic.UniMessage.ResourceManager.GetString("E019"), Common.strTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(name + UniMessage.ResourceManager.GetString("E019"), Common.strTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return "0";
             }
             return (div.AvailableFreeSpace / 1024 / 1024 / 1024).ToString();

@@ -1,0 +1,368 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using SYBEVIO2._0;
+using TelvanorDB;
+
+/// <summary>
+/// Drives the workstation's forms as a user would: fills fields, clicks buttons, and answers the
+/// dialogs they open (message boxes are recorded and closed).
+/// </summary>
+static class WorkstationUi
+{
+    const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+    public static T Get<T>(object form, string field)
+    {
+        return (T)form.GetType().GetField(field, Any).GetValue(form);
+    }
+
+    public static void Type(object form, string field, string text)
+    {
+        Get<Control>(form, field).Text = text;
+    }
+
+    public static void Click(object form, string field)
+    {
+        Get<Button>(form, field).PerformClick();
+        Application.DoEvents();
+    }
+
+    /// <summary>
+    /// Runs act on this thread; meanwhile every message box that opens is recorded and closed, and
+    /// every other new form is handed once to onForm (which acts on it through BeginInvoke).
+    /// </summary>
+    public static List<string> Answering(Action act, Action<Form> onForm)
+    {
+        List<string> messages = new List<string>();
+        List<Form> seen = new List<Form>();
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+        timer.Interval = 100;
+        timer.Tick += delegate
+        {
+            foreach (Form f in new List<Form>(Application.OpenForms.Count == 0 ? new Form[0] : ToArray()))
+            {
+                if (seen.Contains(f) || !f.Visible) continue;
+                seen.Add(f);
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    messages.Add((string)f.GetType().GetField("msgbox_text", Any).GetValue(f));
+                    f.BeginInvoke((MethodInvoker)f.Close);
+                }
+                else if (onForm != null)
+                {
+                    onForm(f);
+                }
+            }
+        };
+        foreach (Form f in ToArray()) seen.Add(f);
+        timer.Start();
+        try { act(); }
+        finally { timer.Stop(); timer.Dispose(); }
+        return messages;
+    }
+
+    static Form[] ToArray()
+    {
+        Form[] forms = new Form[Application.OpenForms.Count];
+        Application.OpenForms.CopyTo(forms, 0);
+        return forms;
+    }
+
+    public static string Message(string key)
+    {
+        return UniMessage.ResourceManager.GetString(key);
+    }
+}
+
+/// <summary>
+/// Users and groups the tests add to the Basic database made by the database setup.
+/// </summary>
+static class WorkstationData
+{
+    public static string Group(int level)
+    {
+        Group g = new Group();
+        g.StrGroupID = "WsLevel" + level;
+        g.StrDescription = g.StrGroupID;
+        g.IntGroupLevel = level;
+        g.Save();
+        return g.StrGroupID;
+    }
+
+    /// <summary>A new user with a unique ID in a group of the given level.</summary>
+    public static string User(string password, int groupLevel, string startTime, string endTime)
+    {
+        User u = new User();
+        u.UserID = "ws" + Guid.NewGuid().ToString("N").Substring(0, 10);
+        u.FullName = u.UserID;
+        u.Description = "";
+        u.Pwd = password;
+        u.Email = "";
+        u.TelNo = "";
+        u.InsertTime = DateTime.Now.ToString();
+        u.NeedChangePwd = "N";
+        u.CanChangePwd = "Y";
+        u.AccountExpired = (startTime != "" || endTime != "") ? "Y" : "N";
+        u.AvailablePeriod = "N";
+        u.StartTime = startTime;
+        u.EndTime = endTime;
+        u.PicPath = "";
+        u.StrDepartment = "";
+        u.Save();
+        new UserGroups(u.IntOID).AppendChild(Group(groupLevel));
+        return u.UserID;
+    }
+}
+
+[Collection("Workstation")]
+public class WorkstationLoginTests
+{
+    public WorkstationLoginTests() { WorkstationDb.Ensure(); }
+
+    static List<string> TryLogin(frmLogin f, string user, string password)
+    {
+        WorkstationUi.Type(f, "txtUserID", user);
+        WorkstationUi.Type(f, "txtPassword", password);
+        return WorkstationUi.Answering(delegate { WorkstationUi.Click(f, "btnOK"); }, null);
+    }
+
+    [Fact]
+    public void W1_RightPasswordLogsInWrongOneIsRefused()
+    {
+        string user = WorkstationData.User("pw1", 0, "", "");
+        using (frmLogin f = new frmLogin())
+        {
+            f.Show();
+            Application.DoEvents();
+            Assert.Equal("Admin", WorkstationUi.Get<TextBox>(f, "txtUserID").Text);
+            Assert.Equal(new[] { WorkstationUi.Message("E008") }, TryLogin(f, user, "wrong").ToArray());
+            Assert.NotEqual(DialogResult.OK, f.DialogResult);
+            Assert.Empty(TryLogin(f, user, "pw1"));
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+            Assert.True(f.isAdmin);
+        }
+    }
+
+    [Fact]
+    public void UnknownUserAndAccountsOutsideTheirPeriodAreRefused_GroupLevelGivesAdmin()
+    {
+        string expired = WorkstationData.User("pw", 0, "", DateTime.Now.AddDays(-1).ToString());
+        string notYet = WorkstationData.User("pw", 0, DateTime.Now.AddDays(1).ToString(), "");
+        string inPeriod = WorkstationData.User("pw", 2, DateTime.Now.AddDays(-1).ToString(), DateTime.Now.AddDays(1).ToString());
+        using (frmLogin f = new frmLogin())
+        {
+            f.Show();
+            Application.DoEvents();
+            Assert.Equal(new[] { WorkstationUi.Message("E008") }, TryLogin(f, "wsNoSuchUser", "pw").ToArray());
+            Assert.Equal(new[] { WorkstationUi.Message("E032") }, TryLogin(f, expired, "pw").ToArray());
+            Assert.Equal(new[] { WorkstationUi.Message("E032") }, TryLogin(f, notYet, "pw").ToArray());
+            Assert.NotEqual(DialogResult.OK, f.DialogResult);
+            Assert.Empty(TryLogin(f, inPeriod, "pw"));
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+            Assert.False(f.isAdmin);    // only a group of level 0 makes an admin
+        }
+    }
+
+    /// <summary>Opens the change dialog from the login screen and fills it with the given values.</summary>
+    static List<string> ChangePassword(frmLogin f, string oldPwd, string newPwd, string confirm)
+    {
+        return WorkstationUi.Answering(delegate { WorkstationUi.Click(f, "btnChangePwd"); }, delegate(Form d)
+        {
+            if (!(d is frmChangePwd)) return;
+            Assert.Equal(WorkstationUi.Get<TextBox>(f, "txtUserID").Text, WorkstationUi.Get<TextBox>(d, "txtUserID").Text);
+            WorkstationUi.Type(d, "txtOldPwd", oldPwd);
+            WorkstationUi.Type(d, "txtNewPwd", newPwd);
+            WorkstationUi.Type(d, "txtConfirmPwd", confirm);
+            d.BeginInvoke((MethodInvoker)delegate
+            {
+                WorkstationUi.Click(d, "btnOK");
+                if (d.Visible) WorkstationUi.Click(d, "btnCancel");
+            });
+        });
+    }
+
+    [Fact]
+    public void W2_PasswordChangedFromLoginScreenThenLoginWithNewOne()
+    {
+        string user = WorkstationData.User("old", 2, "", "");
+        using (frmLogin f = new frmLogin())
+        {
+            f.Show();
+            Application.DoEvents();
+            WorkstationUi.Type(f, "txtUserID", user);
+            Assert.Equal(new[] { WorkstationUi.Message("I014") }, ChangePassword(f, "old", "new", "new").ToArray());
+            Assert.Equal(new[] { WorkstationUi.Message("E008") }, TryLogin(f, user, "old").ToArray());
+            Assert.Empty(TryLogin(f, user, "new"));
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+        }
+    }
+
+    [Fact]
+    public void ChangePasswordRefusesWrongOldPasswordMismatchAndUnknownUser()
+    {
+        string user = WorkstationData.User("old", 2, "", "");
+        using (frmLogin f = new frmLogin())
+        {
+            f.Show();
+            Application.DoEvents();
+            WorkstationUi.Type(f, "txtUserID", user);
+            Assert.Equal(new[] { WorkstationUi.Message("E016") }, ChangePassword(f, "bad", "new", "new").ToArray());
+            Assert.Equal(new[] { WorkstationUi.Message("E018") }, ChangePassword(f, "old", "new", "other").ToArray());
+            Assert.True(new User(user).CheckPassword("old"));
+            WorkstationUi.Type(f, "txtUserID", "wsNoSuchUser");
+            Assert.Equal(new[] { WorkstationUi.Message("E010") }, ChangePassword(f, "old", "new", "new").ToArray());
+        }
+    }
+}
+
+[Collection("Workstation")]
+public class WorkstationMainTests
+{
+    public WorkstationMainTests() { WorkstationDb.Ensure(); }
+
+    static int CountVideoNodes(TreeNodeCollection nodes)
+    {
+        int n = 0;
+        foreach (TreeNode node in nodes)
+        {
+            if (node.ImageKey == "Video") n++;
+            n += CountVideoNodes(node.Nodes);
+        }
+        return n;
+    }
+
+    [Fact]
+    public void W4_MainWindowShowsTreeAndLiveGridOfTheCameras()
+    {
+        DeviceDetailList cameras = new DeviceDetailList();
+        cameras.Filter = "DevicePort = 1 or DevicePort = 0  Order by OID";
+        cameras.Execute();
+        Assert.True(cameras.Count > 0);
+        RotationGroupList layouts = new RotationGroupList();
+        layouts.Execute();
+        using (frmMain m = new frmMain())
+        {
+            m.m_bIsAdmin = true;
+            m.Show();
+            Application.DoEvents();
+            uniTree.Map tree = WorkstationUi.Get<uniTree.Map>(m, "trvMap");
+            Assert.Equal(cameras.Count, CountVideoNodes(tree.Nodes));
+            Assert.Equal(cameras.Count, m.split.AllVideoPlayers.Count);
+            ComboBox cmbLayout = WorkstationUi.Get<ComboBox>(m, "cmbLayout");
+            Assert.Equal(layouts.Count, cmbLayout.Items.Count);
+            Assert.Equal(layouts.Item(0).ChannelNumber, m.split.SplitChannelNo);
+            Assert.Same(m.split.AllVideoPlayers.GetByIndex(0), m.GetPlayer(cameras.Item(0).OID));
+
+            m.changeValue(cameras.Item(0).OID, "Renamed", "Y");
+            Assert.Equal("Renamed", m.GetPlayer(cameras.Item(0).OID).CameraName);
+            Assert.True(m.GetPlayer(cameras.Item(0).OID).AudioEnabled);
+        }
+    }
+}
+
+[Collection("Workstation")]
+public class WorkstationStartTests
+{
+    public WorkstationStartTests() { WorkstationDb.Ensure(); }
+
+    static string ConfigFile
+    {
+        get { return Path.Combine(Application.StartupPath, "SYBEVIO2.0.exe.config"); }
+    }
+
+    [Fact]
+    public void RestartSettingIsReadAndWrittenInTheExeConfig()
+    {
+        string keep = File.ReadAllText(ConfigFile);
+        try
+        {
+            Assert.Equal("0", Program.LoadConfig("Restart"));
+            Program.SaveConfig("Restart", "1");
+            Assert.Equal("1", Program.LoadConfig("Restart"));
+            Assert.Equal("", Program.LoadConfig("NoSuchSetting"));
+            Program.SaveConfig("NoSuchSetting", "x");
+            Assert.Equal("1", Program.LoadConfig("Restart"));
+            Assert.DoesNotContain("NoSuchSetting", File.ReadAllText(ConfigFile));
+            File.Delete(ConfigFile);
+            Assert.Equal("", Program.LoadConfig("Restart"));
+        }
+        finally
+        {
+            File.WriteAllText(ConfigFile, keep);
+        }
+    }
+
+    /// <summary>
+    /// The program itself, started in a copy of the run folder with Restart "1": it opens the main
+    /// window without the login, sets Restart back to "0", and has swapped the staged restore in.
+    /// </summary>
+    [Fact]
+    public void W10_RestartSkipsLoginAndSwapsInTheStagedRestore()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "ws-restart-" + Guid.NewGuid().ToString("N"));
+        string bin = Path.Combine(root, "bin");
+        string db = Path.Combine(root, "DB");
+        Directory.CreateDirectory(bin);
+        Directory.CreateDirectory(db);
+        try
+        {
+            foreach (string file in Directory.GetFiles(Application.StartupPath))
+            {
+                if (file.EndsWith(".dll") || file.EndsWith(".exe") || file.EndsWith(".config"))
+                    File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
+            }
+            foreach (string file in Directory.GetFiles(WorkstationDb.Folder, "*.sdf"))
+                File.Copy(file, Path.Combine(db, Path.GetFileName(file)));
+            string basic = Path.Combine(db, "D-ViewCamBasic.sdf");
+            long restoredLength = new FileInfo(basic).Length;
+            File.Move(basic, basic + ".Restore");
+            File.WriteAllText(basic, "replaced at start");
+            string config = Path.Combine(bin, "SYBEVIO2.0.exe.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace(
+                "<setting name=\"Restart\" serializeAs=\"String\">\n                <value>0</value>",
+                "<setting name=\"Restart\" serializeAs=\"String\">\n                <value>1</value>"));
+            Assert.Contains("<value>1</value>", File.ReadAllText(config));
+
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "SYBEVIO2.0.exe") + "\"");
+            start.UseShellExecute = false;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process p = Process.Start(start))
+            {
+                try
+                {
+                    string log = Path.Combine(root, "Logs/Application/Application.log");
+                    DateTime until = DateTime.Now.AddSeconds(60);
+                    while (DateTime.Now < until && !(File.Exists(log) && File.ReadAllText(log).Contains("Application auto restart!")))
+                        Thread.Sleep(500);
+                    Assert.Contains("Application auto restart!", File.ReadAllText(log));
+                    Thread.Sleep(8000);     // the main window opens on the restored database
+                    Assert.False(p.HasExited);
+                    Assert.False(File.Exists(basic + ".Restore"));
+                    Assert.Equal(restoredLength, new FileInfo(basic).Length);
+                    Assert.Equal("0", ReadRestart(config));
+                }
+                finally
+                {
+                    if (!p.HasExited) p.Kill();
+                }
+            }
+        }
+        finally
+        {
+            try { Directory.Delete(root, true); } catch { }
+        }
+    }
+
+    static string ReadRestart(string config)
+    {
+        UniXML.uXML x = new UniXML.uXML();
+        x.LoadFile(config);
+        return x.ChildNodes.Item("/configuration/applicationSettings/SYBEVIO2._0.Properties.Settings/setting[@name='Restart']/value").Text;
+    }
+}
