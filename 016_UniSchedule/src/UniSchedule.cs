@@ -116,6 +116,8 @@ namespace UniSchedule
             Alarm = new uint[7, 24];
             m_Period = new ArrayList();
             m_uint = new ArrayList();
+            schd = new Period[0];
+            Alm = new Period[0];
             mdown = false;
 
             // Both colors default to white, the same as the background, so marked hours do not
