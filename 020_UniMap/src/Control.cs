@@ -73,6 +73,10 @@ namespace UniMap
         /// </summary>
         public delegate void AfterClickedHandler(int DeviceDetailOID);
         public event AfterClickedHandler AfterClicked;
+        /// <summary>
+        /// Raised on a double click on a device box: the workstation opens the device.
+        /// </summary>
+        public event AfterClickedHandler OnLinkDevice;
         public event EventHandler OnMouseRightClick;
 
         #endregion
@@ -510,6 +514,11 @@ namespace UniMap
                     AfterClicked(oRegionDevice.DeviceDetailOID);
 
                 }
+                if (e.Clicks == 2 && OnLinkDevice != null)
+                {
+                    OnLinkDevice(oRegionDevice.DeviceDetailOID);
+                    return;
+                }
                 // SetFocusDevice has just made this box the focus box when it finds it, so
                 // dragging starts on the same press. DoDragDrop blocks until the drop ends.
                 if (oPictureBox == oldFocusPictureBox)
@@ -810,13 +819,13 @@ namespace UniMap
                 // under \..\images.
                 if (oRegion.MapURL != "")
                     pb.Image
-                       = GenerateImage(Image.FromFile
+                       = GenerateImage(ImageFromFile
                        (Assembly.GetExecutingAssembly().Location
                        + @"\..\..\RegionMap\" + oRegion.MapURL), pb.Width, pb.Height);
                 else
                 {
                     pb.Image
-                       = GenerateImage(Image.FromFile
+                       = GenerateImage(ImageFromFile
                        (Assembly.GetExecutingAssembly().Location
                        + @"\..\..\RegionMap\Default.jpg"), pb.Width, pb.Height);
                 }
@@ -1109,45 +1118,45 @@ namespace UniMap
             {
                 case (Int32)DeviceKeyConstants.emSingleCCD:
                     if (SetFocus)
-                        oResult = Image.FromFile(
+                        oResult = ImageFromFile(
                             Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                             + @"\..\images\dw-ccd" +
                             Direction.ToString() + ".png");
                     else
-                        oResult = Image.FromFile(
+                        oResult = ImageFromFile(
                             Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                             + @"\..\images\ccd" +
                             Direction.ToString() + ".png");
                     break;
                 case (Int32)DeviceKeyConstants.emDomeCCD:
                     if (SetFocus)
-                        oResult = Image.FromFile(
+                        oResult = ImageFromFile(
                             Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                             + @"\..\images\dw-dome" +
                             Direction.ToString() + ".png");
                     else
-                        oResult = Image.FromFile(
+                        oResult = ImageFromFile(
                             Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                             + @"\..\images\dome" +
                             Direction.ToString() + ".png");
                     break;
                 case (Int32)DeviceKeyConstants.emSingleDI:
                     if (SetFocus)
-                        oResult = Image.FromFile(
+                        oResult = ImageFromFile(
                             Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                             + @"\..\images\dw-di.png");
                     else
-                        oResult = Image.FromFile(
+                        oResult = ImageFromFile(
                             Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                             + @"\..\images\emap-di.png");
                     break;
                 case (Int32)DeviceKeyConstants.emSingleDO:
                     if (SetFocus)
-                        oResult = Image.FromFile(
+                        oResult = ImageFromFile(
                             Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                             + @"\..\images\dw-do.png");
                     else
-                        oResult = Image.FromFile(
+                        oResult = ImageFromFile(
                             Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                             + @"\..\images\emap-do.png");
                     break;
@@ -1170,14 +1179,14 @@ namespace UniMap
                 case (Int32)DeviceKeyConstants.emSingleCCD:
                     if (SetAlarm)
                     {
-                        oResult = Image.FromFile(
+                        oResult = ImageFromFile(
                             Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                             + @"\..\images\al-ccd" +
                             Direction.ToString() + ".gif");
                     }
                     else
                     {
-                        oResult = Image.FromFile(
+                        oResult = ImageFromFile(
                             Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                             + @"\..\images\ccd" +
                             Direction.ToString() + ".png");
@@ -1185,32 +1194,32 @@ namespace UniMap
                     break;
                 case (Int32)DeviceKeyConstants.emDomeCCD:
                     if (SetAlarm)
-                        oResult = Image.FromFile(
+                        oResult = ImageFromFile(
                             Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                             + @"\..\images\al-dome" +
                             Direction.ToString() + ".gif");
                     else
-                        oResult = Image.FromFile(
+                        oResult = ImageFromFile(
                             Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                             + @"\..\images\dome" + Direction.ToString() + ".png");
                     break;
                 case (Int32)DeviceKeyConstants.emSingleDI:
                     if (SetAlarm)
-                        oResult = Image.FromFile(
+                        oResult = ImageFromFile(
                             Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                             + @"\..\images\al-di.gif");
                     else
-                        oResult = Image.FromFile(
+                        oResult = ImageFromFile(
                             Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                             + @"\..\images\emap-di.png");
                     break;
                 case (Int32)DeviceKeyConstants.emSingleDO:
                     if (SetAlarm)
-                        oResult = Image.FromFile(
+                        oResult = ImageFromFile(
                             Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                             + @"\..\images\al-di.gif");
                     else
-                        oResult = Image.FromFile(
+                        oResult = ImageFromFile(
                             Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                             + @"\..\images\emap-do.png");
                     break;
@@ -1230,24 +1239,24 @@ namespace UniMap
             switch (DeviceKey)
             {
                 case (Int32)DeviceKeyConstants.emSingleCCD:
-                    oResult = Image.FromFile(
+                    oResult = ImageFromFile(
                         Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                         + @"\..\images\dw-al-ccd" +
                         Direction.ToString() + ".png");
                     break;
                 case (Int32)DeviceKeyConstants.emDomeCCD:
-                    oResult = Image.FromFile(
+                    oResult = ImageFromFile(
                         Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                         + @"\..\images\dw-al-dome" +
                         Direction.ToString() + ".png");
                     break;
                 case (Int32)DeviceKeyConstants.emSingleDI:
-                    oResult = Image.FromFile(
+                    oResult = ImageFromFile(
                         Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                         + @"\..\images\dw-di.png");
                     break;
                 case (Int32)DeviceKeyConstants.emSingleDO:
-                    oResult = Image.FromFile(
+                    oResult = ImageFromFile(
                         Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                         + @"\..\images\dw-do.png");
                     break;
@@ -1354,6 +1363,12 @@ namespace UniMap
             pnlMap.Height = this.Height;
         }
         #endregion
+        /// <summary>Image.FromFile for the backslash paths above, on any system.</summary>
+        private static Image ImageFromFile(string FilePath)
+        {
+            return Image.FromFile(Path.GetFullPath(FilePath.Replace('\\', Path.DirectorySeparatorChar)));
+        }
+
         #region image resizing
         /// <summary>
         /// Draws the source stretched to exactly newWidth × newHeight with bicubic interpolation
