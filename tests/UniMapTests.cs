@@ -112,6 +112,7 @@ public class UniMapTests
                 .Invoke(menu, new object[] { box });
             menu.Show(box, new Point(1, 1));
             Application.DoEvents();
+            if (item == null) { menu.Close(); Application.DoEvents(); return; }
             Rectangle at = menu.Items[item].Bounds;      // click the item as a user does
             MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, at.X + at.Width / 2, at.Y + at.Height / 2, 0);
             Raise(menu, "MouseMove", click);
@@ -180,6 +181,64 @@ public class UniMapTests
             w.Menu(w.Box("Gate"), "tlsDelete");              // remove it from the map
             Assert.Null(w.Box("Gate"));
             Assert.Equal("N", new DeviceDetail(site.Camera).IsInsideMap);
+        }
+    }
+
+    static int Colour(PictureBox box) { return ((Bitmap)box.Image).GetPixel(10, 10).ToArgb(); }
+
+    [Fact]
+    public void DropsOnlyUnplacedDevicesOfTheRegionAndSavesThemAtFullScale()
+    {
+        Site site = new Site();
+        using (Window w = new Window(site.Region))
+        {
+            w.Tool("tlsZoomIn");
+            w.DropNode("Video", site.Outsider, new Point(50, 50));     // not in this region
+            w.DropNode("Map", site.Camera, new Point(50, 50));         // not a device node
+            Assert.Null(w.Box("Yard"));
+            Assert.Equal(1, w.Panel.Controls.Count);
+            w.DropNode("Video", site.Camera, new Point(100, 80));
+            w.DropNode("Video", site.Camera, new Point(200, 80));      // already on the map
+            Assert.Equal(2, w.Panel.Controls.Count);
+            Assert.Equal(24, w.Box("Gate").Width);                     // 20 at 120 %
+            DeviceDetail saved = new DeviceDetail(site.Camera);
+            Assert.Equal(20, saved.Width);
+            Assert.Equal(20, saved.Height);
+
+            // A camera's menu offers the eight directions, its own checked; an input's only Delete.
+            w.DropNode("DI", site.Input, new Point(300, 80));
+            ContextMenuStrip menu = w.Field<ContextMenuStrip>("cMenuStrip");
+            w.Menu(w.Box("Door"), null);
+            Assert.False(menu.Items["tlsUpRight"].Available);
+            Assert.True(menu.Items["tlsDelete"].Available);
+            w.Menu(w.Box("Gate"), null);
+            Assert.True(menu.Items["tlsRight"].Available);
+            Assert.True(((ToolStripMenuItem)menu.Items["tlsUpRight"]).Checked);
+            Assert.False(((ToolStripMenuItem)menu.Items["tlsRight"]).Checked);
+        }
+    }
+
+    [Fact]
+    public void FocusAndAlarmIconsFollowTheLastDevice()
+    {
+        Site site = new Site();
+        using (Window w = new Window(site.Region))
+        {
+            w.DropNode("Video", site.Camera, new Point(100, 80));
+            w.DropNode("DI", site.Input, new Point(200, 80));
+            int plain = Color.Gray.ToArgb(), focus = Color.Blue.ToArgb(), alarm = Color.Red.ToArgb(), both = Color.Purple.ToArgb();
+            w.Map.SetDeviceAlarm(site.Input);
+            Assert.Equal(alarm, Colour(w.Box("Door")));
+            w.Map.SetFocusDevice(site.Camera);
+            Assert.Equal(focus, Colour(w.Box("Gate")));
+            w.Map.SetDeviceAlarm(site.Camera);                         // focused and alarmed
+            Assert.Equal(both, Colour(w.Box("Gate")));
+            Assert.Equal(plain, Colour(w.Box("Door")));                // one alarm at a time
+            w.Map.SetFocusDevice(site.Input);
+            Assert.Equal(focus, Colour(w.Box("Door")));
+            Assert.Equal(plain, Colour(w.Box("Gate")));                // one focus at a time
+            w.Map.SetFocusDevice(0);                                   // no such device: none
+            Assert.Equal(plain, Colour(w.Box("Door")));
         }
     }
 }
