@@ -171,6 +171,15 @@ public class UniMapTests
             Assert.Equal(mapLeft - 10, w.MapPicture.Left);
             Assert.Equal(boxLeft - 10, w.Box("Gate").Left);
 
+            // Area zoom: a frame dragged on the map doubles it, and the box with it.
+            w.Tool("tlsAreaZoom");
+            int zoomedWidth = w.MapPicture.Width;
+            Window.Raise(w.MapPicture, "MouseDown", new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+            Window.Raise(w.MapPicture, "MouseMove", new MouseEventArgs(MouseButtons.Left, 0, 160, 140, 0));
+            Window.Raise(w.MapPicture, "MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 160, 140, 0));
+            Assert.Equal(zoomedWidth * 2, w.MapPicture.Width);
+            Assert.Equal(48, w.Box("Gate").Width);
+
             w.Tool("tlsDefaultScale");
             Assert.Equal(mapWidth, w.MapPicture.Width);
             // Places are kept in 1/200ths of the map, so they come back within a few pixels.
