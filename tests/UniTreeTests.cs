@@ -85,20 +85,43 @@ namespace Tests
 
     public static class UniTreeTestData
     {
+        /// <summary>
+        /// Hands what the stand-in player posts (its connection status) to the test's thread,
+        /// where Pump runs it, as the window's message loop does in the program.
+        /// </summary>
+        private class QueueContext : SynchronizationContext
+        {
+            public readonly Queue<KeyValuePair<SendOrPostCallback, object>> Posted = new Queue<KeyValuePair<SendOrPostCallback, object>>();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                lock (Posted)
+                    Posted.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
+            }
+        }
+
         public static void Pump(Func<bool> until, int ms)
         {
             Stopwatch w = Stopwatch.StartNew();
             while (!until() && w.ElapsedMilliseconds < ms)
             {
+                QueueContext context = SynchronizationContext.Current as QueueContext;
+                while (context != null && context.Posted.Count > 0)
+                {
+                    KeyValuePair<SendOrPostCallback, object> call;
+                    lock (context.Posted)
+                        call = context.Posted.Dequeue();
+                    call.Key(call.Value);
+                }
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
         }
 
-        /// <summary>Makes the stand-in player's status reach the window's thread.</summary>
-        public static void UseWindowsContext()
+        /// <summary>Set after the windows are made: making a control may install its own context.</summary>
+        public static void UseQueueContext()
         {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            SynchronizationContext.SetSynchronizationContext(new QueueContext());
         }
 
         public static Map NewMap(Form form, UniTreeLoopback server)
@@ -196,7 +219,6 @@ namespace Tests
         public void SelectingACameraPreviewsIt()
         {
             DatabaseTestSetup.Create();
-            UniTreeTestData.UseWindowsContext();
             using (UniTreeLoopback server = new UniTreeLoopback())
             using (Form form = new Form())
             {
@@ -205,6 +227,7 @@ namespace Tests
                 form.Show();
                 map.ShowVideo = true;
                 map.GenRegionTree();
+                UniTreeTestData.UseQueueContext();
                 map.SetSelectNode("Video", cam, true);
 
                 VideoControl.Player player = (VideoControl.Player)map.Controls["Player"];

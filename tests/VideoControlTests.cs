@@ -25,12 +25,12 @@ namespace Tests
         public void PlaysACameraAddedByItsOidWithSnapshotRecordingAndPtz()
         {
             DatabaseTestSetup.Create();
-            UniTreeTestData.UseWindowsContext();
             using (UniTreeLoopback server = new UniTreeLoopback())
             using (Form form = new Form())
             {
                 int cam = UniTreeTestData.AddCamera(UniTreeTestData.NewMap(form, server), 1, "Lobby", server.Port);
                 Player player = NewPlayer(form, server);
+                UniTreeTestData.UseQueueContext();
                 player.AddCam(cam);
                 player.Play = true;
                 UniTreeTestData.Pump(() => player.Status == Player.DeviceStatus.RUNNING, 5000);
