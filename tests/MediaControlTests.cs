@@ -292,6 +292,8 @@ namespace Tests
         {
             foreach (Form form in new List<Form>(EachOpenForm()))
             {
+                if (form.InvokeRequired)
+                    continue;    // another test's window
                 if (form is frmCompressor)
                 {
                     m_bCompressorShown = true;
