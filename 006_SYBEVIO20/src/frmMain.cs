@@ -195,12 +195,17 @@ namespace SYBEVIO2._0
             OpenAlarmDetails((int)oItem.Tag, oItem.SubItems[1].Text, oItem.SubItems[2].Text);
         }
 
+        // Each screen is opened by one method below. A screen that is not in the build yet (see the
+        // csproj) is joined by defining its symbol there: CONFIGURATION_SCREENS for frmBasicConfig
+        // and frmNewConfiguration, ALARM_DETAILS_SCREEN for frmAlarmList.
+
         /// <summary>
         /// Basic configuration (ConfigMode 0) or expert configuration (ConfigMode 1). The basic
         /// screen returns Abort to switch to expert mode, the expert screen Ignore to switch back.
         /// </summary>
         private void OpenConfiguration(int DeviceDetailOID)
         {
+#if CONFIGURATION_SCREENS
             bool bSwitch = true;
             while (bSwitch)
             {
@@ -228,6 +233,7 @@ namespace SYBEVIO2._0
                 Properties.Settings.Default.Save();
                 RefreshView();
             }
+#endif
         }
 
         private void OpenPlayback()
@@ -244,9 +250,11 @@ namespace SYBEVIO2._0
 
         private void OpenAlarmDetails(int AlarmEventOID, string Source, string TypeDesc)
         {
+#if ALARM_DETAILS_SCREEN
             frmAlarmList ofrmAlarmList = new frmAlarmList();
             ofrmAlarmList.Init(AlarmEventOID, Source, TypeDesc);
             ofrmAlarmList.ShowDialog();
+#endif
         }
 
         #endregion

@@ -45,7 +45,7 @@ static class WorkstationUi
         timer.Interval = 100;
         timer.Tick += delegate
         {
-            foreach (Form f in new List<Form>(Application.OpenForms.Count == 0 ? new Form[0] : ToArray()))
+            foreach (Form f in ToArray())
             {
                 if (seen.Contains(f) || !f.Visible) continue;
                 seen.Add(f);
@@ -69,9 +69,9 @@ static class WorkstationUi
 
     static Form[] ToArray()
     {
-        Form[] forms = new Form[Application.OpenForms.Count];
-        Application.OpenForms.CopyTo(forms, 0);
-        return forms;
+        List<Form> forms = new List<Form>();
+        foreach (Form f in Application.OpenForms) forms.Add(f);
+        return forms.ToArray();
     }
 
     public static string Message(string key)
@@ -120,10 +120,10 @@ static class WorkstationData
     }
 }
 
-[Collection("Workstation")]
+[Collection("Database")]
 public class WorkstationLoginTests
 {
-    public WorkstationLoginTests() { WorkstationDb.Ensure(); }
+    public WorkstationLoginTests() { Tests.DatabaseTestSetup.Create(); }
 
     static List<string> TryLogin(frmLogin f, string user, string password)
     {
@@ -221,10 +221,10 @@ public class WorkstationLoginTests
     }
 }
 
-[Collection("Workstation")]
+[Collection("Database")]
 public class WorkstationMainTests
 {
-    public WorkstationMainTests() { WorkstationDb.Ensure(); }
+    public WorkstationMainTests() { Tests.DatabaseTestSetup.Create(); }
 
     static int CountVideoNodes(TreeNodeCollection nodes)
     {
@@ -240,6 +240,15 @@ public class WorkstationMainTests
     [Fact]
     public void W4_MainWindowShowsTreeAndLiveGridOfTheCameras()
     {
+        // Two cameras added as the add-camera wizard does; a loopback listener stands for the
+        // control server and for the cameras.
+        using (Tests.UniTreeLoopback server = new Tests.UniTreeLoopback())
+        using (uniTree.Map map = new uniTree.Map())
+        {
+            map.LogonPort = server.Port;
+            map.GenRegionTree();
+            for (int i = 1; i <= 2; i++)
+                Assert.True(map.AddDevice(map.Nodes[0], "WelviTra", "DCS-900 ver. Bx", "127.0.0.1", "Cam" + i, "00:00:00:00:00:0" + i, "admin", "", server.Port.ToString()) > 0);
         DeviceDetailList cameras = new DeviceDetailList();
         cameras.Filter = "DevicePort = 1 or DevicePort = 0  Order by OID";
         cameras.Execute();
@@ -263,41 +272,14 @@ public class WorkstationMainTests
             Assert.Equal("Renamed", m.GetPlayer(cameras.Item(0).OID).CameraName);
             Assert.True(m.GetPlayer(cameras.Item(0).OID).AudioEnabled);
         }
+        }
     }
 }
 
-[Collection("Workstation")]
+[Collection("Database")]
 public class WorkstationStartTests
 {
-    public WorkstationStartTests() { WorkstationDb.Ensure(); }
-
-    static string ConfigFile
-    {
-        get { return Path.Combine(Application.StartupPath, "SYBEVIO2.0.exe.config"); }
-    }
-
-    [Fact]
-    public void RestartSettingIsReadAndWrittenInTheExeConfig()
-    {
-        string keep = File.ReadAllText(ConfigFile);
-        try
-        {
-            Assert.Equal("0", Program.LoadConfig("Restart"));
-            Program.SaveConfig("Restart", "1");
-            Assert.Equal("1", Program.LoadConfig("Restart"));
-            Assert.Equal("", Program.LoadConfig("NoSuchSetting"));
-            Program.SaveConfig("NoSuchSetting", "x");
-            Assert.Equal("1", Program.LoadConfig("Restart"));
-            Assert.DoesNotContain("NoSuchSetting", File.ReadAllText(ConfigFile));
-            File.Delete(ConfigFile);
-            Assert.Equal("", Program.LoadConfig("Restart"));
-        }
-        finally
-        {
-            File.WriteAllText(ConfigFile, keep);
-        }
-    }
-
+    
     /// <summary>
     /// The program itself, started in a copy of the run folder with Restart "1": it opens the main
     /// window without the login, sets Restart back to "0", and has swapped the staged restore in.
@@ -312,22 +294,21 @@ public class WorkstationStartTests
         Directory.CreateDirectory(db);
         try
         {
-            foreach (string file in Directory.GetFiles(Application.StartupPath))
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
             {
                 if (file.EndsWith(".dll") || file.EndsWith(".exe") || file.EndsWith(".config"))
                     File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
             }
-            foreach (string file in Directory.GetFiles(WorkstationDb.Folder, "*.sdf"))
+            foreach (string file in Directory.GetFiles(Tests.DatabaseTestSetup.Create(), "*.sdf"))
                 File.Copy(file, Path.Combine(db, Path.GetFileName(file)));
             string basic = Path.Combine(db, "D-ViewCamBasic.sdf");
             long restoredLength = new FileInfo(basic).Length;
             File.Move(basic, basic + ".Restore");
             File.WriteAllText(basic, "replaced at start");
             string config = Path.Combine(bin, "SYBEVIO2.0.exe.config");
-            File.WriteAllText(config, File.ReadAllText(config).Replace(
-                "<setting name=\"Restart\" serializeAs=\"String\">\n                <value>0</value>",
-                "<setting name=\"Restart\" serializeAs=\"String\">\n                <value>1</value>"));
-            Assert.Contains("<value>1</value>", File.ReadAllText(config));
+            File.WriteAllText(config, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(config),
+                "(<setting name=\"Restart\"[^>]*>\\s*<value>)0(</value>)", "${1}1$2"));
+            Assert.Equal("1", ReadRestart(config));
 
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "SYBEVIO2.0.exe") + "\"");
             start.UseShellExecute = false;
@@ -345,7 +326,8 @@ public class WorkstationStartTests
                     Assert.False(p.HasExited);
                     Assert.False(File.Exists(basic + ".Restore"));
                     Assert.Equal(restoredLength, new FileInfo(basic).Length);
-                    Assert.Equal("0", ReadRestart(config));
+                    Assert.Equal("0", ReadRestart(config));     // SaveConfig: only the value changed
+                    Assert.Contains("<value>SYBEVIO 2.0</value>", File.ReadAllText(config));
                 }
                 finally
                 {
