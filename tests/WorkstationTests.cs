@@ -264,8 +264,13 @@ public class WorkstationMainTests
             Assert.Equal(cameras.Count, CountVideoNodes(tree.Nodes));
             Assert.Equal(cameras.Count, m.split.AllVideoPlayers.Count);
             ComboBox cmbLayout = WorkstationUi.Get<ComboBox>(m, "cmbLayout");
-            Assert.Equal(layouts.Count, cmbLayout.Items.Count);
-            Assert.Equal(layouts.Item(0).ChannelNumber, m.split.SplitChannelNo);
+            // The seeded groups of 4, 9 and 16 tiles; the 1-tile group is no layout of Split.
+            Assert.Equal(layouts.Count - 1, cmbLayout.Items.Count);
+            Assert.Equal(4, m.split.SplitChannelNo);
+            cmbLayout.SelectedIndex = 1;
+            Application.DoEvents();
+            Assert.Equal(9, m.split.SplitChannelNo);
+            Assert.Equal(9, m.split.ShowVideoPlayers.Count);
             Assert.Same(m.split.AllVideoPlayers.GetByIndex(0), m.GetPlayer(cameras.Item(0).OID));
 
             m.changeValue(cameras.Item(0).OID, "Renamed", "Y");

@@ -31,6 +31,12 @@ namespace SYBEVIO2._0
         /// </summary>
         private const int AlarmEventCount = 20;
 
+        /// <summary>
+        /// The numbers of tiles VideoSplit.Split lays out; rotation groups of other sizes are not
+        /// offered as layouts.
+        /// </summary>
+        private static readonly int[] SplitLayouts = { 4, 6, 9, 10, 16, 32 };
+
         public frmMain()
         {
             InitializeComponent();
@@ -51,7 +57,10 @@ namespace SYBEVIO2._0
             oGroups.Execute();
             for (int i = 0; i < oGroups.Count; i++)
             {
-                cmbLayout.Items.Add(new LayoutItem(oGroups.Item(i)));
+                if (Array.IndexOf(SplitLayouts, oGroups.Item(i).ChannelNumber) >= 0)
+                {
+                    cmbLayout.Items.Add(new LayoutItem(oGroups.Item(i)));
+                }
             }
             if (cmbLayout.Items.Count > 0)
             {
