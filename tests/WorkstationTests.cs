@@ -237,6 +237,20 @@ public class WorkstationMainTests
         return n;
     }
 
+    static void AlarmEvent(string type, int triggerOID, int eventData)
+    {
+        UniXML.uXML row = new UniXML.uXML();
+        row.ChildNodes.Item(0).AddNode("Table", "TblAlarmEvent");
+        UniXML.uNode field = row.ChildNodes.Item(0).AddNode("Field");
+        field.AddNode("TriggerOID", triggerOID.ToString());
+        field.AddNode("EventData", eventData.ToString());
+        field.AddNode("AlarmType", type);
+        field.AddNode("EventDesp", "");
+        field.AddNode("InsertTime", DateTime.Now.ToString());
+        row.ChildNodes.Item(0).AddNode("Return").AddNode("ReturnField", "OID");
+        new UniDBAdaptor.uDBMain().uAddRow(row.xml, "D-ViewCamEvent.sdf");
+    }
+
     [Fact]
     public void W4_MainWindowShowsTreeAndLiveGridOfTheCameras()
     {
@@ -253,6 +267,9 @@ public class WorkstationMainTests
         cameras.Filter = "DevicePort = 1 or DevicePort = 0  Order by OID";
         cameras.Execute();
         Assert.True(cameras.Count > 0);
+        // A motion alarm of the first camera, then a video loss of the second camera's device.
+        AlarmEvent("MD", cameras.Item(0).OID, 0);
+        AlarmEvent("VL", 0, cameras.Item(1).DeviceOID);
         RotationGroupList layouts = new RotationGroupList();
         layouts.Execute();
         using (frmMain m = new frmMain())
@@ -263,6 +280,10 @@ public class WorkstationMainTests
             uniTree.Map tree = WorkstationUi.Get<uniTree.Map>(m, "trvMap");
             Assert.Equal(cameras.Count, CountVideoNodes(tree.Nodes));
             Assert.Equal(cameras.Count, m.split.AllVideoPlayers.Count);
+            ListView alarms = WorkstationUi.Get<ListView>(m, "lsvAlarmEvents");
+            Assert.Equal(2, alarms.Items.Count);     // newest first
+            Assert.Equal(new[] { "Cam2", "Video Lost" }, new[] { alarms.Items[0].SubItems[1].Text, alarms.Items[0].SubItems[2].Text });
+            Assert.Equal(new[] { "Cam1", "Motion Detection" }, new[] { alarms.Items[1].SubItems[1].Text, alarms.Items[1].SubItems[2].Text });
             ComboBox cmbLayout = WorkstationUi.Get<ComboBox>(m, "cmbLayout");
             // The seeded groups of 4, 9 and 16 tiles; the 1-tile group is no layout of Split.
             Assert.Equal(layouts.Count - 1, cmbLayout.Items.Count);
