@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using TelvanorDB;
 using uniTree;
@@ -19,6 +20,13 @@ namespace Tests
             form.Controls.Add(player);
             form.Show();
             return player;
+        }
+
+        private static string MotionBlocks(Player player)
+        {
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            object video = typeof(Player).GetField("axVideoPlayer", flags).GetValue(player);
+            return (string)video.GetType().GetField("m_strMotionBlocks", flags).GetValue(video);
         }
 
         [Fact]
@@ -55,6 +63,12 @@ namespace Tests
                 Assert.Equal(1, player.IsPTZMode);
                 player.ControlCamera(Player.PTZCommands.Stop, 0);
                 Assert.Equal(0, player.IsPTZMode);
+
+                // Clearing the motion grid switches every block off and keeps the layout.
+                player.SetupMotionWindow(2, 2);
+                player.AddMotionBlocks("0110");
+                player.ClearMotionBlocks();
+                Assert.Equal("0000", MotionBlocks(player));
 
                 player.DeleteCamList();
                 Assert.Equal(0, player.DeviceDetailOID);

@@ -128,6 +128,27 @@ namespace Tests
         }
 
         [Fact]
+        public void EightAlarmsArePagedFourAtATime()
+        {
+            DatabaseTestSetup.Create();
+            using (UniTreeLoopback server = new UniTreeLoopback())
+            using (Form form = new Form())
+            {
+                int[] cams = Cameras(form, server, 8);
+                Split split = NewSplit(form);
+                split.ShowAlarmPlayer(string.Join(",", Array.ConvertAll(cams, c => c.ToString())));
+                Assert.Equal(8, split.ShowVideoPlayers.Count);
+                for (int tick = 0; tick < 4; tick++)
+                {
+                    int page = tick % 2;
+                    for (int key = 0; key < 8; key++)
+                        Assert.True(Tile(split, key).Visible == (key / 4 == page), "tick " + tick + ", tile " + key);
+                    Call(split, "tmrRotaion_Tick", split, EventArgs.Empty);
+                }
+            }
+        }
+
+        [Fact]
         public void SingleViewFillsTheControlAndADoubleClickReturnsToTheGrid()
         {
             DatabaseTestSetup.Create();
@@ -169,6 +190,13 @@ namespace Tests
                 node.Tag = cams[0];
                 Call(split, "VideoPlayer_DragDrop", Tile(split, 2), new DragEventArgs(new DataObject(node), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
                 Assert.Equal(cams[0], Tile(split, 2).DeviceDetailOID);
+                Assert.Equal(1, UniTreeTestData.Count("TblRotationData", "RotationOID=" + group + " AND DeviceDetailOID=" + cams[0] + " AND ChannelNo=2", "D-ViewCamBasic.sdf"));
+
+                // A closed tile leaves a placeholder in its channel: a camera dropped there is saved in that channel.
+                Call(split, "VideoPlayer_OnClose", cams[0]);
+                Assert.Equal(0, Tile(split, 2).DeviceDetailOID);
+                Assert.Equal(0, UniTreeTestData.Count("TblRotationData", "RotationOID=" + group, "D-ViewCamBasic.sdf"));
+                Call(split, "VideoPlayer_DragDrop", Tile(split, 2), new DragEventArgs(new DataObject(node), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
                 Assert.Equal(1, UniTreeTestData.Count("TblRotationData", "RotationOID=" + group + " AND DeviceDetailOID=" + cams[0] + " AND ChannelNo=2", "D-ViewCamBasic.sdf"));
 
                 Player camera = Tile(split, 2);

@@ -591,10 +591,11 @@ namespace VideoSplit
 			m_arlSelectVideoPlayers.Add(pnlSplit.Controls[0]);
 			if (AlarmDeviceOIDList.Length > m_SplitChannelNo)
 			{
+				// The level is the last page index: 8 OIDs make pages 0 and 1.
 				m_RotationLevel = AlarmDeviceOIDList.Length / m_SplitChannelNo;
 				if ((AlarmDeviceOIDList.Length % m_SplitChannelNo) == 0)
 				{
-					m_RotationLevel = m_RotationLevel + 1;
+					m_RotationLevel = m_RotationLevel - 1;
 				}
 				tmrRotaion.Enabled = true;
 			}
@@ -1684,7 +1685,7 @@ namespace VideoSplit
 
 			oNextPlayer.Size = targetPlayer.Size;
 			oNextPlayer.Location = targetPlayer.Location;
-			oNextPlayer.RotationChannelNo = (int)targetPlayer.ChannelNumber;
+			oNextPlayer.RotationChannelNo = targetPlayer.RotationChannelNo;
 			oNextPlayer.ShowTools = targetPlayer.ShowTools;
 			oNextPlayer.Visible = true;
 			oNextPlayer.AllowDrag = true;
