@@ -496,10 +496,8 @@ namespace MediaControl
                 case (int)PLAYSTATUS.PLAY_FAST:
                 case (int)PLAYSTATUS.PLAY_SLOW:
                     txtSpeed.Text = MediaMessage.IDS_PAUSE;
-                    // PAUSE is set first: the frame shown raises OnNewImage, which at the last
-                    // frame would pause again while the state still says playing.
-                    m_nPlayStatus = (int)PLAYSTATUS.PAUSE;
                     axMediaPlayer1.FileSnapshotImage(Convert.ToInt32(m_nFrameIndex));
+                    m_nPlayStatus = (int)PLAYSTATUS.PAUSE;
                     m_RewindSpeedIndex = 0; //恢復倒放速度為1倍速                
                     grpVideoExport.Enabled = true;
                     // Clearing the last speed stops later trackbar seeks and graph double-clicks
