@@ -75,8 +75,9 @@ namespace Tests
 
                 BelsaNixWorkstationSide ws = (BelsaNixWorkstationSide)client.CreateInstanceAndUnwrap(typeof(BelsaNixWorkstationSide).Assembly.FullName, typeof(BelsaNixWorkstationSide).FullName);
                 // The login's checks, on objects that live in the server's domain: the seeded
-                // administrator, the right and a wrong password, the level of the user's group.
-                Assert.Equal(new[] { "proxy", "True", "False", "0" }, ws.LogIn("127.0.0.1", port.ToString(), "Admin", "admin"));
+                // administrator, the right and a wrong password, the level of the user's group;
+                // then the root region that the main window's tree starts from.
+                Assert.Equal(new[] { "proxy", "True", "False", "0", "Map" }, ws.LogIn("127.0.0.1", port.ToString(), "Admin", "admin"));
             }
             finally
             {
@@ -251,13 +252,19 @@ namespace Tests
         {
             UniDBConn.Connection.Conn.ConnectionString = "Data Source='" + Path.Combine(db, "D-ViewCamBasic.sdf") + "'; LCID=1033;Password=''; Encrypt = TRUE;";
             BelsaNix.FrmMain.RemotingBindTo = "127.0.0.1";
-            new BelsaNix.FrmMain().Remoting();
+            // The server's window is not made here (no Windows Forms in a second domain, see
+            // BelsaNixWorkstationSide); Remoting uses nothing of it.
+            BelsaNix.FrmMain frm = (BelsaNix.FrmMain)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(BelsaNix.FrmMain));
+            frm.Remoting();
         }
     }
 
     /// <summary>
-    /// The workstation's side: registers the types as frmLogin.RegRemoting does (those the login
-    /// uses) and makes the login's checks of frmLogin.btnOK_Click.
+    /// The workstation's side, started with the server's name: registers the remoting types as
+    /// frmLogin.RegRemoting does (those used here), makes the login's checks of
+    /// frmLogin.btnOK_Click and reads the region tree's root as frmMain's tree does. Windows Forms
+    /// is not started in a second domain: under Mono its X error handler is the process's, and
+    /// forms there crash the rest of the run.
     /// </summary>
     public class BelsaNixWorkstationSide : MarshalByRefObject
     {
@@ -267,18 +274,22 @@ namespace Tests
             Type tcp = Type.GetType("System.Runtime.Remoting.Channels.Tcp.TcpChannel, System.Runtime.Remoting, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089");
             System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel((System.Runtime.Remoting.Channels.IChannel)Activator.CreateInstance(tcp), false);
             string url = "tcp://" + server + ":" + port;
-            foreach (Type type in new[] { typeof(TelvanorDB.Group), typeof(TelvanorDB.User), typeof(TelvanorDB.UserGroups) })
+            foreach (Type type in new[] { typeof(TelvanorDB.Group), typeof(TelvanorDB.User), typeof(TelvanorDB.UserGroups), typeof(TelvanorDB.Region), typeof(TelvanorDB.RegionList) })
             {
                 System.Runtime.Remoting.RemotingConfiguration.RegisterActivatedClientType(new System.Runtime.Remoting.ActivatedClientTypeEntry(type, url));
             }
             TelvanorDB.User user = new TelvanorDB.User(userID);
             TelvanorDB.UserGroups groups = new TelvanorDB.UserGroups(user.IntOID);
+            TelvanorDB.RegionList regions = new TelvanorDB.RegionList();
+            regions.Filter = "ParentOID=0";
+            regions.Execute();
             return new[]
             {
                 System.Runtime.Remoting.RemotingServices.IsTransparentProxy(user) ? "proxy" : "local",
                 user.CheckPassword(password).ToString(),
                 user.CheckPassword(password + "x").ToString(),
-                groups.Item(0).IntGroupLevel.ToString()
+                groups.Item(0).IntGroupLevel.ToString(),
+                regions.Item(0).Location
             };
         }
     }
