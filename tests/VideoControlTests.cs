@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -126,6 +127,34 @@ namespace Tests
                 Assert.Contains("<Bright>90</Bright>", set);
                 Assert.Contains("<Saturation>70</Saturation>", set);
                 Assert.Contains("<Modified>4</Modified>", set);
+            }
+        }
+
+        [Fact]
+        public void ImageQualityOfACameraOfTheCameraLibraryIsReadFromTheCamera()
+        {
+            DatabaseTestSetup.Create();
+            Dictionary<string, string> pages = new Dictionary<string, string>();
+            pages["/config2.htm"] = "<input Bright_cntl value=\"120\" ><input Contrast_cntl value=\"60\" ><input Hue_cntl value=\"7\" >";
+            using (WelviTraLoopbackCamera camera = new WelviTraLoopbackCamera(pages))
+            using (UniTreeLoopback server = new UniTreeLoopback())
+            using (Form form = new Form())
+            {
+                int cam = UniTreeTestData.AddCamera(UniTreeTestData.NewMap(form, server), 1, "Yard", server.Port);
+                Device device = new Device(new DeviceDetail(cam).DeviceOID);
+                device.DeviceLib = "RennoNorCam3";
+                device.DeviceKey = 62;
+                device.NetworkPort = camera.Port;
+                device.DevicePassword = "secret";
+                device.Save();
+                Player player = NewPlayer(form, server);
+                player.AddCam(cam);
+                player.getQuality();
+
+                Assert.Equal(120, player.Brightness);
+                Assert.Equal(60, player.Contrast);
+                Assert.Equal(7, player.Hue);
+                Assert.Empty(server.Received("QueryQuality"));
             }
         }
 
