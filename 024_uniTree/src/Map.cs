@@ -828,7 +828,8 @@ namespace uniTree
 
 		/// <summary>
 		/// Each detail's dependent rows go first, then the detail, then the device, and last every
-		/// region link of the device at both levels.
+		/// region link of the device at both levels. The video lists are cleared in their split
+		/// databases. Returns true once all of it is removed (a failing command throws).
 		/// </summary>
 		public bool DelDevice(int DeviceOID)
 		{

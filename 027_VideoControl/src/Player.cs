@@ -1016,8 +1016,8 @@ namespace VideoControl
             }
         }
         /// <summary>
-        /// False when the workstation runs against a remote server. AddCam then connects through
-        /// LogonServer:LogonPort.
+        /// False when the workstation runs against a remote server: AddCam with a server and port
+        /// sets it, and the control server requests then go to that server.
         /// </summary>
         public bool IsLocal
         {
