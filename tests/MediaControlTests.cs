@@ -14,8 +14,11 @@ namespace Tests
     /// The recording player (017 MediaControl.Player) in a window under Xvfb, playing a clip the
     /// test writes in the stand-in player's format (one line per frame holding its time, frames
     /// one second apart from 15:30:00). Dialogs that the player opens (frmCompressor, the save
-    /// dialog, message boxes) are answered by a timer, as a user would.
+    /// dialog, message boxes) are answered by a timer, as a user would. Windows Forms under Mono
+    /// must not run on two test threads at once, so it shares the collection of the other
+    /// window tests.
     /// </summary>
+    [Collection("Database")]
     public class MediaControlPlayerTests : IDisposable
     {
         private readonly string m_Dir;
