@@ -47,7 +47,8 @@ static class WorkstationUi
         {
             foreach (Form f in ToArray())
             {
-                if (seen.Contains(f) || !f.Visible) continue;
+                // Only this thread's forms: other tests may show dialogs on their own threads.
+                if (seen.Contains(f) || !f.Visible || f.InvokeRequired) continue;
                 seen.Add(f);
                 if (f.GetType().Name == "MessageBoxForm")
                 {
