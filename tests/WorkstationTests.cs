@@ -43,8 +43,19 @@ static class WorkstationUi
         List<Form> seen = new List<Form>();
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         timer.Interval = 100;
+        DateTime deadline = DateTime.Now.AddSeconds(30);
         timer.Tick += delegate
         {
+            if (DateTime.Now > deadline)
+            {
+                // A dialog nobody answered: close what this call opened, so the test fails
+                // instead of waiting for ever.
+                foreach (Form f in seen)
+                    if (!f.IsDisposed && !f.InvokeRequired && f.Visible && f.Modal) f.BeginInvoke((MethodInvoker)f.Close);
+                messages.Add("(timed out)");
+                deadline = DateTime.MaxValue;
+                return;
+            }
             foreach (Form f in ToArray())
             {
                 // Only this thread's forms: other tests may show dialogs on their own threads.
@@ -121,7 +132,16 @@ static class WorkstationData
     }
 }
 
-[Collection("Database")]
+/// <summary>
+/// The workstation's windows run alone: Mono's Windows Forms is not safe with windows of other
+/// tests opening on other threads at the same time, and the tests share the database connection.
+/// </summary>
+[CollectionDefinition("Workstation", DisableParallelization = true)]
+public class WorkstationCollection
+{
+}
+
+[Collection("Workstation")]
 public class WorkstationLoginTests
 {
     public WorkstationLoginTests() { Tests.DatabaseTestSetup.Create(); }
@@ -222,7 +242,7 @@ public class WorkstationLoginTests
     }
 }
 
-[Collection("Database")]
+[Collection("Workstation")]
 public class WorkstationMainTests
 {
     public WorkstationMainTests() { Tests.DatabaseTestSetup.Create(); }
@@ -303,7 +323,7 @@ public class WorkstationMainTests
     }
 }
 
-[Collection("Database")]
+[Collection("Workstation")]
 public class WorkstationStartTests
 {
     
