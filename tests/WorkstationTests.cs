@@ -156,15 +156,15 @@ public class WorkstationLoginTests
     [Fact]
     public void W1_RightPasswordLogsInWrongOneIsRefused()
     {
-        string user = WorkstationData.User("pw1", 0, "", "");
+        // The seeded administrator, whose ID the login screen fills in.
         using (frmLogin f = new frmLogin())
         {
             f.Show();
             Application.DoEvents();
             Assert.Equal("Admin", WorkstationUi.Get<TextBox>(f, "txtUserID").Text);
-            Assert.Equal(new[] { WorkstationUi.Message("E008") }, TryLogin(f, user, "wrong").ToArray());
+            Assert.Equal(new[] { WorkstationUi.Message("E008") }, TryLogin(f, "Admin", "wrong").ToArray());
             Assert.NotEqual(DialogResult.OK, f.DialogResult);
-            Assert.Empty(TryLogin(f, user, "pw1"));
+            Assert.Empty(TryLogin(f, "Admin", "admin"));
             Assert.Equal(DialogResult.OK, f.DialogResult);
             Assert.True(f.isAdmin);
         }
@@ -296,6 +296,8 @@ public class WorkstationMainTests
         using (frmMain m = new frmMain())
         {
             m.m_bIsAdmin = true;
+            List<string> statuses = new List<string>();
+            m.OnDeviceStatusChanged += delegate(int oid, short status) { statuses.Add(oid + ":" + status); };
             m.Show();
             Application.DoEvents();
             uniTree.Map tree = WorkstationUi.Get<uniTree.Map>(m, "trvMap");
@@ -314,6 +316,12 @@ public class WorkstationMainTests
             Assert.Equal(9, m.split.SplitChannelNo);
             Assert.Equal(9, m.split.ShowVideoPlayers.Count);
             Assert.Same(m.split.AllVideoPlayers.GetByIndex(0), m.GetPlayer(cameras.Item(0).OID));
+
+            // Each tile's connection state reaches the main window's listeners.
+            string first = cameras.Item(0).OID + ":";
+            for (DateTime until = DateTime.Now.AddSeconds(10); DateTime.Now < until && !statuses.Exists(x => x.StartsWith(first)); Thread.Sleep(50))
+                Application.DoEvents();
+            Assert.Contains(statuses, x => x.StartsWith(first));
 
             m.changeValue(cameras.Item(0).OID, "Renamed", "Y");
             Assert.Equal("Renamed", m.GetPlayer(cameras.Item(0).OID).CameraName);
