@@ -69,6 +69,9 @@ namespace SYBEVIO2._0
 
             this.btnOK.Enabled = false;
             Init(hashTable);
+            // The first camera is the source until another is chosen (Load reads deviceDetail).
+            if (this.cDeviceName.Items.Count > 0)
+                this.cDeviceName.SelectedIndex = 0;
             this.uniMap = uniMap;
         }
 

@@ -717,6 +717,7 @@ namespace SYBEVIO2._0
 		private void btnRight_Click(object sender, System.EventArgs e)
 		{
 			isProcess = true;
+			isModify = false;
 			ActionInfo actionInfo = new ActionInfo();
 			AlarmType alarmType = new AlarmType(alarmAction.AlarmType);
 			AlarmActionType alarmActionTyoe = new AlarmActionType(alarmAction.ActionType);
@@ -766,7 +767,6 @@ namespace SYBEVIO2._0
 			 ofrmSetTrigger.ShowDialog();
 			ActionsChanged = ofrmSetTrigger.HasChanged;
 			lsvEventActions = ofrmSetTrigger.LsvActionsEvent;
-			isModify = false;
 
 			isChanged = false;
 			if (oNewConfiguration != null)
@@ -888,9 +888,10 @@ namespace SYBEVIO2._0
 				}
 			}
 
-			// isModify is only true while the modify dialog is open, so after any dialog closes OK
-			// always takes the add path.
-			if (isModify)
+			// isModify stays set from a modify until OK saves it; an add clears it (btnRight_Click).
+			bool bModify = isModify;
+			isModify = false;
+			if (bModify)
 				return Modify();
 			else
 				return add();
