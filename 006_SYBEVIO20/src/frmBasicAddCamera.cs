@@ -113,6 +113,16 @@ namespace SYBEVIO2._0
             txtName.Text = "";
             txtIP.Text = "";
             lblStatus.Text = "";
+            // Without the configuration window the wizard reads the regions into a tree of its own.
+            if (!(oParent is frmNewConfiguration) && oOwnMap == null)
+            {
+                oOwnMap = new uniTree.Map();
+                oOwnMap.IsLocal = Common.Local;
+                oOwnMap.LogonServer = Common.Server;
+                oOwnMap.ShowMenu = false;
+                oOwnMap.ShowVideo = false;
+                oOwnMap.GenRegionTree(false);
+            }
         }
 
         private void cmbDeviceType_SelectedIndexChanged(object sender, EventArgs e)
@@ -134,15 +144,6 @@ namespace SYBEVIO2._0
                 if (oParent is frmNewConfiguration)
                 {
                     return ((frmNewConfiguration)oParent).GetTreeMap();
-                }
-                if (oOwnMap == null)
-                {
-                    oOwnMap = new uniTree.Map();
-                    oOwnMap.IsLocal = Common.Local;
-                    oOwnMap.LogonServer = Common.Server;
-                    oOwnMap.ShowMenu = false;
-                    oOwnMap.ShowVideo = false;
-                    oOwnMap.GenRegionTree(false);
                 }
                 return oOwnMap;
             }

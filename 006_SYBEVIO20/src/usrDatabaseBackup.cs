@@ -333,8 +333,9 @@ namespace SYBEVIO2._0
                 oSC.Value = this.cmbDateTime.Text;
                 oSC.Save();
                 // SubmitMessage is called on oNewConfiguration without the null check used below,
-                // so SetParent must have been called first.
-                this.oNewConfiguration.SubmitMessage(Map.Dispatch_Notification.ChangePageBack, "");
+                // so SetParent must have been called first. The message carries no fields of its
+                // own (the tree copies those of the given message's root).
+                this.oNewConfiguration.SubmitMessage(Map.Dispatch_Notification.ChangePageBack, "<UniMSG />");
                 MessageBox.Show(UniMessage.ResourceManager.GetString("I001"), Common.strTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
