@@ -69,16 +69,16 @@ namespace SYBEVIO2._0
 		public usrDeviceConfig()
 		{
 			Name = "usrDeviceConfig";
-			Size = new Size(700, 560);
+			Size = new Size(736, 520);
 			plrLive = new Player();
-			plrLive.SetBounds(8, 8, 320, 240);
+			plrLive.SetBounds(8, 8, 240, 180);
 			plrLive.OnMessage += new Player.MessageHandler(plrLive_OnMessage);
 			plrLive.OnError += new Player.MessageHandler(plrLive_OnMessage);
 			plrLive.OnDeviceStatus += new EventHandler(plrLive_OnDeviceStatus);
 			lblStatus = new Label();
-			lblStatus.SetBounds(336, 8, 340, 60);
+			lblStatus.SetBounds(256, 8, 460, 40);
 			tabConfig = new TabControl();
-			tabConfig.SetBounds(8, 256, 684, 296);
+			tabConfig.SetBounds(8, 196, 720, 316);
 			tabConfig.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom;
 			tabConfig.SelectedIndexChanged += new EventHandler(tabConfig_SelectedIndexChanged);
 			Controls.Add(plrLive);
@@ -99,7 +99,7 @@ namespace SYBEVIO2._0
 
 			tab = AddTab("Preset");
 			dgvPreset = new DataGridView();
-			dgvPreset.SetBounds(8, 8, 400, 220);
+			dgvPreset.SetBounds(8, 8, 400, 236);
 			dgvPreset.Columns.Add("PresetNo", "No");
 			dgvPreset.Columns.Add("PresetName", "Name");
 			dgvPreset.Columns[1].Width = 240;
@@ -122,8 +122,8 @@ namespace SYBEVIO2._0
 			uniSchedule.SchdColor = Color.SteelBlue;
 			uniSchedule.MouseUp += new MouseEventHandler(Field_Changed);
 			tabSchedule.Controls.Add(uniSchedule);
-			AddButton(tabSchedule, "btnSetAll", "Set All", 8, 230, new EventHandler(btnSetAll_Click));
-			AddButton(tabSchedule, "btnClear", "Clear", 104, 230, new EventHandler(btnClear_Click));
+			AddButton(tabSchedule, "btnSetAll", "Set All", 8, 250, new EventHandler(btnSetAll_Click));
+			AddButton(tabSchedule, "btnClear", "Clear", 104, 250, new EventHandler(btnClear_Click));
 			AddSave(tabSchedule, "btnSaveSchedule", new EventHandler(btnSaveSchedule_Click));
 
 			tab = AddTab("Recording");
@@ -240,7 +240,7 @@ namespace SYBEVIO2._0
 
 		private void AddSave(TabPage tab, string Name, EventHandler Click)
 		{
-			AddButton(tab, Name, "Save", 570, 230, Click);
+			AddButton(tab, Name, "Save", 610, 250, Click);
 		}
 
 		public string HelpString

@@ -187,6 +187,8 @@ namespace SYBEVIO2._0
             // This needs SetParent to have been called with the configuration form; otherwise
             // uniMap is null.
             uniMap.SelectedNode.Text = txtName.Text;
+            // The control server reloads the sensor or relay (and its new name) from the database.
+            uniMap.SubmitMessage(oDeviceDetail.OID.ToString(), "I", uniTree.Map.Dispatch_Notification.DISPATCH_UPDATE_IO);
 
             if (bStateEnable)
             {

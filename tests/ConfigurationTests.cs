@@ -406,5 +406,186 @@ namespace Tests
                 Directory.Delete(live, true);
             }
         }
+
+        [Fact]
+        public void Users_ThePageSavesTheUserAndRefusesAMistypedPassword()
+        {
+            frmNewConfiguration cfg = Expert();
+            List<string> messages = ConfigUi.Drive(() => cfg.ShowDialog(), f =>
+            {
+                Select(cfg, "Admin");
+                Control page = ConfigUi.Find(cfg, "usrUserConfig");
+                Assert.False(ConfigUi.Get<Control>(page, "txtUserID").Enabled);
+                ConfigUi.Text(page, "txtFullName", "Chief");
+                ConfigUi.Text(page, "txtPwd", "n3w");
+                ConfigUi.Text(page, "txtConfirmPwd", "new");
+                ConfigUi.Click(page, "btnOK");
+                ConfigUi.Text(page, "txtConfirmPwd", "n3w");
+                ConfigUi.Click(page, "btnOK");
+                cfg.Close();
+            });
+            Assert.Equal(new[] { ConfigUi.Message("E018"), ConfigUi.Message("I018") }, messages.ToArray());
+            User admin = new User("Admin");
+            Assert.Equal("Chief", admin.FullName);
+            Assert.True(admin.CheckPassword("n3w"));
+        }
+
+        [Fact]
+        public void Maps_AddASubMapWithItsPicture()
+        {
+            string shadow = Path.Combine(Path.GetDirectoryName(typeof(UniMap.Control).Assembly.Location), "..", "RegionMap");
+            Directory.CreateDirectory(shadow);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "RegionMap", "Default.jpg"), Path.Combine(shadow, "Default.jpg"), true);
+            string picture = Path.Combine(Db, "lobby.png");
+            new System.Drawing.Bitmap(8, 8).Save(picture);
+            frmNewConfiguration cfg = Expert();
+            ConfigUi.Drive(() => cfg.ShowDialog(), f =>
+            {
+                if (f == cfg)
+                {
+                    Select(cfg, "A1");
+                    Assert.NotNull(ConfigUi.Find(cfg, "usrMapConfig"));
+                    ConfigUi.Click(cfg, "btnAddMap");
+                    cfg.Close();
+                }
+                else
+                {
+                    ConfigUi.Text(f, "txtName", "Lobby");
+                    ConfigUi.Text(f, "txtMapFile", picture);
+                    ConfigUi.Click(f, "btnOK");
+                }
+            });
+            RegionList regions = new RegionList();
+            regions.Filter = "ParentOID = 1";
+            regions.Execute();
+            Assert.Equal("Lobby", regions.Item(0).Location);
+            Assert.Equal("lobby.png", regions.Item(0).MapURL);
+            Assert.True(File.Exists(Path.Combine(Application.StartupPath, "..", "RegionMap", "lobby.png")));
+        }
+
+        [Fact]
+        public void CameraPage_SavesWhatItShowsAndLoadsItBack()
+        {
+            int oid = AddCamera("Door");
+            frmNewConfiguration cfg = Expert();
+            string loaded = null;
+            ConfigUi.Drive(() => cfg.ShowDialog(), f =>
+            {
+                cfg.GetTreeMap().SetSelectNode("Video", oid, true);
+                Application.DoEvents();
+                usrDeviceConfig page = (usrDeviceConfig)ConfigUi.Find(cfg, "usrDeviceConfig");
+                ConfigUi.Text(page, "txtName", "Back Door");
+                ConfigUi.Call(page, "btnInfoSave_Click");
+                ConfigUi.Get<DataGridView>(page, "dgvPreset").Rows.Add("1", "Gate");
+                ConfigUi.Call(page, "btnSavePreset_Click");
+                TabControl tabs = ConfigUi.Get<TabControl>(page, "tabConfig");
+                tabs.SelectedTab = ConfigUi.Get<TabPage>(page, "tabSchedule");
+                ConfigUi.Call(page, "btnSetAll_Click");
+                ConfigUi.Call(page, "btnSaveSchedule_Click");
+                ConfigUi.Get<ComboBox>(page, "cmbRecordMethod").SelectedIndex = 2;
+                ConfigUi.Call(page, "btnSaveScheduleSetting_Click");
+                ConfigUi.Get<DateTimePicker>(page, "dtpHoliday").Value = new DateTime(2026, 12, 25);
+                ConfigUi.Call(page, "btnHolidayAdd_Click");
+                ConfigUi.Call(page, "btnHolidaySave_Click");
+                page.Init(oid);
+                page.Model2View();
+                loaded = ConfigUi.Get<Control>(page, "txtName").Text + "|" + ConfigUi.Get<DataGridView>(page, "dgvPreset").Rows[0].Cells[1].Value
+                    + "|" + ConfigUi.Get<ComboBox>(page, "cmbRecordMethod").SelectedIndex + "|" + ConfigUi.Get<ListView>(page, "lsvHoliday").Items[0].Text;
+                cfg.Close();
+            });
+            Assert.Equal("Back Door|Gate|2|1225", loaded);
+            SchedulePeriodList periods = new SchedulePeriodList();
+            periods.Filter = "DeviceDetailOID = " + oid;
+            periods.Execute();
+            Assert.True(periods.Count > 0);
+            Assert.NotEmpty(Control.Received("<CmdID>402</CmdID>"));
+        }
+
+        [Fact]
+        public void SensorPage_NameAndNormalStateReachTheControlServer()
+        {
+            AddCamera("Hall");
+            DeviceDetailList sensors = new DeviceDetailList();
+            sensors.Filter = "DeviceName = 'Hall-Sensor1'";
+            sensors.Execute();
+            int oid = sensors.Item(0).OID;
+            string log = Path.Combine(Db, "control.log");
+            using (Process server = ConfigUi.Start("ControlServer.exe", "8000 \"" + log + "\""))
+            {
+                frmNewConfiguration cfg = Expert();
+                cfg.GetTreeMap().LogonPort = 8000;
+                ConfigUi.Drive(() => cfg.ShowDialog(), f =>
+                {
+                    cfg.GetTreeMap().SetSelectNode("DI", oid, true);
+                    Application.DoEvents();
+                    Control page = ConfigUi.Find(cfg, "usrDeviceIO");
+                    ConfigUi.Text(page, "txtName", "Hall door contact");
+                    ConfigUi.Get<ComboBox>(page, "cmbActiveStatus").SelectedIndex = 1;
+                    ConfigUi.Click(page, "btnOK");
+                    ((usrDeviceIO)page).Init(oid);
+                    Assert.Equal(1, ConfigUi.Get<ComboBox>(page, "cmbActiveStatus").SelectedIndex);
+                    cfg.Close();
+                });
+                server.Kill();
+            }
+            Assert.Equal("Hall door contact", new DeviceDetail(oid).DeviceName);
+            string sent = File.ReadAllText(log);
+            Assert.Contains("<DeviceDetailOID>" + oid + "</DeviceDetailOID><ServiceID>I</ServiceID><CmdID>103</CmdID>", sent);
+            Assert.Contains("SetDI", sent);
+        }
+
+        [Fact]
+        public void CopyAndRemove_CopySettingsToAnotherCameraThenRemoveIt()
+        {
+            int from = AddCamera("North");
+            int to = AddCamera("South");
+            Holiday holiday = new Holiday();
+            holiday.IntDeviceDetailOID = from;
+            holiday.SMMDD = "0101";
+            holiday.Save();
+            frmNewConfiguration cfg = Expert();
+            ConfigUi.Drive(() => cfg.ShowDialog(), f =>
+            {
+                if (f == cfg)
+                {
+                    cfg.GetTreeMap().SetSelectNode("Video", from, true);
+                    Application.DoEvents();
+                    ConfigUi.Click(cfg, "btnCopyTo");
+                    HolidayList copied = new HolidayList();
+                    copied.Filter = "DeviceDetailOID = " + to;
+                    copied.Execute();
+                    Assert.Equal(1, copied.Count);
+                    cfg.GetTreeMap().SetSelectNode("Video", to, true);
+                    Application.DoEvents();
+                    ConfigUi.Click(cfg, "btnRemoveDevice");
+                    cfg.Close();
+                }
+                else if (f is frmCopyDeviceDetail)
+                {
+                    uniTree.Map tree = ConfigUi.Get<uniTree.Map>(f, "trvRegionDetail");
+                    tree.LogonPort = Control.Port;
+                    tree.SetSelectNode("Video", to, true);
+                    Application.DoEvents();
+                    ConfigUi.Click(f, "btnOK");
+                }
+            });
+            Assert.Equal(0, new DeviceDetail(to).OID);
+            Assert.NotEqual(0, new DeviceDetail(from).OID);
+        }
+
+        [Fact]
+        public void SaveQuestion_LeavingAnEditedPageAsksAndSaves()
+        {
+            frmNewConfiguration cfg = Expert();
+            List<string> messages = ConfigUi.Drive(() => cfg.ShowDialog(), f =>
+            {
+                Select(cfg, "EMailServerSetting");
+                ConfigUi.Text(ConfigUi.Find(cfg, "usrEmail"), "txtServerIP", "127.0.0.2");
+                Select(cfg, "EventAction");
+                cfg.Close();
+            });
+            Assert.Equal(ConfigUi.Message("W003"), messages[0]);
+            Assert.Contains("<ServerIP>127.0.0.2</ServerIP>", new SystemConfig("Email").Value);
+        }
     }
 }
