@@ -175,6 +175,10 @@ namespace Tests
         /// </summary>
         protected frmNewConfiguration Expert()
         {
+            // The runner's shadow copy of UniMap reads the maps beside it.
+            string shadow = Path.Combine(Path.GetDirectoryName(typeof(UniMap.Control).Assembly.Location), "..", "RegionMap");
+            Directory.CreateDirectory(shadow);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "RegionMap", "Default.jpg"), Path.Combine(shadow, "Default.jpg"), true);
             frmMain main = new frmMain();
             frmNewConfiguration cfg = new frmNewConfiguration();
             cfg.Tag = main;
@@ -433,9 +437,6 @@ namespace Tests
         [Fact]
         public void Maps_AddASubMapWithItsPicture()
         {
-            string shadow = Path.Combine(Path.GetDirectoryName(typeof(UniMap.Control).Assembly.Location), "..", "RegionMap");
-            Directory.CreateDirectory(shadow);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "RegionMap", "Default.jpg"), Path.Combine(shadow, "Default.jpg"), true);
             string picture = Path.Combine(Db, "lobby.png");
             new System.Drawing.Bitmap(8, 8).Save(picture);
             frmNewConfiguration cfg = Expert();

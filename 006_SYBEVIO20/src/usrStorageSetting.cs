@@ -232,7 +232,8 @@ namespace SYBEVIO2._0
             {
                 return "";
             }
-            div = new DriveInfo(item.Text);
+            // The drive of the folder: its root (Mono takes only a mount point as a drive name).
+            div = new DriveInfo(Path.GetPathRoot(Path.GetFullPath(item.Text)));
 
             if (!System.IO.Directory.Exists(item.Text))
             {
