@@ -588,5 +588,68 @@ namespace Tests
             Assert.Equal(ConfigUi.Message("W003"), messages[0]);
             Assert.Contains("<ServerIP>127.0.0.2</ServerIP>", new SystemConfig("Email").Value);
         }
+
+        [Fact]
+        public void Storage_SavesWhatItShowsAndRefusesANonNumber()
+        {
+            // The page writes the language into the running program's config file, here the
+            // runner's: it holds the program's settings while the test runs.
+            string config = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            string saved = File.Exists(config) ? File.ReadAllText(config) : null;
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SYBEVIO2.0.exe.config"), config, true);
+            frmNewConfiguration cfg = Expert();
+            string shown = null;
+            List<string> messages;
+            try
+            {
+                messages = ConfigUi.Drive(() => cfg.ShowDialog(), f =>
+                {
+                    Select(cfg, "StorageSetting");
+                    Control page = ConfigUi.Find(cfg, "usrStorageSetting");
+                    foreach (string folder in new[] { "txtSchdPath", "txtAlarmPath", "txtManualPath", "txtSnapshotPath", "txtBackupPath" })
+                        ConfigUi.Text(page, folder, Db);
+                    ConfigUi.Text(page, "cmbAlarmValue", "many");
+                    ConfigUi.Click(page, "btnOK");
+                    ConfigUi.Get<ComboBox>(page, "cmbAlarmUnit").SelectedItem = "GB";
+                    ConfigUi.Text(page, "cmbAlarmValue", "20");
+                    ConfigUi.Click(page, "btnOK");
+                    Select(cfg, "EventAction");
+                    Select(cfg, "StorageSetting");
+                    shown = ConfigUi.Get<Control>(page, "txtAlarmPath").Text + "|" + ConfigUi.Get<Control>(page, "cmbAlarmValue").Text + ConfigUi.Get<Control>(page, "cmbAlarmUnit").Text;
+                    cfg.Close();
+                });
+            }
+            finally
+            {
+                if (saved != null) File.WriteAllText(config, saved); else File.Delete(config);
+            }
+            Assert.Contains(ConfigUi.Message("W023"), messages);
+            Assert.Equal(Db + "|20GB", shown);
+            Assert.Equal("20", new SystemConfig("AlmSize_Allocate").Value);
+            Assert.NotEmpty(Control.Received("<CmdID>405</CmdID>"));
+        }
+
+        [Fact]
+        public void MainWindow_ConfigurationIsForAdministratorsAndSwitchesModes()
+        {
+            using (frmMain user = new frmMain())
+            {
+                user.Show();
+                Application.DoEvents();
+                Assert.False(ConfigUi.Get<Button>(user, "btnConfig").Enabled);
+            }
+            SYBEVIO2._0.Properties.Settings.Default.ConfigMode = 0;
+            List<string> opened = new List<string>();
+            frmMain main = new frmMain();
+            main.m_bIsAdmin = true;
+            ConfigUi.Drive(() => main.ShowDialog(), f =>
+            {
+                opened.Add(f.Name);
+                if (f == main) { ConfigUi.Click(main, "btnConfig"); main.Close(); }
+                else if (f is frmBasicConfig) ConfigUi.Click(f, opened.Count == 2 ? "btnExpert" : "btnClose");
+                else if (f is frmNewConfiguration) { ((frmNewConfiguration)f).GetTreeMap().LogonPort = Control.Port; ConfigUi.Click(f, "btnWizardMode"); }
+            });
+            Assert.Equal(new[] { "frmMain", "frmBasicConfig", "frmNewConfiguration", "frmBasicConfig" }, opened.ToArray());
+        }
     }
 }
