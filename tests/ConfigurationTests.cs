@@ -372,6 +372,7 @@ namespace Tests
         {
             string live = Path.Combine(Application.StartupPath, "..", "DB");
             string backup = Path.Combine(Db, "backup");
+            bool made = !Directory.Exists(live);    // beside the runner: left as found
             Directory.CreateDirectory(live);
             Directory.CreateDirectory(backup);
             File.Copy(Path.Combine(Db, "D-ViewCamBasic.sdf"), Path.Combine(live, "D-ViewCamBasic.sdf"), true);
@@ -407,7 +408,8 @@ namespace Tests
             }
             finally
             {
-                Directory.Delete(live, true);
+                if (made) Directory.Delete(live, true);
+                else File.Delete(Path.Combine(live, "D-ViewCamBasic.sdf.Restore"));
             }
         }
 
@@ -447,6 +449,9 @@ namespace Tests
                     Select(cfg, "A1");
                     Assert.NotNull(ConfigUi.Find(cfg, "usrMapConfig"));
                     ConfigUi.Click(cfg, "btnAddMap");
+                    picture = Path.Combine(Db, "site.png");
+                    new System.Drawing.Bitmap(8, 8).Save(picture);
+                    ConfigUi.Click(cfg, "btnUpload");     // a new picture for this map
                     cfg.Close();
                 }
                 else
@@ -456,12 +461,17 @@ namespace Tests
                     ConfigUi.Click(f, "btnOK");
                 }
             });
+            Assert.Equal("site.png", new TelvanorDB.Region(1).MapURL);
             RegionList regions = new RegionList();
             regions.Filter = "ParentOID = 1";
             regions.Execute();
             Assert.Equal("Lobby", regions.Item(0).Location);
             Assert.Equal("lobby.png", regions.Item(0).MapURL);
-            Assert.True(File.Exists(Path.Combine(Application.StartupPath, "..", "RegionMap", "lobby.png")));
+            string maps = Path.Combine(Application.StartupPath, "..", "RegionMap");
+            Assert.True(File.Exists(Path.Combine(maps, "lobby.png")));
+            foreach (string file in new[] { "lobby.png", "site.png" })
+                File.Delete(Path.Combine(maps, file));      // beside the runner: left as found
+            if (Directory.GetFileSystemEntries(maps).Length == 0) Directory.Delete(maps);
         }
 
         [Fact]

@@ -89,16 +89,24 @@ namespace SYBEVIO2._0
             Region oRegion = new Region(m_intRegionOID);
             frmAddMap frmAddMap = new frmAddMap(oRegion,this.uniMap,"Modify");
             frmAddMap.ShowDialog();
-            // This reads MapURL from the same instance that was handed to the dialog, so the map
-            // changes only if the dialog updated that object. RefleshRegionMap reloads the region
-            // instead.
-            this.Map.ChangeRegionMap(oRegion.MapURL);
+            // This reads MapURL from the same instance that was handed to the dialog (frmAddMap
+            // updates it). RefleshRegionMap reloads the region instead.
+            this.Map.ChangeRegionMap(RegionMapFile(oRegion.MapURL));
         }
 
         public void RefleshRegionMap()
         {
             this.m_oRegion = new Region(this.m_intRegionOID);
-            this.Map.ChangeRegionMap(this.m_oRegion.MapURL);
+            this.Map.ChangeRegionMap(RegionMapFile(this.m_oRegion.MapURL));
+        }
+
+        /// <summary>
+        /// MapURL names a file of the RegionMap folder beside the program (where ShowMap reads it);
+        /// ChangeRegionMap takes the file's path.
+        /// </summary>
+        private static string RegionMapFile(string MapURL)
+        {
+            return MapURL == "" ? "" : System.IO.Path.Combine(Application.StartupPath, System.IO.Path.Combine("..", System.IO.Path.Combine("RegionMap", MapURL)));
         }
 
         private void btnCopyTo_Click(object sender, EventArgs e)
