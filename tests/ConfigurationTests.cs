@@ -247,7 +247,7 @@ namespace Tests
                         f.Close();
                     }
                 });
-                camera.Kill();
+                if (!camera.HasExited) camera.Kill();
                 Assert.Equal(new[] { ConfigUi.Message("E006"), ConfigUi.Message("I018") }, messages.ToArray());
                 DeviceList devices = new DeviceList();
                 devices.Filter = "DeviceName = 'Gate'";
@@ -357,7 +357,7 @@ namespace Tests
                     ConfigUi.Click(page, "btnTest");
                     cfg.Close();
                 });
-                mail.Kill();
+                if (!mail.HasExited) mail.Kill();
             }
             Assert.Equal(new[] { ConfigUi.Message("I001"), ConfigUi.Message("E012"), ConfigUi.Message("I016") }, messages.ToArray());
             Assert.Contains("<ServerIP>127.0.0.1</ServerIP>", new SystemConfig("Email").Value);
@@ -537,7 +537,7 @@ namespace Tests
                     Assert.Equal(1, ConfigUi.Get<ComboBox>(page, "cmbActiveStatus").SelectedIndex);
                     cfg.Close();
                 });
-                server.Kill();
+                if (!server.HasExited) server.Kill();
             }
             Assert.Equal("Hall door contact", new DeviceDetail(oid).DeviceName);
             string sent = File.ReadAllText(log);
