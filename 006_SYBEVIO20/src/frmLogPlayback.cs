@@ -299,7 +299,7 @@ namespace SYBEVIO2._0
             TelvanorDB.AlarmEventList oAlarmEvnet = new TelvanorDB.AlarmEventList();
 
             oAlarmEvnet.Filter = "AlarmType in (" + m_strSelectEvent + ") AND ";
-            if (m_strSelectEvent.IndexOf("VL") > 0)
+            if (m_strSelectEvent.IndexOf("VL") >= 0)
             {
                 // In this branch an event must match the device list on both TriggerOID and
                 // EventData.

@@ -502,8 +502,12 @@ namespace SYBEVIO2._0
                             strThumbnailImageFile = Application.StartupPath + @"\..\Images\CCD.png";
                         try
                         {
-                            Image oImg = Image.FromFile(strThumbnailImageFile);
-                            imglist.Images.Add(oImg);
+                            // A copy is kept, so the .jpg is not held open and the clip can be
+                            // moved or deleted.
+                            using (Image oImg = Image.FromFile(strThumbnailImageFile.Replace('\\', Path.DirectorySeparatorChar)))
+                            {
+                                imglist.Images.Add(new Bitmap(oImg));
+                            }
                         }
                         catch
                         {
