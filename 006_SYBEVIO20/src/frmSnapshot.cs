@@ -45,9 +45,9 @@ namespace SYBEVIO2._0
             m_OImage = new System.Drawing.Bitmap(fs);
             fs.Close();
 
-            // Shows a copy made from the HBITMAP, so drawing on the shown image leaves m_OImage
-            // unchanged.
-            picVideo.Image = Image.FromHbitmap(m_OImage.GetHbitmap());
+            // Shows a copy, so drawing on the shown image leaves m_OImage unchanged. (A copy made
+            // through an HBITMAP is not painted by Mono's PictureBox.)
+            picVideo.Image = new Bitmap(m_OImage);
             TelvanorDB.SystemConfig cf = new TelvanorDB.SystemConfig("SnapshotPath");
             strSavePath = cf.Value;
             // An empty stored folder falls back to the browse dialog's root folder.
@@ -150,7 +150,7 @@ namespace SYBEVIO2._0
                 }
                 // Saves the image as shown, with any stamped text. The folder is remembered only
                 // after a successful write.
-                picVideo.Image.Save(fileName, System.Drawing.Imaging.ImageFormat.Jpeg);    
+                picVideo.Image.Save(fileName.Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Jpeg);    
                 MessageBox.Show(UniMessage.ResourceManager.GetString("I022"), Common.strTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                 TelvanorDB.SystemConfig cf = new TelvanorDB.SystemConfig("SnapshotPath");
@@ -170,7 +170,7 @@ namespace SYBEVIO2._0
         /// </summary>
         private void DrawImage()
         {
-            picVideo.Image = Image.FromHbitmap(m_OImage.GetHbitmap());
+            picVideo.Image = new Bitmap(m_OImage);
             Image image = picVideo.Image;
             float sc = 1.0f;
             // Scales the font and line offset by the ratio of image height to box height. A
