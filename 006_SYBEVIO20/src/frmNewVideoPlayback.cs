@@ -36,10 +36,15 @@ namespace SYBEVIO2._0
         /// (S, A or M) and OID. ShowToGrid reads only this field.
         /// </summary>
         private UniXML.uXML oVideoData = new UniXML.uXML();
+        /// <summary>
+        /// Copy, move and delete are for administrators only.
+        /// </summary>
+        private bool m_bIsAdmin;
 
         public frmNewVideoPlayback(bool IsAdmin)
         {
             InitializeComponent();
+            m_bIsAdmin = IsAdmin;
             grpBackup.Enabled = IsAdmin;
             MediaPlayer.Enabled = false;
             btnCancel.Visible = false;
@@ -639,7 +644,7 @@ namespace SYBEVIO2._0
 
             if (dgvVideoData.Rows.Count > 0 || lsvVideoData.Items.Count > 0)
             {
-                grpBackup.Enabled = true;
+                grpBackup.Enabled = m_bIsAdmin;
                 cmbPageRecord.Enabled = true;
                 rdoListView.Enabled = true;
                 rdoThumbnailView.Enabled = true;
