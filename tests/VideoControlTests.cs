@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using TelvanorDB;
 using uniTree;
@@ -21,16 +22,23 @@ namespace Tests
             return player;
         }
 
+        private static string MotionBlocks(Player player)
+        {
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            object video = typeof(Player).GetField("axVideoPlayer", flags).GetValue(player);
+            return (string)video.GetType().GetField("m_strMotionBlocks", flags).GetValue(video);
+        }
+
         [Fact]
         public void PlaysACameraAddedByItsOidWithSnapshotRecordingAndPtz()
         {
             DatabaseTestSetup.Create();
-            UniTreeTestData.UseWindowsContext();
             using (UniTreeLoopback server = new UniTreeLoopback())
             using (Form form = new Form())
             {
                 int cam = UniTreeTestData.AddCamera(UniTreeTestData.NewMap(form, server), 1, "Lobby", server.Port);
                 Player player = NewPlayer(form, server);
+                UniTreeTestData.UseQueueContext();
                 player.AddCam(cam);
                 player.Play = true;
                 UniTreeTestData.Pump(() => player.Status == Player.DeviceStatus.RUNNING, 5000);
@@ -55,6 +63,12 @@ namespace Tests
                 Assert.Equal(1, player.IsPTZMode);
                 player.ControlCamera(Player.PTZCommands.Stop, 0);
                 Assert.Equal(0, player.IsPTZMode);
+
+                // Clearing the motion grid switches every block off and keeps the layout.
+                player.SetupMotionWindow(2, 2);
+                player.AddMotionBlocks("0110");
+                player.ClearMotionBlocks();
+                Assert.Equal("0000", MotionBlocks(player));
 
                 player.DeleteCamList();
                 Assert.Equal(0, player.DeviceDetailOID);

@@ -31,6 +31,12 @@ namespace SYBEVIO2._0
         /// </summary>
         private const int AlarmEventCount = 20;
 
+        /// <summary>
+        /// The numbers of tiles VideoSplit.Split lays out; rotation groups of other sizes are not
+        /// offered as layouts.
+        /// </summary>
+        private static readonly int[] SplitLayouts = { 4, 6, 9, 10, 16, 32 };
+
         public frmMain()
         {
             InitializeComponent();
@@ -51,7 +57,10 @@ namespace SYBEVIO2._0
             oGroups.Execute();
             for (int i = 0; i < oGroups.Count; i++)
             {
-                cmbLayout.Items.Add(new LayoutItem(oGroups.Item(i)));
+                if (Array.IndexOf(SplitLayouts, oGroups.Item(i).ChannelNumber) >= 0)
+                {
+                    cmbLayout.Items.Add(new LayoutItem(oGroups.Item(i)));
+                }
             }
             if (cmbLayout.Items.Count > 0)
             {
@@ -195,12 +204,17 @@ namespace SYBEVIO2._0
             OpenAlarmDetails((int)oItem.Tag, oItem.SubItems[1].Text, oItem.SubItems[2].Text);
         }
 
+        // Each screen is opened by one method below. A screen that is not in the build yet (see the
+        // csproj) is joined by defining its symbol there: CONFIGURATION_SCREENS for frmBasicConfig
+        // and frmNewConfiguration, ALARM_DETAILS_SCREEN for frmAlarmList.
+
         /// <summary>
         /// Basic configuration (ConfigMode 0) or expert configuration (ConfigMode 1). The basic
         /// screen returns Abort to switch to expert mode, the expert screen Ignore to switch back.
         /// </summary>
         private void OpenConfiguration(int DeviceDetailOID)
         {
+#if CONFIGURATION_SCREENS
             bool bSwitch = true;
             while (bSwitch)
             {
@@ -228,6 +242,7 @@ namespace SYBEVIO2._0
                 Properties.Settings.Default.Save();
                 RefreshView();
             }
+#endif
         }
 
         private void OpenPlayback()
@@ -244,9 +259,11 @@ namespace SYBEVIO2._0
 
         private void OpenAlarmDetails(int AlarmEventOID, string Source, string TypeDesc)
         {
+#if ALARM_DETAILS_SCREEN
             frmAlarmList ofrmAlarmList = new frmAlarmList();
             ofrmAlarmList.Init(AlarmEventOID, Source, TypeDesc);
             ofrmAlarmList.ShowDialog();
+#endif
         }
 
         #endregion

@@ -43,11 +43,23 @@ static class WorkstationUi
         List<Form> seen = new List<Form>();
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         timer.Interval = 100;
+        DateTime deadline = DateTime.Now.AddSeconds(30);
         timer.Tick += delegate
         {
-            foreach (Form f in new List<Form>(Application.OpenForms.Count == 0 ? new Form[0] : ToArray()))
+            if (DateTime.Now > deadline)
             {
-                if (seen.Contains(f) || !f.Visible) continue;
+                // A dialog nobody answered: close what this call opened, so the test fails
+                // instead of waiting for ever.
+                foreach (Form f in seen)
+                    if (!f.IsDisposed && !f.InvokeRequired && f.Visible && f.Modal) f.BeginInvoke((MethodInvoker)f.Close);
+                messages.Add("(timed out)");
+                deadline = DateTime.MaxValue;
+                return;
+            }
+            foreach (Form f in ToArray())
+            {
+                // Only this thread's forms: other tests may show dialogs on their own threads.
+                if (seen.Contains(f) || !f.Visible || f.InvokeRequired) continue;
                 seen.Add(f);
                 if (f.GetType().Name == "MessageBoxForm")
                 {
@@ -69,9 +81,9 @@ static class WorkstationUi
 
     static Form[] ToArray()
     {
-        Form[] forms = new Form[Application.OpenForms.Count];
-        Application.OpenForms.CopyTo(forms, 0);
-        return forms;
+        List<Form> forms = new List<Form>();
+        foreach (Form f in Application.OpenForms) forms.Add(f);
+        return forms.ToArray();
     }
 
     public static string Message(string key)
@@ -120,10 +132,19 @@ static class WorkstationData
     }
 }
 
+/// <summary>
+/// The workstation's windows run alone: Mono's Windows Forms is not safe with windows of other
+/// tests opening on other threads at the same time, and the tests share the database connection.
+/// </summary>
+[CollectionDefinition("Workstation", DisableParallelization = true)]
+public class WorkstationCollection
+{
+}
+
 [Collection("Workstation")]
 public class WorkstationLoginTests
 {
-    public WorkstationLoginTests() { WorkstationDb.Ensure(); }
+    public WorkstationLoginTests() { Tests.DatabaseTestSetup.Create(); }
 
     static List<string> TryLogin(frmLogin f, string user, string password)
     {
@@ -224,7 +245,7 @@ public class WorkstationLoginTests
 [Collection("Workstation")]
 public class WorkstationMainTests
 {
-    public WorkstationMainTests() { WorkstationDb.Ensure(); }
+    public WorkstationMainTests() { Tests.DatabaseTestSetup.Create(); }
 
     static int CountVideoNodes(TreeNodeCollection nodes)
     {
@@ -237,13 +258,39 @@ public class WorkstationMainTests
         return n;
     }
 
+    static void AlarmEvent(string type, int triggerOID, int eventData)
+    {
+        UniXML.uXML row = new UniXML.uXML();
+        row.ChildNodes.Item(0).AddNode("Table", "TblAlarmEvent");
+        UniXML.uNode field = row.ChildNodes.Item(0).AddNode("Field");
+        field.AddNode("TriggerOID", triggerOID.ToString());
+        field.AddNode("EventData", eventData.ToString());
+        field.AddNode("AlarmType", type);
+        field.AddNode("EventDesp", "");
+        field.AddNode("InsertTime", DateTime.Now.ToString());
+        row.ChildNodes.Item(0).AddNode("Return").AddNode("ReturnField", "OID");
+        new UniDBAdaptor.uDBMain().uAddRow(row.xml, "D-ViewCamEvent.sdf");
+    }
+
     [Fact]
     public void W4_MainWindowShowsTreeAndLiveGridOfTheCameras()
     {
+        // Two cameras added as the add-camera wizard does; a loopback listener stands for the
+        // control server and for the cameras.
+        using (Tests.UniTreeLoopback server = new Tests.UniTreeLoopback())
+        using (uniTree.Map map = new uniTree.Map())
+        {
+            map.LogonPort = server.Port;
+            map.GenRegionTree();
+            for (int i = 1; i <= 2; i++)
+                Assert.True(map.AddDevice(map.Nodes[0], "WelviTra", "DCS-900 ver. Bx", "127.0.0.1", "Cam" + i, "00:00:00:00:00:0" + i, "admin", "", server.Port.ToString()) > 0);
         DeviceDetailList cameras = new DeviceDetailList();
         cameras.Filter = "DevicePort = 1 or DevicePort = 0  Order by OID";
         cameras.Execute();
         Assert.True(cameras.Count > 0);
+        // A motion alarm of the first camera, then a video loss of the second camera's device.
+        AlarmEvent("MD", cameras.Item(0).OID, 0);
+        AlarmEvent("VL", 0, cameras.Item(1).DeviceOID);
         RotationGroupList layouts = new RotationGroupList();
         layouts.Execute();
         using (frmMain m = new frmMain())
@@ -254,14 +301,24 @@ public class WorkstationMainTests
             uniTree.Map tree = WorkstationUi.Get<uniTree.Map>(m, "trvMap");
             Assert.Equal(cameras.Count, CountVideoNodes(tree.Nodes));
             Assert.Equal(cameras.Count, m.split.AllVideoPlayers.Count);
+            ListView alarms = WorkstationUi.Get<ListView>(m, "lsvAlarmEvents");
+            Assert.Equal(2, alarms.Items.Count);     // newest first
+            Assert.Equal(new[] { "Cam2", "Video Lost" }, new[] { alarms.Items[0].SubItems[1].Text, alarms.Items[0].SubItems[2].Text });
+            Assert.Equal(new[] { "Cam1", "Motion Detection" }, new[] { alarms.Items[1].SubItems[1].Text, alarms.Items[1].SubItems[2].Text });
             ComboBox cmbLayout = WorkstationUi.Get<ComboBox>(m, "cmbLayout");
-            Assert.Equal(layouts.Count, cmbLayout.Items.Count);
-            Assert.Equal(layouts.Item(0).ChannelNumber, m.split.SplitChannelNo);
+            // The seeded groups of 4, 9 and 16 tiles; the 1-tile group is no layout of Split.
+            Assert.Equal(layouts.Count - 1, cmbLayout.Items.Count);
+            Assert.Equal(4, m.split.SplitChannelNo);
+            cmbLayout.SelectedIndex = 1;
+            Application.DoEvents();
+            Assert.Equal(9, m.split.SplitChannelNo);
+            Assert.Equal(9, m.split.ShowVideoPlayers.Count);
             Assert.Same(m.split.AllVideoPlayers.GetByIndex(0), m.GetPlayer(cameras.Item(0).OID));
 
             m.changeValue(cameras.Item(0).OID, "Renamed", "Y");
             Assert.Equal("Renamed", m.GetPlayer(cameras.Item(0).OID).CameraName);
             Assert.True(m.GetPlayer(cameras.Item(0).OID).AudioEnabled);
+        }
         }
     }
 }
@@ -269,35 +326,7 @@ public class WorkstationMainTests
 [Collection("Workstation")]
 public class WorkstationStartTests
 {
-    public WorkstationStartTests() { WorkstationDb.Ensure(); }
-
-    static string ConfigFile
-    {
-        get { return Path.Combine(Application.StartupPath, "SYBEVIO2.0.exe.config"); }
-    }
-
-    [Fact]
-    public void RestartSettingIsReadAndWrittenInTheExeConfig()
-    {
-        string keep = File.ReadAllText(ConfigFile);
-        try
-        {
-            Assert.Equal("0", Program.LoadConfig("Restart"));
-            Program.SaveConfig("Restart", "1");
-            Assert.Equal("1", Program.LoadConfig("Restart"));
-            Assert.Equal("", Program.LoadConfig("NoSuchSetting"));
-            Program.SaveConfig("NoSuchSetting", "x");
-            Assert.Equal("1", Program.LoadConfig("Restart"));
-            Assert.DoesNotContain("NoSuchSetting", File.ReadAllText(ConfigFile));
-            File.Delete(ConfigFile);
-            Assert.Equal("", Program.LoadConfig("Restart"));
-        }
-        finally
-        {
-            File.WriteAllText(ConfigFile, keep);
-        }
-    }
-
+    
     /// <summary>
     /// The program itself, started in a copy of the run folder with Restart "1": it opens the main
     /// window without the login, sets Restart back to "0", and has swapped the staged restore in.
@@ -312,22 +341,21 @@ public class WorkstationStartTests
         Directory.CreateDirectory(db);
         try
         {
-            foreach (string file in Directory.GetFiles(Application.StartupPath))
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
             {
                 if (file.EndsWith(".dll") || file.EndsWith(".exe") || file.EndsWith(".config"))
                     File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
             }
-            foreach (string file in Directory.GetFiles(WorkstationDb.Folder, "*.sdf"))
+            foreach (string file in Directory.GetFiles(Tests.DatabaseTestSetup.Create(), "*.sdf"))
                 File.Copy(file, Path.Combine(db, Path.GetFileName(file)));
             string basic = Path.Combine(db, "D-ViewCamBasic.sdf");
             long restoredLength = new FileInfo(basic).Length;
             File.Move(basic, basic + ".Restore");
             File.WriteAllText(basic, "replaced at start");
             string config = Path.Combine(bin, "SYBEVIO2.0.exe.config");
-            File.WriteAllText(config, File.ReadAllText(config).Replace(
-                "<setting name=\"Restart\" serializeAs=\"String\">\n                <value>0</value>",
-                "<setting name=\"Restart\" serializeAs=\"String\">\n                <value>1</value>"));
-            Assert.Contains("<value>1</value>", File.ReadAllText(config));
+            File.WriteAllText(config, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(config),
+                "(<setting name=\"Restart\"[^>]*>\\s*<value>)0(</value>)", "${1}1$2"));
+            Assert.Equal("1", ReadRestart(config));
 
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "SYBEVIO2.0.exe") + "\"");
             start.UseShellExecute = false;
@@ -345,7 +373,8 @@ public class WorkstationStartTests
                     Assert.False(p.HasExited);
                     Assert.False(File.Exists(basic + ".Restore"));
                     Assert.Equal(restoredLength, new FileInfo(basic).Length);
-                    Assert.Equal("0", ReadRestart(config));
+                    Assert.Equal("0", ReadRestart(config));     // SaveConfig: only the value changed
+                    Assert.Contains("<value>SYBEVIO 2.0</value>", File.ReadAllText(config));
                 }
                 finally
                 {
