@@ -284,6 +284,12 @@ public class RecordingsTests
             MediaControl.Player player = RecordingsScreens.Get<MediaControl.Player>(form, "MediaPlayer");
             Assert.True(player.Enabled);
             Assert.Equal(grid.Rows[1].Cells[4].Value, player.ImageFilePath);
+
+            // At most ten clips shown: one page of ten.
+            RecordingsScreens.Get<ComboBox>(form, "cmbPageRecord").SelectedIndex = 1;
+            Assert.Equal("1/1", page.Text);
+            Assert.Equal(10, grid.Rows.Count);
+
             form.Close();
         }
     }
