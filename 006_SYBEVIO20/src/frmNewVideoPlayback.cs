@@ -36,10 +36,15 @@ namespace SYBEVIO2._0
         /// (S, A or M) and OID. ShowToGrid reads only this field.
         /// </summary>
         private UniXML.uXML oVideoData = new UniXML.uXML();
+        /// <summary>
+        /// Copy, move and delete are for administrators only.
+        /// </summary>
+        private bool m_bIsAdmin;
 
         public frmNewVideoPlayback(bool IsAdmin)
         {
             InitializeComponent();
+            m_bIsAdmin = IsAdmin;
             grpBackup.Enabled = IsAdmin;
             MediaPlayer.Enabled = false;
             btnCancel.Visible = false;
@@ -502,8 +507,12 @@ namespace SYBEVIO2._0
                             strThumbnailImageFile = Application.StartupPath + @"\..\Images\CCD.png";
                         try
                         {
-                            Image oImg = Image.FromFile(strThumbnailImageFile);
-                            imglist.Images.Add(oImg);
+                            // A copy is kept, so the .jpg is not held open and the clip can be
+                            // moved or deleted.
+                            using (Image oImg = Image.FromFile(strThumbnailImageFile.Replace('\\', Path.DirectorySeparatorChar)))
+                            {
+                                imglist.Images.Add(new Bitmap(oImg));
+                            }
                         }
                         catch
                         {
@@ -635,7 +644,7 @@ namespace SYBEVIO2._0
 
             if (dgvVideoData.Rows.Count > 0 || lsvVideoData.Items.Count > 0)
             {
-                grpBackup.Enabled = true;
+                grpBackup.Enabled = m_bIsAdmin;
                 cmbPageRecord.Enabled = true;
                 rdoListView.Enabled = true;
                 rdoThumbnailView.Enabled = true;
