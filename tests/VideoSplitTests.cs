@@ -14,6 +14,9 @@ namespace Tests
     {
         private static int[] Cameras(Form form, UniTreeLoopback server, int count)
         {
+            // Only the test's cameras: the seeded ones are removed first.
+            foreach (string table in new[] { "TblRotationData", "TblRegionDevice", "TblDeviceVideo", "TblDeviceDetail", "TblDevice" })
+                UniTreeTestData.Sql("Delete From " + table, "D-ViewCamBasic.sdf");
             Map map = UniTreeTestData.NewMap(form, server);
             int[] cams = new int[count];
             for (int i = 0; i < count; i++)
@@ -55,10 +58,10 @@ namespace Tests
             using (UniTreeLoopback server = new UniTreeLoopback())
             using (Form form = new Form())
             {
-                // Five cameras in the 4-channel group (2): channel 0 holds the first and the fifth.
+                // Five cameras in the 4-channel group (1): channel 0 holds the first and the fifth.
                 int[] cams = Cameras(form, server, 5);
                 Split split = NewSplit(form);
-                split.ShowSplitPlayer(2, 0);
+                split.ShowSplitPlayer(1, 0);
 
                 Assert.Equal(5, split.ShowVideoPlayers.Count);
                 Assert.Equal(2, split.TotalPage);
@@ -92,7 +95,7 @@ namespace Tests
                 Rectangle area = new Rectangle(0, 0, 480, 360);
                 foreach (int channels in new[] { 6, 9, 10, 16, 32 })
                 {
-                    int group = channels == 9 ? 3 : channels == 16 ? 4 : AddGroup(channels);
+                    int group = channels == 32 ? AddGroup(channels) : Array.IndexOf(new[] { 4, 6, 9, 10, 16 }, channels) + 1;     // the seeded layouts
                     split.ShowSplitPlayer(group, 0);
                     Assert.Equal(channels, split.SplitChannelNo);
                     Assert.Equal(channels, split.ShowVideoPlayers.Count);
@@ -157,7 +160,7 @@ namespace Tests
             {
                 int[] cams = Cameras(form, server, 3);
                 Split split = NewSplit(form);
-                split.ShowSplitPlayer(2, 0);
+                split.ShowSplitPlayer(1, 0);
                 split.ShowOnePlayer(cams[1]);
 
                 Player one = split.LastSelectedVideoPlayer;

@@ -273,21 +273,12 @@ public class WorkstationMainTests
     }
 
     [Fact]
-    public void W4_MainWindowShowsTreeAndLiveGridOfTheCameras()
+    public void W4_MainWindowShowsTreeAndLiveGridOfTheSeededCameras()
     {
-        // Two cameras added as the add-camera wizard does; a loopback listener stands for the
-        // control server and for the cameras.
-        using (Tests.UniTreeLoopback server = new Tests.UniTreeLoopback())
-        using (uniTree.Map map = new uniTree.Map())
-        {
-            map.LogonPort = server.Port;
-            map.GenRegionTree();
-            for (int i = 1; i <= 2; i++)
-                Assert.True(map.AddDevice(map.Nodes[0], "WelviTra", "DCS-900 ver. Bx", "127.0.0.1", "Cam" + i, "00:00:00:00:00:0" + i, "admin", "", server.Port.ToString()) > 0);
         DeviceDetailList cameras = new DeviceDetailList();
         cameras.Filter = "DevicePort = 1 or DevicePort = 0  Order by OID";
         cameras.Execute();
-        Assert.True(cameras.Count > 0);
+        Assert.Equal(new[] { "Camera 1", "Camera 2" }, new[] { cameras.Item(0).DeviceName, cameras.Item(1).DeviceName });
         // A motion alarm of the first camera, then a video loss of the second camera's device.
         AlarmEvent("MD", cameras.Item(0).OID, 0);
         AlarmEvent("VL", 0, cameras.Item(1).DeviceOID);
@@ -301,21 +292,22 @@ public class WorkstationMainTests
             m.Show();
             Application.DoEvents();
             uniTree.Map tree = WorkstationUi.Get<uniTree.Map>(m, "trvMap");
-            Assert.Equal(cameras.Count, CountVideoNodes(tree.Nodes));
-            Assert.Equal(cameras.Count, m.split.AllVideoPlayers.Count);
+            Assert.Equal(2, CountVideoNodes(tree.Nodes));
+            Assert.Equal(2, m.split.AllVideoPlayers.Count);
             ListView alarms = WorkstationUi.Get<ListView>(m, "lsvAlarmEvents");
             Assert.Equal(2, alarms.Items.Count);     // newest first
-            Assert.Equal(new[] { "Cam2", "Video Lost" }, new[] { alarms.Items[0].SubItems[1].Text, alarms.Items[0].SubItems[2].Text });
-            Assert.Equal(new[] { "Cam1", "Motion Detection" }, new[] { alarms.Items[1].SubItems[1].Text, alarms.Items[1].SubItems[2].Text });
+            Assert.Equal(new[] { "Camera 2", "Video Lost" }, new[] { alarms.Items[0].SubItems[1].Text, alarms.Items[0].SubItems[2].Text });
+            Assert.Equal(new[] { "Camera 1", "Motion Detection" }, new[] { alarms.Items[1].SubItems[1].Text, alarms.Items[1].SubItems[2].Text });
+            // Every seeded layout is one Split draws; each shows the two cameras in its first tiles.
             ComboBox cmbLayout = WorkstationUi.Get<ComboBox>(m, "cmbLayout");
-            // The seeded groups of 4, 9 and 16 tiles; the 1-tile group is no layout of Split.
-            Assert.Equal(layouts.Count - 1, cmbLayout.Items.Count);
+            Assert.Equal(layouts.Count, cmbLayout.Items.Count);
             Assert.Equal(4, m.split.SplitChannelNo);
-            cmbLayout.SelectedIndex = 1;
+            cmbLayout.SelectedIndex = 2;
             Application.DoEvents();
             Assert.Equal(9, m.split.SplitChannelNo);
             Assert.Equal(9, m.split.ShowVideoPlayers.Count);
-            Assert.Same(m.split.AllVideoPlayers.GetByIndex(0), m.GetPlayer(cameras.Item(0).OID));
+            Assert.Same(m.GetPlayer(cameras.Item(0).OID), m.split.ShowVideoPlayers[0]);
+            Assert.Same(m.GetPlayer(cameras.Item(1).OID), m.split.ShowVideoPlayers[1]);
 
             // Each tile's connection state reaches the main window's listeners.
             string first = cameras.Item(0).OID + ":";
@@ -326,7 +318,6 @@ public class WorkstationMainTests
             m.changeValue(cameras.Item(0).OID, "Renamed", "Y");
             Assert.Equal("Renamed", m.GetPlayer(cameras.Item(0).OID).CameraName);
             Assert.True(m.GetPlayer(cameras.Item(0).OID).AudioEnabled);
-        }
         }
     }
 }
