@@ -355,6 +355,10 @@ public class WorkstationStartTests
             File.WriteAllText(config, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(config),
                 "(<setting name=\"Restart\"[^>]*>\\s*<value>)0(</value>)", "${1}1$2"));
             Assert.Equal("1", ReadRestart(config));
+            // Mono keeps no user setting (the saved admin flag) whose value the exe config holds.
+            UniXML.uXML shipped = new UniXML.uXML();
+            shipped.LoadFile(config);
+            Assert.Equal(0, shipped.ChildNodes.Item("/configuration/userSettings/SYBEVIO2._0.Properties.Settings").ChildNodes.Count);
 
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "SYBEVIO2.0.exe") + "\"");
             start.UseShellExecute = false;
