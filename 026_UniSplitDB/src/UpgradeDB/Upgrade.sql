@@ -5,7 +5,8 @@ Lines outside the sections (like these) are not run. SourceVersion 0.0 is an emp
 Dates are stored as text "yyyy/MM/dd HH:mm:ss" so that the code's BETWEEN filters compare them.
 Seeded login: user Admin, password admin (group Administrators, level 0).
 Seeded cameras: "Camera 1" and "Camera 2" (type DCS-900 ver. Bx, in region 1 and in every layout), both
-at the camera stand-in 127.0.0.1:8081, login admin/admin, as the add-camera wizard writes them.
+at the camera stand-in 127.0.0.1:8081 with the type's default login (admin, no password), as the
+add-camera wizard writes them.
 The layouts (rotation groups) are those VideoSplit.Split draws within MaxChannelNo (16 tiles).
 [Version]
 0.0:CreateTables;SeedRows;SplitDB
@@ -104,7 +105,7 @@ INSERT INTO TblRotationGroup (OID, GroupName, ChannelNumber, RotationInterval) V
 INSERT INTO TblRotationGroup (OID, GroupName, ChannelNumber, RotationInterval) VALUES (3, '9 Channels', 9, 10)
 INSERT INTO TblRotationGroup (OID, GroupName, ChannelNumber, RotationInterval) VALUES (4, '10 Channels', 10, 10)
 INSERT INTO TblRotationGroup (OID, GroupName, ChannelNumber, RotationInterval) VALUES (5, '16 Channels', 16, 10)
-INSERT INTO TblDevice (OID, ServiceID, NetworkIP, NetworkPort, AlarmDuration, DeviceAccount, DevicePassword, MacAddress, DeviceKey, DeviceLib, DeviceName, Xpos, Ypos, Width, Height, IsInsideMap) VALUES (1, 'V', '127.0.0.1', 8081, 20, 'admin', 'admin', '000D88123456', 1, 'WelviTra', 'Camera 1', 0, 0, 0, 0, 'N')
+INSERT INTO TblDevice (OID, ServiceID, NetworkIP, NetworkPort, AlarmDuration, DeviceAccount, DevicePassword, MacAddress, DeviceKey, DeviceLib, DeviceName, Xpos, Ypos, Width, Height, IsInsideMap) VALUES (1, 'V', '127.0.0.1', 8081, 20, 'admin', '', '000D88123456', 1, 'WelviTra', 'Camera 1', 0, 0, 0, 0, 'N')
 INSERT INTO TblRegionDevice (RegionOID, DeviceOID, DeviceDetailOID, SeqNo, Direction) VALUES (1, 1, 0, 0, 1)
 INSERT INTO TblDeviceDetail (OID, DeviceOID, DeviceName, DevicePort, DeviceNode, DeviceKey, ParentDeviceKey, Xpos, Ypos, Width, Height, IsInsideMap, AlarmMethod, AlarmDuration, ConnectStatus, ApplyHoliday) VALUES (1, 1, 'Camera 1', 1, 1, 100, 1, 0, 0, 0, 0, 'N', '1', 30, '1', 'Y')
 INSERT INTO TblDeviceVideo (DeviceDetailOID, Compression, AlmFrameNum, AlmPreDuration, AlmPostDuration, SchdFrameNum, SchdRecordMethod, SchdRecordType, SchdRecordTemplate, NTSCPAL, MotionSen, MotionFreq, MotionBlk, Brightness, Contrast, Saturation, Hue, Rotation, IsSchdRecordPath1, IsSchdRecordPath2, IsAlmRecordPath1, IsAlmRecordPath2, AutoPanPerFlag, AutoPatrolPerFlag, AutoPanPeriod, AutoPatrolPeriod, AudioOn) VALUES (1, 3, 0, 5, 20, 0, '0', '0', '', '', 0, 0, '', 4, 4, 0, 0, 0, 'Y', 'N', 'Y', 'N', 'F', 'F', 0, 0, 'N')
@@ -114,7 +115,7 @@ INSERT INTO TblRotationData (RotationOID, DeviceDetailOID, ChannelNo, SeqNo) VAL
 INSERT INTO TblRotationData (RotationOID, DeviceDetailOID, ChannelNo, SeqNo) VALUES (3, 1, 0, 0)
 INSERT INTO TblRotationData (RotationOID, DeviceDetailOID, ChannelNo, SeqNo) VALUES (4, 1, 0, 0)
 INSERT INTO TblRotationData (RotationOID, DeviceDetailOID, ChannelNo, SeqNo) VALUES (5, 1, 0, 0)
-INSERT INTO TblDevice (OID, ServiceID, NetworkIP, NetworkPort, AlarmDuration, DeviceAccount, DevicePassword, MacAddress, DeviceKey, DeviceLib, DeviceName, Xpos, Ypos, Width, Height, IsInsideMap) VALUES (2, 'V', '127.0.0.1', 8081, 20, 'admin', 'admin', '000D88123456', 1, 'WelviTra', 'Camera 2', 0, 0, 0, 0, 'N')
+INSERT INTO TblDevice (OID, ServiceID, NetworkIP, NetworkPort, AlarmDuration, DeviceAccount, DevicePassword, MacAddress, DeviceKey, DeviceLib, DeviceName, Xpos, Ypos, Width, Height, IsInsideMap) VALUES (2, 'V', '127.0.0.1', 8081, 20, 'admin', '', '000D88123456', 1, 'WelviTra', 'Camera 2', 0, 0, 0, 0, 'N')
 INSERT INTO TblRegionDevice (RegionOID, DeviceOID, DeviceDetailOID, SeqNo, Direction) VALUES (1, 2, 0, 0, 1)
 INSERT INTO TblDeviceDetail (OID, DeviceOID, DeviceName, DevicePort, DeviceNode, DeviceKey, ParentDeviceKey, Xpos, Ypos, Width, Height, IsInsideMap, AlarmMethod, AlarmDuration, ConnectStatus, ApplyHoliday) VALUES (2, 2, 'Camera 2', 1, 1, 100, 1, 0, 0, 0, 0, 'N', '1', 30, '1', 'Y')
 INSERT INTO TblDeviceVideo (DeviceDetailOID, Compression, AlmFrameNum, AlmPreDuration, AlmPostDuration, SchdFrameNum, SchdRecordMethod, SchdRecordType, SchdRecordTemplate, NTSCPAL, MotionSen, MotionFreq, MotionBlk, Brightness, Contrast, Saturation, Hue, Rotation, IsSchdRecordPath1, IsSchdRecordPath2, IsAlmRecordPath1, IsAlmRecordPath2, AutoPanPerFlag, AutoPatrolPerFlag, AutoPanPeriod, AutoPatrolPeriod, AudioOn) VALUES (2, 3, 0, 5, 20, 0, '0', '0', '', '', 0, 0, '', 4, 4, 0, 0, 0, 'Y', 'N', 'Y', 'N', 'F', 'F', 0, 0, 'N')
