@@ -32,14 +32,6 @@ internal sealed class RecordingsScreens : IDisposable
         string db = DatabaseTestSetup.Create();
         Root = Path.GetDirectoryName(db);
         Camera = AddCamera("Lobby Cam");
-        // The screens name the video recording action "V" (frmLogPlayback, frmAlarmList); a seed
-        // that lacks it gets it here.
-        if (string.IsNullOrEmpty(new AlarmActionType("V").ActionDesc))
-        {
-            uXML sql = new uXML();
-            sql.ChildNodes.Item(0).AddNode("SQLCommand", "INSERT INTO TblAlarmActionType (ActionType, ActionDesc, ServiceID) VALUES ('V', 'Record Video', 'V')");
-            new uDBMain().uExecuteSQL(sql.xml);
-        }
         foreach (Form f in Application.OpenForms)
             m_Seen.Add(f);
         m_Timer.Interval = 50;

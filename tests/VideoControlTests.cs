@@ -92,7 +92,7 @@ namespace Tests
                 string now = DateTime.Now.AddMinutes(-1).ToString("yyyy/MM/dd HH:mm:ss");
                 string later = DateTime.Now.AddHours(1).ToString("yyyy/MM/dd HH:mm:ss");
                 UniTreeTestData.Sql("Insert Into TblSchdVideoData (DeviceDetailOID, StartTime, EndTime, VideoFileSize) Values (" + cam + ", '" + now + "', '" + later + "', '1')", "D-ViewCamSchd.sdf");
-                UniTreeTestData.Sql("Insert Into TblAlarmConfig (TriggerOID, AlarmID, AlarmType, ActionType, RelateOID, ServiceID, ExecutionTime) Values (" + cam + ", 'Device', 'MD', 'R', " + cam + ", 'V', 0)", "D-ViewCamBasic.sdf");
+                UniTreeTestData.Sql("Insert Into TblAlarmConfig (TriggerOID, AlarmID, AlarmType, ActionType, RelateOID, ServiceID, ExecutionTime) Values (" + cam + ", 'Device', 'MD', 'V', " + cam + ", 'V', 0)", "D-ViewCamBasic.sdf");
                 player.ChkSchdRecording();
                 player.ChkAlmConfig();
                 Assert.Equal(3, player.CameraStatus);

@@ -173,7 +173,7 @@ namespace SYBEVIO2._0
             string strFilter = "";
             switch (ActionType)
             {
-                case "R":
+                case "V":
                 case "P":
                     strFilter = "DeviceKey in (100,104)";
                     break;
