@@ -6,9 +6,10 @@ namespace uniTree
 {
 	/// <summary>
 	/// The menu roots of Map.resx (and their children) are stored as this type. Mono's TreeNode
-	/// keeps only the text, images by index, tag, check and children when it is deserialized;
+	/// keeps only the text, images by index, check and children when it is deserialized;
 	/// the callers find the roots by Name ("Map", "User") and the pages by Name, and the tree
-	/// picks icons by ImageKey, so those are read back here.
+	/// picks icons by ImageKey; the workstation's type trees (frmLogPlayback, frmNewVideoPlayback)
+	/// are stored as this type too and read their nodes by Name and Tag. Those are read back here.
 	/// </summary>
 	[Serializable]
 	public class MapNode : TreeNode
@@ -31,6 +32,9 @@ namespace uniTree
 						break;
 					case "SelectedImageKey":
 						this.SelectedImageKey = (string)entry.Value;
+						break;
+					case "UserData":
+						this.Tag = entry.Value;
 						break;
 				}
 			}
