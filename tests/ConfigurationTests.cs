@@ -255,6 +255,7 @@ namespace Tests
                 Assert.Equal(1, devices.Count);
                 Assert.Equal(port, devices.Item(0).NetworkPort);
                 Assert.Equal("secret", devices.Item(0).DevicePassword);
+                Assert.Equal("000D88123456", devices.Item(0).MacAddress);    // read with the type's key
                 Assert.NotEmpty(Control.Received("<CmdID>303</CmdID>"));
             }
         }
@@ -495,6 +496,10 @@ namespace Tests
                 ConfigUi.Call(page, "btnSaveSchedule_Click");
                 ConfigUi.Get<ComboBox>(page, "cmbRecordMethod").SelectedIndex = 2;
                 ConfigUi.Call(page, "btnSaveScheduleSetting_Click");
+                // The motion tab saved after the recording tab keeps the recording settings.
+                tabs.SelectedTab = ConfigUi.Get<TabPage>(page, "tabMotion");
+                ConfigUi.Get<UniScrollBar.hBar>(page.mds, "trkSensitivity").value = 40;
+                page.mds.btnOK_Click(null, null);
                 ConfigUi.Get<DateTimePicker>(page, "dtpHoliday").Value = new DateTime(2026, 12, 25);
                 ConfigUi.Call(page, "btnHolidayAdd_Click");
                 ConfigUi.Call(page, "btnHolidaySave_Click");
@@ -505,11 +510,52 @@ namespace Tests
                 cfg.Close();
             });
             Assert.Equal("Back Door|Gate|2|1225", loaded);
+            Assert.Equal(40, new DeviceVideo(oid).MotionSen);
             SchedulePeriodList periods = new SchedulePeriodList();
             periods.Filter = "DeviceDetailOID = " + oid;
             periods.Execute();
             Assert.True(periods.Count > 0);
             Assert.NotEmpty(Control.Received("<CmdID>402</CmdID>"));
+        }
+
+        [Fact]
+        public void CameraPage_ImageTabShowsTheCamerasQualityAndSendsAMovedSlider()
+        {
+            int port = ConfigUi.FreePort();
+            using (Process camera = ConfigUi.Start("CameraStandIn.exe", "--port " + port + " --user admin --password secret --brightness 111 --contrast 77 --saturation 55 --hue 9"))
+            {
+                int oid = AddCamera("Porch");
+                Device device = new Device(new DeviceDetail(oid).DeviceOID);
+                device.DeviceLib = "RennoNorCam3";
+                device.NetworkPort = port;
+                device.Save();
+                frmNewConfiguration cfg = Expert();
+                string shown = null;
+                ConfigUi.Drive(() => cfg.ShowDialog(), f =>
+                {
+                    cfg.GetTreeMap().SetSelectNode("Video", oid, true);
+                    Application.DoEvents();
+                    usrDeviceConfig page = (usrDeviceConfig)ConfigUi.Find(cfg, "usrDeviceConfig");
+                    ConfigUi.Get<VideoControl.Player>(page, "plrLive").LogonPort = Control.Port;
+                    ConfigUi.Get<TabControl>(page, "tabConfig").SelectedTab = ConfigUi.Get<TabPage>(page, "tabImage");
+                    TrackBar hue = ConfigUi.Get<TrackBar>(page, "trkHue");
+                    foreach (string name in new[] { "trkBrightness", "trkContrast", "trkSaturation", "trkHue" })
+                        shown += ConfigUi.Get<TrackBar>(page, name).Value + (ConfigUi.Get<TrackBar>(page, name).Enabled ? "|" : "(off)|");
+                    // The user moves the hue slider, then saves the tab.
+                    hue.Value = 30;
+                    typeof(TrackBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(hue, new object[] { EventArgs.Empty });
+                    ConfigUi.Call(page, "btnSaveImage_Click");
+                    cfg.Close();
+                });
+                if (!camera.HasExited) camera.Kill();
+                Assert.Equal("111|77|55|9|", shown);
+                for (DateTime until = DateTime.Now.AddSeconds(5); DateTime.Now < until && Control.Received("SetQuality").Count == 0; Thread.Sleep(50)) { }
+                string set = WebUtility.HtmlDecode(Control.Received("SetQuality")[0]);
+                Assert.Contains("<Hue>30</Hue>", set);
+                Assert.Contains("<Bright>111</Bright>", set);
+                DeviceVideo video = new DeviceVideo(oid);
+                Assert.Equal("111|77|55|30", video.Brightness + "|" + video.Contrast + "|" + video.Saturation + "|" + video.Hue);
+            }
         }
 
         [Fact]

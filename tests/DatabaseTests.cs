@@ -153,7 +153,7 @@ namespace Tests
             device.DeviceName = "Gate";
             device.NetworkIP = "127.0.0.1";
             device.NetworkPort = 8080;
-            device.DeviceKey = 1;
+            device.DeviceKey = 61;
             device.Save();
             Assert.True(device.OID > 0);
 

@@ -55,10 +55,10 @@ internal sealed class RecordingsScreens : IDisposable
     public static int AddCamera(string name)
     {
         int dev = Add("TblDevice", null, "ServiceID", "V", "NetworkIP", "127.0.0.1", "NetworkPort", "80", "AlarmDuration", "10",
-            "DeviceAccount", "admin", "DevicePassword", "", "MacAddress", "", "DeviceKey", "1", "DeviceLib", "WelviTra",
+            "DeviceAccount", "admin", "DevicePassword", "", "MacAddress", "", "DeviceKey", "61", "DeviceLib", "WelviTra",
             "DeviceName", name, "Xpos", "0", "Ypos", "0", "Width", "0", "Height", "0", "IsInsideMap", "N");
         int cam = Add("TblDeviceDetail", null, "DeviceOID", dev.ToString(), "DeviceName", name, "DevicePort", "1", "DeviceNode", "1",
-            "DeviceKey", "100", "ParentDeviceKey", "1", "Xpos", "0", "Ypos", "0", "Width", "0", "Height", "0", "IsInsideMap", "N",
+            "DeviceKey", "100", "ParentDeviceKey", "61", "Xpos", "0", "Ypos", "0", "Width", "0", "Height", "0", "IsInsideMap", "N",
             "AlarmMethod", "", "AlarmDuration", "10", "ConnectStatus", "Y", "ApplyHoliday", "N");
         Add("TblRegionDevice", null, "RegionOID", "1", "DeviceOID", dev.ToString(), "DeviceDetailOID", "0", "SeqNo", "1", "Direction", "0");
         Add("TblRegionDevice", null, "RegionOID", "1", "DeviceOID", dev.ToString(), "DeviceDetailOID", cam.ToString(), "SeqNo", "1", "Direction", "0");

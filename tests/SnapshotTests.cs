@@ -95,4 +95,26 @@ public class SnapshotTests
             Assert.Equal("kept", File.ReadAllText(file));
         }
     }
+
+    [Fact]
+    public void PrintPreviewShowsTheStampedSnapshotForThePrinter()
+    {
+        using (RecordingsScreens s = new RecordingsScreens())
+        {
+            int pages = 0;
+            bool previewed = false;
+            Snapshot(s, f =>
+            {
+                // The PDF printer (CUPS) is installed, so printing is offered.
+                Button print = RecordingsScreens.Get<Button>(f, "btnPrint");
+                Assert.True(print.Enabled);
+                RecordingsScreens.Get<CheckBox>(f, "chkCameraName").Checked = true;
+                RecordingsScreens.Get<System.Drawing.Printing.PrintDocument>(f, "printDoc").PrintPage += delegate { pages++; };
+                s.OnDialog(p => { previewed = p is PrintPreviewDialog; p.Close(); });
+                print.PerformClick();
+            });
+            Assert.True(previewed);
+            Assert.Equal(1, pages);
+        }
+    }
 }

@@ -320,6 +320,33 @@ public class WorkstationMainTests
             Assert.True(m.GetPlayer(cameras.Item(0).OID).AudioEnabled);
         }
     }
+
+    [Fact]
+    public void TileMenuSnapshotOfASeededCameraOpensTheSnapshotWindow()
+    {
+        using (frmMain m = new frmMain())
+        {
+            m.Show();
+            Application.DoEvents();
+            Control video = WorkstationUi.Get<Control>(m.split.ShowVideoPlayers[0], "axVideoPlayer");
+            string shown = null;
+            WorkstationUi.Answering(delegate
+            {
+                // A right click on the tile's video opens its menu; Snapshot is chosen.
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(video, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0) });
+                Assert.True(WorkstationUi.Get<ContextMenuStrip>(m, "cmsTile").Visible);
+                WorkstationUi.Get<ToolStripMenuItem>(m, "tsmSnapshot").PerformClick();
+            }, delegate(Form f)
+            {
+                if (!(f is frmSnapshot)) return;
+                string file = WorkstationUi.Get<string>(f, "strSnapshotFile");
+                shown = WorkstationUi.Get<string>(f, "strCameraName") + "|" + File.Exists(file) + "|" + WorkstationUi.Get<TextBox>(f, "txtFileName").Text;
+                f.BeginInvoke((MethodInvoker)f.Close);
+            });
+            Assert.Equal("Camera 1|True|Camera 1.jpg", shown);
+        }
+    }
 }
 
 [Collection("Workstation")]
@@ -330,30 +357,48 @@ public class WorkstationStartTests
     /// The program itself, started in a copy of the run folder with Restart "1": it opens the main
     /// window without the login, sets Restart back to "0", and has swapped the staged restore in.
     /// </summary>
-    [Fact]
-    public void W10_RestartSkipsLoginAndSwapsInTheStagedRestore()
+    /// <summary>
+    /// A run folder in the temp folder: bin with the program, DB with the databases of the setup.
+    /// </summary>
+    static string RunFolder()
     {
         string root = Path.Combine(Path.GetTempPath(), "ws-restart-" + Guid.NewGuid().ToString("N"));
         string bin = Path.Combine(root, "bin");
         string db = Path.Combine(root, "DB");
         Directory.CreateDirectory(bin);
         Directory.CreateDirectory(db);
+        foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+        {
+            if (file.EndsWith(".dll") || file.EndsWith(".exe") || file.EndsWith(".config"))
+                File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
+        }
+        foreach (string file in Directory.GetFiles(Tests.DatabaseTestSetup.Create(), "*.sdf"))
+            File.Copy(file, Path.Combine(db, Path.GetFileName(file)));
+        return root;
+    }
+
+    /// <summary>Restart "1" in the config: the next start skips the login.</summary>
+    static string SetRestart(string bin)
+    {
+        string config = Path.Combine(bin, "SYBEVIO2.0.exe.config");
+        File.WriteAllText(config, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(config),
+            "(<setting name=\"Restart\"[^>]*>\\s*<value>)0(</value>)", "${1}1$2"));
+        return config;
+    }
+
+    [Fact]
+    public void W10_RestartSkipsLoginAndSwapsInTheStagedRestore()
+    {
+        string root = RunFolder();
+        string bin = Path.Combine(root, "bin");
+        string db = Path.Combine(root, "DB");
         try
         {
-            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
-            {
-                if (file.EndsWith(".dll") || file.EndsWith(".exe") || file.EndsWith(".config"))
-                    File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
-            }
-            foreach (string file in Directory.GetFiles(Tests.DatabaseTestSetup.Create(), "*.sdf"))
-                File.Copy(file, Path.Combine(db, Path.GetFileName(file)));
             string basic = Path.Combine(db, "D-ViewCamBasic.sdf");
             long restoredLength = new FileInfo(basic).Length;
             File.Move(basic, basic + ".Restore");
             File.WriteAllText(basic, "replaced at start");
-            string config = Path.Combine(bin, "SYBEVIO2.0.exe.config");
-            File.WriteAllText(config, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(config),
-                "(<setting name=\"Restart\"[^>]*>\\s*<value>)0(</value>)", "${1}1$2"));
+            string config = SetRestart(bin);
             Assert.Equal("1", ReadRestart(config));
             // Mono keeps no user setting (the saved admin flag) whose value the exe config holds.
             UniXML.uXML shipped = new UniXML.uXML();
@@ -381,6 +426,50 @@ public class WorkstationStartTests
                 }
                 finally
                 {
+                    if (!p.HasExited) p.Kill();
+                }
+            }
+        }
+        finally
+        {
+            try { Directory.Delete(root, true); } catch { }
+        }
+    }
+
+    /// <summary>
+    /// The workstation started from its folder, under faketime, just before the stored daily
+    /// backup time (the seeded 02:30): at that minute the Basic database is copied to the stored
+    /// backup folder (the seeded ..\DBBackup\).
+    /// </summary>
+    [Fact]
+    public void DailyDatabaseBackupIsMadeAtTheStoredTime()
+    {
+        string root = RunFolder();
+        string bin = Path.Combine(root, "bin");
+        string backup = Path.Combine(root, "DBBackup", "D-ViewCamBasic.sdf");
+        Directory.CreateDirectory(Path.GetDirectoryName(backup));
+        try
+        {
+            SetRestart(bin);
+            // An offset from the real clock: Mono aborts under faketime's absolute start time.
+            long offset = (long)(DateTime.Today.AddHours(2).AddMinutes(29).AddSeconds(45) - DateTime.Now).TotalSeconds;
+            ProcessStartInfo start = new ProcessStartInfo("faketime", "-f " + offset.ToString("+0;-0") + "s mono SYBEVIO2.0.exe");
+            start.UseShellExecute = false;
+            start.WorkingDirectory = bin;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            start.EnvironmentVariables["FAKETIME_DONT_FAKE_MONOTONIC"] = "1";
+            using (Process p = Process.Start(start))
+            {
+                try
+                {
+                    for (DateTime until = DateTime.Now.AddSeconds(90); DateTime.Now < until && !File.Exists(backup); Thread.Sleep(500)) { }
+                    Assert.True(File.Exists(backup));
+                    Assert.False(p.HasExited);
+                }
+                finally
+                {
+                    // faketime runs the program as its child.
+                    Process.Start("pkill", "-P " + p.Id).WaitForExit();
                     if (!p.HasExited) p.Kill();
                 }
             }

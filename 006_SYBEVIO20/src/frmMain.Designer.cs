@@ -34,6 +34,8 @@ namespace SYBEVIO2._0
             this.clhType = new System.Windows.Forms.ColumnHeader();
             this.split = new VideoSplit.Split();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
+            this.cmsTile = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.tsmSnapshot = new System.Windows.Forms.ToolStripMenuItem();
             this.pnlLeft.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -187,6 +189,20 @@ namespace SYBEVIO2._0
             this.split.TabIndex = 1;
             this.split.OnDeviceStatus += new VideoSplit.Split.OnDeviceStatusHandler(this.split_OnDeviceStatus);
             this.split.OnConfigClick += new VideoSplit.Split.OnConfigClickHandler(this.split_OnConfigClick);
+            this.split.OnMouseRightClick += new System.EventHandler(this.split_OnMouseRightClick);
+            this.split.OnSnapshot += new VideoSplit.Split.SnapshotHandler(this.split_OnSnapshot);
+            // 
+            // cmsTile
+            // 
+            this.cmsTile.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmSnapshot});
+            this.cmsTile.Name = "cmsTile";
+            // 
+            // tsmSnapshot
+            // 
+            this.tsmSnapshot.Name = "tsmSnapshot";
+            this.tsmSnapshot.Text = "Snapshot";
+            this.tsmSnapshot.Click += new System.EventHandler(this.tsmSnapshot_Click);
             // 
             // frmMain
             // 
@@ -218,6 +234,8 @@ namespace SYBEVIO2._0
         private System.Windows.Forms.ColumnHeader clhSource;
         private System.Windows.Forms.ColumnHeader clhType;
         private System.Windows.Forms.ToolTip toolTip;
+        private System.Windows.Forms.ContextMenuStrip cmsTile;
+        private System.Windows.Forms.ToolStripMenuItem tsmSnapshot;
         public VideoSplit.Split split;
     }
 }

@@ -67,6 +67,7 @@ namespace SYBEVIO2._0
                 cmbLayout.SelectedIndex = 0;
             }
             ShowAlarmEvents();
+            new usrDatabaseBackup().doDataBaseBackup();
         }
 
         #region Members the configuration screens call
@@ -160,6 +161,35 @@ namespace SYBEVIO2._0
             {
                 OpenConfiguration(DeviceDetailOID);
             }
+        }
+
+        /// <summary>
+        /// The tile whose menu is open.
+        /// </summary>
+        private Player m_oMenuPlayer;
+
+        /// <summary>
+        /// A right click on a tile that shows a camera offers a snapshot of it.
+        /// </summary>
+        private void split_OnMouseRightClick(object sender, EventArgs e)
+        {
+            m_oMenuPlayer = sender as Player;
+            if (m_oMenuPlayer != null && m_oMenuPlayer.DeviceDetailOID != 0)
+            {
+                cmsTile.Show(Cursor.Position);
+            }
+        }
+
+        private void tsmSnapshot_Click(object sender, EventArgs e)
+        {
+            m_oMenuPlayer.SnapShot();
+        }
+
+        private void split_OnSnapshot(string CameraName, string SnapshotFile, string SnapshotTime)
+        {
+            frmSnapshot frm = new frmSnapshot();
+            frm.init(CameraName, SnapshotFile, SnapshotTime);
+            frm.ShowDialog();
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace SYBEVIO2._0
 		private DeviceDetail m_oDeviceDetail;
 		private Device m_oDevice;
 		private DeviceVideo m_oDeviceVideo;
-		private string helpString = "The camera's settings: information, presets, periodical pan and patrol, recording schedule and settings, holidays and motion detection. Each tab saves with its own Save button.";
+		private string helpString = "The camera's settings: information, presets, periodical pan and patrol, recording schedule and settings, holidays, image quality and motion detection. Each tab saves with its own Save button.";
 
 		/// <summary>
 		/// True once the recording schedule of the camera has been loaded into its tab, so that
@@ -42,6 +42,11 @@ namespace SYBEVIO2._0
 		private TabControl tabConfig;
 		private TabPage tabSchedule;
 		private TabPage tabMotion;
+		private TabPage tabImage;
+		private TrackBar trkBrightness;
+		private TrackBar trkContrast;
+		private TrackBar trkSaturation;
+		private TrackBar trkHue;
 		private TextBox txtName;
 		private TextBox txtIP;
 		private TextBox txtPort;
@@ -122,8 +127,9 @@ namespace SYBEVIO2._0
 			uniSchedule.SchdColor = Color.SteelBlue;
 			uniSchedule.MouseUp += new MouseEventHandler(Field_Changed);
 			tabSchedule.Controls.Add(uniSchedule);
-			AddButton(tabSchedule, "btnSetAll", "Set All", 8, 250, new EventHandler(btnSetAll_Click));
-			AddButton(tabSchedule, "btnClear", "Clear", 104, 250, new EventHandler(btnClear_Click));
+			tabSchedule.AutoScroll = true;
+			AddButton(tabSchedule, "btnSetAll", "Set All", 610, 8, new EventHandler(btnSetAll_Click));
+			AddButton(tabSchedule, "btnClear", "Clear", 610, 44, new EventHandler(btnClear_Click));
 			AddSave(tabSchedule, "btnSaveSchedule", new EventHandler(btnSaveSchedule_Click));
 
 			tab = AddTab("Recording");
@@ -155,6 +161,13 @@ namespace SYBEVIO2._0
 			lsvHoliday.SetBounds(8, 72, 400, 160);
 			tab.Controls.Add(lsvHoliday);
 			AddSave(tab, "btnHolidaySave", new EventHandler(btnHolidaySave_Click));
+
+			tabImage = AddTab("Image");
+			trkBrightness = AddSlider(tabImage, "Brightness", 0);
+			trkContrast = AddSlider(tabImage, "Contrast", 1);
+			trkSaturation = AddSlider(tabImage, "Saturation", 2);
+			trkHue = AddSlider(tabImage, "Hue", 3);
+			AddSave(tabImage, "btnSaveImage", new EventHandler(btnSaveImage_Click));
 
 			tabMotion = AddTab("Motion");
 			mds = new usrMD_S();
@@ -226,6 +239,18 @@ namespace SYBEVIO2._0
 			cmb.SelectedIndexChanged += new EventHandler(Field_Changed);
 			tab.Controls.Add(cmb);
 			return cmb;
+		}
+
+		private TrackBar AddSlider(TabPage tab, string Text, int Row)
+		{
+			AddLabel(tab, Text, Row * 2);
+			TrackBar trk = new TrackBar();
+			trk.SetBounds(160, 8 + Row * 60, 400, 45);
+			trk.Maximum = 255;
+			trk.TickFrequency = 16;
+			trk.Scroll += new EventHandler(trkQuality_Scroll);
+			tab.Controls.Add(trk);
+			return trk;
 		}
 
 		private void AddButton(TabPage tab, string Name, string Text, int Left, int Top, EventHandler Click)
@@ -347,6 +372,47 @@ namespace SYBEVIO2._0
 				LoadSchedule();
 				SetChanged(bChanged);
 			}
+			else if (tabConfig.SelectedTab == tabImage && m_intDeviceDetailOID != 0)
+			{
+				LoadQuality();
+			}
+			else if (tabConfig.SelectedTab == tabMotion && m_intDeviceDetailOID != 0)
+			{
+				// The motion page saves the video row it read: it reads it again, so that it keeps
+				// what the other tabs saved since.
+				bool bChanged = isChanged;
+				mds.deviceDetailOID = m_intDeviceDetailOID;
+				SetChanged(bChanged);
+			}
+		}
+
+		/// <summary>
+		/// The sliders show the camera's image quality as the live tile reads it; they are off when
+		/// the camera gave none.
+		/// </summary>
+		private void LoadQuality()
+		{
+			plrLive.getQuality();
+			TrackBar[] trks = { trkBrightness, trkContrast, trkSaturation, trkHue };
+			short[] values = { plrLive.Brightness, plrLive.Contrast, plrLive.Saturation, plrLive.Hue };
+			for (int i = 0; i < trks.Length; i++)
+			{
+				trks[i].Value = Math.Min(trks[i].Maximum, Math.Max(0, (int)values[i]));
+				trks[i].Enabled = plrLive.IsGetQuality;
+			}
+		}
+
+		/// <summary>
+		/// A slider moved by the user sets the live tile's value, which sends it to the camera.
+		/// </summary>
+		private void trkQuality_Scroll(object sender, EventArgs e)
+		{
+			short value = (short)((TrackBar)sender).Value;
+			if (sender == trkBrightness) plrLive.Brightness = value;
+			else if (sender == trkContrast) plrLive.Contrast = value;
+			else if (sender == trkSaturation) plrLive.Saturation = value;
+			else plrLive.Hue = value;
+			SetChanged(true);
 		}
 
 		/// <summary>
@@ -514,6 +580,17 @@ namespace SYBEVIO2._0
 			m_oDeviceVideo.AlmPostDuration = (int)numAlmPost.Value;
 			m_oDeviceVideo.Save();
 			Submit("V", Map.Dispatch_Notification.UPDATE_SCHEDULE);
+			Saved(e);
+		}
+
+		public void btnSaveImage_Click(object sender, EventArgs e)
+		{
+			m_oDeviceVideo.Brightness = trkBrightness.Value;
+			m_oDeviceVideo.Contrast = trkContrast.Value;
+			m_oDeviceVideo.Saturation = trkSaturation.Value;
+			m_oDeviceVideo.Hue = trkHue.Value;
+			m_oDeviceVideo.Save();
+			Submit("V", Map.Dispatch_Notification.DISPATCH_UPDATE_VIDEO);
 			Saved(e);
 		}
 
