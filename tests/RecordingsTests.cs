@@ -185,7 +185,7 @@ internal sealed class RecordingsScreens : IDisposable
                 MessageBoxButtons buttons = (MessageBoxButtons)f.GetType().GetField("msgbox_buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
                 f.DialogResult = buttons == MessageBoxButtons.YesNo ? MessageAnswer : DialogResult.OK;
             }
-            else if (m_Dialogs.Count > 0)
+            else if (m_Dialogs.Count > 0 && f.Modal)
             {
                 Action<Form> action = m_Dialogs.Dequeue();
                 f.BeginInvoke((MethodInvoker)delegate { action(f); });

@@ -110,7 +110,7 @@ public class SnapshotTests
                 Assert.True(print.Enabled);
                 RecordingsScreens.Get<CheckBox>(f, "chkCameraName").Checked = true;
                 RecordingsScreens.Get<System.Drawing.Printing.PrintDocument>(f, "printDoc").PrintPage += delegate { pages++; };
-                s.OnDialog(p => { previewed = p is PrintPreviewDialog; p.Close(); });
+                s.OnDialog(p => { previewed = p is PrintPreviewDialog; RecordingsScreens.Pump(() => pages > 0); p.Close(); });
                 print.PerformClick();
             });
             Assert.True(previewed);

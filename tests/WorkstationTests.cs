@@ -451,13 +451,14 @@ public class WorkstationStartTests
         try
         {
             SetRestart(bin);
-            // An offset from the real clock: Mono aborts under faketime's absolute start time.
-            long offset = (long)(DateTime.Today.AddHours(2).AddMinutes(29).AddSeconds(45) - DateTime.Now).TotalSeconds;
-            ProcessStartInfo start = new ProcessStartInfo("faketime", "-f " + offset.ToString("+0;-0") + "s mono SYBEVIO2.0.exe");
+            // A forward offset to the next 02:29:45, the monotonic clock faked with it (Mono's
+            // absolute sleeps fail under faketime when only the wall clock is moved).
+            DateTime target = DateTime.Today.AddHours(2).AddMinutes(29).AddSeconds(45);
+            if (target < DateTime.Now) target = target.AddDays(1);
+            ProcessStartInfo start = new ProcessStartInfo("faketime", "-f +" + (long)(target - DateTime.Now).TotalSeconds + "s mono SYBEVIO2.0.exe");
             start.UseShellExecute = false;
             start.WorkingDirectory = bin;
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            start.EnvironmentVariables["FAKETIME_DONT_FAKE_MONOTONIC"] = "1";
             using (Process p = Process.Start(start))
             {
                 try
@@ -470,7 +471,7 @@ public class WorkstationStartTests
                 {
                     // faketime runs the program as its child.
                     Process.Start("pkill", "-P " + p.Id).WaitForExit();
-                    if (!p.HasExited) p.Kill();
+                    if (!p.WaitForExit(5000)) p.Kill();
                 }
             }
         }

@@ -9,8 +9,8 @@ namespace SYBEVIO2._0
     /// <summary>
     /// Main window of the workstation: the camera tree (uniTree.Map) and the live view
     /// (VideoSplit.Split) of the cameras in the database, the layouts (rotation groups) and
-    /// rotation, and the buttons that open configuration, recordings, the event log and the
-    /// details of one of the newest alarm events.
+    /// rotation, the snapshot of a tile (its right-click menu), and the buttons that open
+    /// configuration, recordings, the event log and the details of one of the newest alarm events.
     /// </summary>
     public partial class frmMain : UniBasic.frmBasic
     {
@@ -67,6 +67,7 @@ namespace SYBEVIO2._0
                 cmbLayout.SelectedIndex = 0;
             }
             ShowAlarmEvents();
+            // The daily backup of the Basic database, at the time stored when the workstation starts.
             new usrDatabaseBackup().doDataBaseBackup();
         }
 

@@ -583,7 +583,7 @@ namespace SYBEVIO2._0
 			Saved(e);
 		}
 
-		public void btnSaveImage_Click(object sender, EventArgs e)
+		private void btnSaveImage_Click(object sender, EventArgs e)
 		{
 			m_oDeviceVideo.Brightness = trkBrightness.Value;
 			m_oDeviceVideo.Contrast = trkContrast.Value;
