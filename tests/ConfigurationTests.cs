@@ -60,6 +60,15 @@ namespace Tests
         }
 
         /// <summary>
+        /// Mono shows a window before its Load has finished (a Load that pumps messages lets the
+        /// drivers see it); a window is driven once its Shown has been raised.
+        /// </summary>
+        public static bool Loaded(Form f)
+        {
+            return (bool)typeof(Form).GetField("shown_raised", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+        }
+
+        /// <summary>
         /// Runs show (which shows a window modally); each other window that opens meanwhile goes
         /// once to script, which runs on the UI thread from the message loop. Message boxes are
         /// answered with answer; their texts are returned. A screenshot of the screen is written
@@ -78,7 +87,7 @@ namespace Tests
                 seen.RemoveAll(f => !f.Visible);     // a dialog shown again is new again
                 foreach (Form f in Open())
                 {
-                    if (seen.Contains(f) || !f.Visible) continue;
+                    if (seen.Contains(f) || !f.Visible || !Loaded(f)) continue;
                     seen.Add(f);
                     Shot(f.Name == "" ? f.GetType().Name : f.Name);
                     if (f.GetType().Name == "MessageBoxForm")

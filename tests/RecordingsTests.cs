@@ -172,7 +172,7 @@ internal sealed class RecordingsScreens : IDisposable
     {
         foreach (Form f in new List<Form>(EnumerateForms()))
         {
-            if (m_Seen.Contains(f) || !f.Visible)
+            if (m_Seen.Contains(f) || !f.Visible || !Tests.ConfigUi.Loaded(f))
                 continue;
             m_Seen.Add(f);
             // A dialog that is closed may be shown again (the file and folder dialogs keep their

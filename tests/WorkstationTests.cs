@@ -59,7 +59,7 @@ static class WorkstationUi
             foreach (Form f in ToArray())
             {
                 // Only this thread's forms: other tests may show dialogs on their own threads.
-                if (seen.Contains(f) || !f.Visible || f.InvokeRequired) continue;
+                if (seen.Contains(f) || !f.Visible || f.InvokeRequired || !Tests.ConfigUi.Loaded(f)) continue;
                 seen.Add(f);
                 if (f.GetType().Name == "MessageBoxForm")
                 {
