@@ -354,10 +354,6 @@ public class WorkstationStartTests
 {
     
     /// <summary>
-    /// The program itself, started in a copy of the run folder with Restart "1": it opens the main
-    /// window without the login, sets Restart back to "0", and has swapped the staged restore in.
-    /// </summary>
-    /// <summary>
     /// A run folder in the temp folder: bin with the program, DB with the databases of the setup.
     /// </summary>
     static string RunFolder()
@@ -386,6 +382,10 @@ public class WorkstationStartTests
         return config;
     }
 
+    /// <summary>
+    /// The program itself, started in a copy of the run folder with Restart "1": it opens the main
+    /// window without the login, sets Restart back to "0", and has swapped the staged restore in.
+    /// </summary>
     [Fact]
     public void W10_RestartSkipsLoginAndSwapsInTheStagedRestore()
     {
