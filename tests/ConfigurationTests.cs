@@ -490,6 +490,7 @@ namespace Tests
             int oid = AddCamera("Door");
             frmNewConfiguration cfg = Expert();
             string loaded = null;
+            bool buttonsOnGrid = true;
             ConfigUi.Drive(() => cfg.ShowDialog(), f =>
             {
                 cfg.GetTreeMap().SetSelectNode("Video", oid, true);
@@ -501,6 +502,10 @@ namespace Tests
                 ConfigUi.Call(page, "btnSavePreset_Click");
                 TabControl tabs = ConfigUi.Get<TabControl>(page, "tabConfig");
                 tabs.SelectedTab = ConfigUi.Get<TabPage>(page, "tabSchedule");
+                Application.DoEvents();
+                // Set All and Clear lie beside the grid as Mono draws it, not under it.
+                System.Drawing.Rectangle grid = ConfigUi.Get<Control>(page, "uniSchedule").Bounds;
+                buttonsOnGrid = ConfigUi.Find(page, "btnSetAll").Bounds.IntersectsWith(grid) || ConfigUi.Find(page, "btnClear").Bounds.IntersectsWith(grid);
                 ConfigUi.Call(page, "btnSetAll_Click");
                 ConfigUi.Call(page, "btnSaveSchedule_Click");
                 ConfigUi.Get<ComboBox>(page, "cmbRecordMethod").SelectedIndex = 2;
@@ -519,6 +524,7 @@ namespace Tests
                 cfg.Close();
             });
             Assert.Equal("Back Door|Gate|2|1225", loaded);
+            Assert.False(buttonsOnGrid);
             Assert.Equal(40, new DeviceVideo(oid).MotionSen);
             SchedulePeriodList periods = new SchedulePeriodList();
             periods.Filter = "DeviceDetailOID = " + oid;

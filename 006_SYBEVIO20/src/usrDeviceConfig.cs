@@ -128,8 +128,8 @@ namespace SYBEVIO2._0
 			uniSchedule.MouseUp += new MouseEventHandler(Field_Changed);
 			tabSchedule.Controls.Add(uniSchedule);
 			tabSchedule.AutoScroll = true;
-			AddButton(tabSchedule, "btnSetAll", "Set All", 500, 8, new EventHandler(btnSetAll_Click));
-			AddButton(tabSchedule, "btnClear", "Clear", 500, 44, new EventHandler(btnClear_Click));
+			AddButton(tabSchedule, "btnSetAll", "Set All", 610, 8, new EventHandler(btnSetAll_Click));
+			AddButton(tabSchedule, "btnClear", "Clear", 610, 44, new EventHandler(btnClear_Click));
 			AddSave(tabSchedule, "btnSaveSchedule", new EventHandler(btnSaveSchedule_Click));
 
 			tab = AddTab("Recording");
