@@ -23,6 +23,8 @@ namespace TelvanorDB
 
 		public DeviceIO(int intDeviceDetailOID)
 		{
+			AddFlag=true;
+			m_intDeviceDetailOID = intDeviceDetailOID;
 			uXML cXML = new uXML();
 
 			cXML.ChildNodes.Item(0).AddNode("Table", m_strTable);
@@ -126,6 +128,7 @@ namespace TelvanorDB
 				if (this.AddFlag == true)
 				{
 					cDB.uAddRow(cXML.xml);
+					this.AddFlag=false;
 				}
 				else
 				{
