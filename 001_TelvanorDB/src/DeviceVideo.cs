@@ -431,6 +431,7 @@ namespace TelvanorDB
                     // of the Field node.
                     xmlNode.AddNode("DeviceDetailOID",m_intDeviceDetailOID.ToString());
                     objDBMain.uAddRow(xml.xml);
+                    AddFlag=false;
                 }
                 else
                 {
