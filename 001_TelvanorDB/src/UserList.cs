@@ -81,7 +81,7 @@ namespace TelvanorDB
 		{
 			try
 			{
-                return (User)m_UserList[strKey];
+                return (User)m_UserList[int.Parse(strKey)];
 			}
 			catch(Exception ex)
 			{
