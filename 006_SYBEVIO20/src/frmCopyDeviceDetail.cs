@@ -93,8 +93,8 @@ namespace SYBEVIO2._0
 
         /// <summary>
         /// Removes the source camera from the target tree so it cannot be copied onto itself,
-        /// stopping at the first top-level node where it is found. Reads deviceDetail.OID, so the
-        /// source must be set before the form loads.
+        /// stopping at the first top-level node where it is found. Reads deviceDetail.OID; when no
+        /// source is set yet, nothing is removed.
         /// </summary>
         private void Detail_MapLoad()
         {
@@ -103,7 +103,7 @@ namespace SYBEVIO2._0
             trvRegionDetail.ShowVideo = false;
 			trvRegionDetail.GenRegionTree();
 
-            for (int i = 0; i < trvRegionDetail.Nodes.Count; i++)
+            for (int i = 0; deviceDetail != null && i < trvRegionDetail.Nodes.Count; i++)
             {
                 System.Windows.Forms.TreeNode wte=trvRegionDetail.FindNode(trvRegionDetail.Nodes[i],"Video",deviceDetail.OID);
                 if (wte != null)
