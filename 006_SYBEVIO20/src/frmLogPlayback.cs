@@ -30,7 +30,7 @@ namespace SYBEVIO2._0
 
         /// <summary>
         /// Overall cap on events across all pages. It stays 0 (no cap) until cmbPageRecord first
-        /// changes. btnQuery_Click does not reset it, so a new query keeps the cap chosen earlier.
+        /// changes. btnQuery_Click recomputes it from the current choice after each query.
         /// </summary>
         private int m_iShowRecord = 0;
 
@@ -301,10 +301,10 @@ namespace SYBEVIO2._0
             oAlarmEvnet.Filter = "AlarmType in (" + m_strSelectEvent + ") AND ";
             if (m_strSelectEvent.IndexOf("VL") >= 0)
             {
-                // In this branch an event must match the device list on both TriggerOID and
-                // EventData.
-                oAlarmEvnet.Filter += "(TriggerOID in (" + strDeviceOID + ") AND ";
-                oAlarmEvnet.Filter += " EventData in (" + strDeviceOID + "))";
+                // In this branch a VL event must match the device list on EventData as well as
+                // on TriggerOID.
+                oAlarmEvnet.Filter += "(TriggerOID in (" + strDeviceOID + ") AND (AlarmType <> 'VL' OR ";
+                oAlarmEvnet.Filter += " EventData in (" + strDeviceOID + ")))";
             }
             else
             {
@@ -328,6 +328,7 @@ namespace SYBEVIO2._0
             //alarmEventList.XML
             string alarmEventListXML = oAlarmEvnet.ExecuteWithNoItem(Common.EventDB);
             oAlarmEventXML.LoadXML(alarmEventListXML);
+            if (m_iShowRecord != 0) m_iShowRecord = GetShowRowCount();
             ShowToGrid(1);
             this.Cursor = Cursors.Default;
         }
@@ -702,7 +703,7 @@ namespace SYBEVIO2._0
         private int GetShowRowCount()
         {
             // Index 0 ("all") stores the size of the current result rather than 0. That choice is
-            // therefore fixed at the count loaded when it was picked. Every other item must parse
+            // refreshed by btnQuery_Click after each query. Every other item must parse
             // as an int.
             int iShowCount = oAlarmEventXML.ChildNodes.Item(0).ChildNodes.Count;
             if (cmbPageRecord.SelectedIndex != 0)
@@ -724,8 +725,8 @@ namespace SYBEVIO2._0
             string strElem = "";
             string strSpace = "";
 
-            // Every field is padded to 30 display columns. Wider text makes the padding count
-            // negative and new string throws. Sixteen CJK characters already measure 32.
+            // Every field is padded to 30 display columns; a wider device name, type, action or
+            // content gets no padding. Sixteen CJK characters already measure 32.
             int intElemLen = 30;
             string strOtherName = "";
 
@@ -793,19 +794,19 @@ namespace SYBEVIO2._0
                     else
                     {
                         TelvanorDB.DeviceDetail di = new TelvanorDB.DeviceDetail(oAlarm.TriggerOID);
-                        strSpace = new string(' ', intElemLen - GetTextLength(di.DeviceName));
+                        strSpace = new string(' ', Math.Max(0, intElemLen - GetTextLength(di.DeviceName)));
                         strElem = strElem + di.DeviceName + strSpace + "\t";
                     }
-                    strSpace = new string(' ', intElemLen - GetTextLength(m_AlarmTypeList[oAlarm.AlarmType].ToString()));
+                    strSpace = new string(' ', Math.Max(0, intElemLen - GetTextLength(Convert.ToString(m_AlarmTypeList[oAlarm.AlarmType]))));
                     strElem = strElem + m_AlarmTypeList[oAlarm.AlarmType] + strSpace + "\t";
 
-                    strSpace = new string(' ', intElemLen - GetTextLength(m_AlarmActionList[oAlarmList.Item(k).ActionType].ToString()));
+                    strSpace = new string(' ', Math.Max(0, intElemLen - GetTextLength(Convert.ToString(m_AlarmActionList[oAlarmList.Item(k).ActionType]))));
                     strElem = strElem + m_AlarmActionList[oAlarmList.Item(k).ActionType] + strSpace + "\t";
 
-                    strSpace = new string(' ', intElemLen - GetTextLength(oAlarmList.Item(k).ContentDesc));
+                    strSpace = new string(' ', Math.Max(0, intElemLen - GetTextLength(oAlarmList.Item(k).ContentDesc)));
                     strElem = strElem + oAlarmList.Item(k).ContentDesc + strSpace + "\t";
 
-                    strSpace = new string(' ', intElemLen - GetTextLength(oAlarmList.Item(k).AlarmContent));
+                    strSpace = new string(' ', Math.Max(0, intElemLen - GetTextLength(oAlarmList.Item(k).AlarmContent)));
                     strElem = strElem + oAlarmList.Item(k).AlarmContent + strSpace + "\t";
 
                     oWriter.WriteLine(strElem);
