@@ -219,11 +219,10 @@ namespace SYBEVIO2._0
 		private System.Reflection.Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
 		{
 			Console.WriteLine("Resolving...");
-			MessageBox.Show(string.Format("Assembly {0} Resolving failed", args.Name));
-			// Shows the requested name, then answers with a new in-memory assembly named
-			// "MyDynamicAssembly" whatever was asked for. Each failed lookup defines another such
-			// assembly in this domain.
-			return DefineDynamicAssembly((System.AppDomain)sender);
+			Console.WriteLine(string.Format("Assembly {0} Resolving failed", args.Name));
+			// Writes the requested name, then returns null so the runtime reports the lookup
+			// as unresolved.
+			return null;
 		}
 
 		/// <summary>
