@@ -481,6 +481,7 @@ namespace SYBEVIO2._0
                         switch (lastNode.ImageKey)
                         {
                             case "User":
+                            case "UserAdmin":
                                 // Controls[0] must still be the page being left, so this runs
                                 // before the panel is cleared.
                                 oUsrUserConfig = (usrUserConfig)pnlControlArea.Controls[0];
