@@ -307,11 +307,12 @@ namespace SYBEVIO2._0
                 // restored data.
                 Application.Exit();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
                 try
                 {
-                    if (conn.State != System.Data.ConnectionState.Closed)
+                    if (conn != null && conn.State != System.Data.ConnectionState.Closed)
                         conn.Close();
                     if (oSQLServer.Status != SQLDMO_SVCSTATUS_TYPE.SQLDMOSvc_Stopped)
                         oSQLServer.DisConnect();
