@@ -203,6 +203,7 @@ namespace SYBEVIO2._0
                             if (oldActiveStatus == "1")
                             {
                                 SubmitParameter("SetDI", "0");
+                                oldActiveStatus = "0";
                             }
                         }
                         else
@@ -210,6 +211,7 @@ namespace SYBEVIO2._0
                             if (oldActiveStatus == "0")
                             {
                                 SubmitParameter("SetDI", "1");
+                                oldActiveStatus = "1";
                             }
                         }
                         break;
@@ -219,6 +221,7 @@ namespace SYBEVIO2._0
 							if (oldActiveStatus == "1")
 							{
 								SubmitParameter("SetDO", "0");
+								oldActiveStatus = "0";
 							}
 						}
 						else
@@ -226,6 +229,7 @@ namespace SYBEVIO2._0
 							if (oldActiveStatus == "0")
 							{
 								SubmitParameter("SetDO", "1");
+								oldActiveStatus = "1";
 							}
                         }
 
