@@ -390,14 +390,15 @@ namespace SYBEVIO2._0
         /// <returns></returns>
         private string GetEmailValue(string strValue,string strSubNode)
         {
-            string[] sArray,sArray2 ;
+            string[] sArray ;
             string[] split1 = { strSubNode };
             sArray = split1;
-            sArray2=null;
-            sArray2 = strValue.Split(sArray, StringSplitOptions.RemoveEmptyEntries);
-            if (sArray2.Length > 2)
+            int iStart = strValue.IndexOf("<" + sArray[0] + ">", StringComparison.Ordinal);
+            int iEnd = iStart < 0 ? -1 : strValue.IndexOf("</" + sArray[0] + ">", iStart + sArray[0].Length + 2, StringComparison.Ordinal);
+            if (iEnd >= 0)
             {
-                return sArray2[1].Substring(1, sArray2[1].Length - 3);
+                iStart += sArray[0].Length + 2;
+                return strValue.Substring(iStart, iEnd - iStart);
             }
             else
             {
