@@ -811,7 +811,7 @@ namespace SYBEVIO2._0
 				if (listActionsShouldDel.Count != 0)
 					Remove();
 				ActionsChanged++;	
-				if (lsvEventActions.Items.Count == 0)
+				if (lsvEventActions.SelectedItems.Count == 0)
 				{
 					btnRemove.Enabled = false;
 					btnModify.Enabled = false;
@@ -901,6 +901,9 @@ namespace SYBEVIO2._0
 		{
 			ActionInfo actionInfo = null;
 			AlarmConfig alarmConfig = null;
+
+			if (lsvEventActions.Items.Count == 0)
+				return true;
 
 			// Only the last row of the list is saved, which is where the trigger form places a
 			// newly added action.
