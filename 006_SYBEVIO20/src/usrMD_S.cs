@@ -50,7 +50,8 @@ namespace SYBEVIO2._0
         public usrMD_S(int intDeviceDetailOID)
         {
             InitializeComponent();
-            m_deviceDetailOID = intDeviceDetailOID;
+            playerVideoMQ.SetupMotionWindow(8, 8);
+            deviceDetailOID = intDeviceDetailOID;
         }
 
         private void trkSensitivity_ValueChanged(object sender, EventArgs e)
@@ -130,8 +131,11 @@ namespace SYBEVIO2._0
             oDeviceVideo.MotionFreq = trkFrequency.value;
             oDeviceVideo.Save();
 
-            // Expects SetParent to have been called.
-            oDeviceConfig.UpdateToControl();
+            // Updates the device configuration parent when SetParent has been called.
+            if (oDeviceConfig != null)
+            {
+                oDeviceConfig.UpdateToControl();
+            }
 
             // A null e lets code save without the confirmation box.
             if (e != null)
