@@ -96,17 +96,17 @@ namespace SYBEVIO2._0
 				String strRetResult = sr.ReadToEnd();
 				response.Close();
 				// The reply is '@'-separated "name=value" pairs read by position: control port,
-				// stream port, server port, firmware. Convert.ToInt16 throws above 32767, and that
-				// exception is not a WebException.
+				// stream port, server port, firmware. A value that is not a
+				// number gives false below.
 				string[] res = strRetResult.Split('@');
 				if (res.Length >= 5)
 				{
 					string[] r0 = res[0].Split('=');
-					m_iCamControlPort = Convert.ToInt16(r0[1]);
+					m_iCamControlPort = Convert.ToInt32(r0[1]);
 					string[] r1 = res[1].Split('=');
-					m_iCamStreamPort = Convert.ToInt16(r1[1]);
+					m_iCamStreamPort = Convert.ToInt32(r1[1]);
 					string[] r2 = res[2].Split('=');
-					m_iCamServerPort = Convert.ToInt16(r2[1]);
+					m_iCamServerPort = Convert.ToInt32(r2[1]);
 					string[] r3 = res[3].Split('=');
 					m_strFirmVer = r3[1];
 				}
@@ -133,6 +133,14 @@ namespace SYBEVIO2._0
 						}
 					}
 				}
+				return false;
+			}
+			catch (FormatException)
+			{
+				return false;
+			}
+			catch (OverflowException)
+			{
 				return false;
 			}
 			finally
@@ -172,7 +180,10 @@ namespace SYBEVIO2._0
 		{
 			if (!sckDevice.Connected)
 			{
-				InitSocket(m_strCamIP, m_iCamServerPort);
+				if (!InitSocket(m_strCamIP, m_iCamServerPort))
+				{
+					return false;
+				}
 			}
 			byte[] senddata = new byte[128];
 			char[] bn = cCommandName.ToCharArray();
@@ -231,7 +242,10 @@ namespace SYBEVIO2._0
 		{
 			if (!sckDevice.Connected)
 			{
-				InitSocket(m_strCamIP, m_iCamServerPort);
+				if (!InitSocket(m_strCamIP, m_iCamServerPort))
+				{
+					return false;
+				}
 			}
 			byte[] senddata = new byte[128];
 			char[] bn = cCommandName.ToCharArray();
@@ -285,7 +299,10 @@ namespace SYBEVIO2._0
 		{
 			if (!sckDevice.Connected)
 			{
-				InitSocket(m_strCamIP, m_iCamServerPort);
+				if (!InitSocket(m_strCamIP, m_iCamServerPort))
+				{
+					return false;
+				}
 			}
 			byte[] senddata = new byte[128];
 			char[] bn = cCommandName.ToCharArray();
@@ -349,7 +366,10 @@ namespace SYBEVIO2._0
 			senddata[16] = 0x00;
 			if (!sckDevice.Connected)
 			{
-				InitSocket(m_strCamIP, m_iCamServerPort);
+				if (!InitSocket(m_strCamIP, m_iCamServerPort))
+				{
+					return false;
+				}
 			}
 			sckDevice.Send(senddata);
 
@@ -403,7 +423,10 @@ namespace SYBEVIO2._0
 			}
 			if (!sckDevice.Connected)
 			{
-				InitSocket(m_strCamIP, m_iCamServerPort);
+				if (!InitSocket(m_strCamIP, m_iCamServerPort))
+				{
+					return false;
+				}
 			}
 			sckDevice.Send(senddata);
 
