@@ -157,10 +157,10 @@ namespace SYBEVIO2._0
         {
             WebRequest webRequest = null;
             webRequest = WebRequest.Create("http://" + strURL);
-            webRequest.Timeout = 10;
+            webRequest.Timeout = 10 * 1000;
             try
             {
-                webRequest.GetResponse();
+                webRequest.GetResponse().Close();
                 return true;
             }
             catch (System.Exception)
@@ -177,10 +177,10 @@ namespace SYBEVIO2._0
             webRequest = WebRequest.Create("http://" + strURL);
             webRequest.PreAuthenticate = true;
             webRequest.Credentials = new NetworkCredential(strCamID, strCamPwd);
-            webRequest.Timeout = 10;
+            webRequest.Timeout = 10 * 1000;
             try
             {
-                webRequest.GetResponse();
+                webRequest.GetResponse().Close();
                 return true;
             }
             catch (System.Exception)
