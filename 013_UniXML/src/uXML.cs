@@ -16,13 +16,14 @@ public class uAttributeCollection
     }
 
     /// <summary>
-    /// Only one attribute wrapper exists per collection, so each Item call retargets it. An unknown
-    /// name still returns the wrapper, with a null attribute, whose Text and Name then read as "".
+    /// Each Item call returns a new attribute wrapper. An unknown name still returns a wrapper,
+    /// with a null attribute, whose Text and Name then read as "".
     /// </summary>
     public      uAttribute                                  Item(string szAtt)
     {
         try
         {
+            this.vAttribute = new uAttribute();
             this.vAttribute._XmlAttribute = this._AttributeCollection.GetNamedItem(szAtt);
             return this.vAttribute;
         }
@@ -37,8 +38,9 @@ public class uAttributeCollection
     {
         try
         {
-            // An index out of range gives a null attribute inside the shared wrapper, not a null
+            // An index out of range gives a null attribute inside the returned wrapper, not a null
             // return.
+            this.vAttribute = new uAttribute();
             this.vAttribute._XmlAttribute = this._AttributeCollection.Item(nIndex);
             return this.vAttribute;
         }
@@ -372,12 +374,12 @@ public class uNode
     {
         try
         {
-            // The clone's markup replaces all existing content of this node rather than adding
-            // after it. The wrapper returned holds this node, not the copy.
-            System.Xml.XmlNode objXmlNode = oNode._XmlNode.CloneNode(true);
-            this._XmlNode.InnerXml = objXmlNode.OuterXml;
+            // A copy is added after the existing children of this node. The wrapper returned
+            // holds the copy.
+            System.Xml.XmlNode objXmlNode = this._XmlNode.OwnerDocument.ImportNode(oNode._XmlNode, true);
+            this._XmlNode.AppendChild(objXmlNode);
             uNode uObj = new uNode();
-            uObj._XmlNode = this._XmlNode;
+            uObj._XmlNode = objXmlNode;
             return uObj;
         }
         catch (System.Exception Excep)
@@ -469,8 +471,8 @@ public class uNode
     }
 
     /// <summary>
-    /// Only child nodes are copied, so attributes of the old element are not carried over. The
-    /// renamed element is appended last in the parent, so its position among siblings can change.
+    /// Child nodes and attributes are copied. The renamed element takes the old element's place
+    /// among its siblings.
     /// The old wrapper keeps the detached node.
     /// </summary>
     public      uNode                                       ReName(string szTag)
@@ -485,10 +487,16 @@ public class uNode
                 objXmlNodeClone = this._XmlNode.ChildNodes.Item(i).CloneNode(true);
                 objXmlNode.AppendChild(objXmlNodeClone);
             }
+            if (this._XmlNode.Attributes != null)
+            {
+                for (int i = 0; i < this._XmlNode.Attributes.Count; i++)
+                {
+                    objXmlNode.Attributes.Append((System.Xml.XmlAttribute)this._XmlNode.Attributes.Item(i).CloneNode(true));
+                }
+            }
             // Children are cloned before the old node is removed, so its subtree is still intact
             // while the copy is made.
-            objXmlNodeParent.RemoveChild(this._XmlNode);
-            objXmlNodeParent.AppendChild(objXmlNode);
+            objXmlNodeParent.ReplaceChild(objXmlNode, this._XmlNode);
             uNode uObj = new uNode();
             uObj._XmlNode = objXmlNode;
             return uObj;
@@ -521,11 +529,11 @@ public class uChildNodes
     {
         try
         {            
-            // Only one wrapper exists per collection, so every Item call retargets the same uNode
-            // and earlier results now point at the new node. The lookup is an XPath query from the
+            // Every Item call returns a new uNode wrapper. The lookup is an XPath query from the
             // parent of the first node. With an empty list, Item(0) is null, the call throws, and
-            // null is returned. A query that finds nothing still returns the wrapper, with a null
+            // null is returned. A query that finds nothing still returns a wrapper, with a null
             // node.
+            this.oNode = new uNode();
             this.oNode._XmlNode = this._NodeList.Item(0).ParentNode.SelectSingleNode(szTag);
             return this.oNode;
         }
@@ -540,8 +548,9 @@ public class uChildNodes
     {
         try
         {
-            // An index out of range gives a null node inside the shared wrapper, not a null
+            // An index out of range gives a null node inside the returned wrapper, not a null
             // return.
+            this.oNode = new uNode();
             this.oNode._XmlNode = this._NodeList.Item(nIndex);
             return this.oNode;
         }
