@@ -279,7 +279,7 @@ namespace UniSchedule
             {
                 for (int j = 0; j < 24; j++)
                 {
-                    switch (m_PeriodType)
+                    switch ((int)PeriodType)
                     {
                         case (int)usrType.SchedulePeriod:
                             schedule[i, j] = 1;
@@ -705,6 +705,8 @@ namespace UniSchedule
             int b = (int)(e.X / hstep);
             int c, d;
 			int a = (int)(e.Y / vstep);
+			if (a > 24)
+				a = 24;
 			// A drag that ends inside the grid toggles every cell in the dragged rectangle. A
 			// release over the header row or the label column is handled as a click on that
 			// header, even after a drag.
