@@ -133,7 +133,7 @@ namespace Tests
             m_szSaveAs = null;
             Click("btnExport");
             Assert.True(m_bSaveShown);
-            Assert.Equal(new[] { MediaMessage.IDS_AVIFILE }, m_Messages.ToArray());
+            Assert.Empty(m_Messages);
             Assert.Equal(0, Convert.ToInt16(Btn("btnExport").Tag));
             Assert.Equal("15:30:05", Text("txtCueIn"));
         }

@@ -811,7 +811,7 @@ namespace MediaControl
 
                 saveFileDialog1.Filter = "AVI File (*.avi)|*.avi";
                 saveFileDialog1.FilterIndex = 1;
-                saveFileDialog1.ShowDialog();
+                if (saveFileDialog1.ShowDialog() != DialogResult.OK) return;
                 m_szAVIFile = saveFileDialog1.FileName;
                 if (m_szAVIFile == "")
                 {
