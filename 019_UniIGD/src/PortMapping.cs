@@ -292,7 +292,7 @@ namespace UniIGD {
                 System.Net.NetworkInformation.GatewayIPAddressInformationCollection addresses = adapterProperties.GatewayAddresses;
 
                 // The local address comes from the first adapter that lists a gateway and has an
-                // IPv4 address. The gateway ends up as the last one listed across all adapters.
+                // IPv4 address. The gateway ends up as the last IPv4 one listed across all adapters.
                 foreach (System.Net.NetworkInformation.GatewayIPAddressInformation address in addresses) {
                     if (m_MyAddress == null) {
                         for (int i = 0; i < adapter.GetIPProperties().UnicastAddresses.Count; i++) {
@@ -302,7 +302,9 @@ namespace UniIGD {
                             }
                         }
                     }
-                    m_gatewayHost = address.Address;
+                    if (address.Address.AddressFamily == AddressFamily.InterNetwork) {
+                        m_gatewayHost = address.Address;
+                    }
                 }
             }
         }
@@ -444,7 +446,7 @@ namespace UniIGD {
 		//Check for IGD
 		bool m_HasIGD = false;
 		//External IP address
-		IPAddress m_ExternalIP = null;
+		IPAddress m_ExternalIP = IPAddress.None;
         //local address
         IPAddress m_MyAddress = null;
         //Gateway Host
