@@ -119,27 +119,38 @@ namespace UniIGD {
 				w.Headers.Add("SOAPACTION", "\"urn:schemas-upnp-org:service:WANIPConnection:1#" + Action + "\"");
 				w.ContentType = "text/xml; charset=\"utf-8\"";
 				w.ContentLength = data.Length;
+				System.Net.WebResponse resp = null;
 				try {
 					w.GetRequestStream().Write(data, 0, data.Length);
 					
                     //Convert the response to a XML Document
 					Response = new XmlDocument();
 					Response.XmlResolver = null;
-					Response.Load(w.GetResponse().GetResponseStream());
+					resp = w.GetResponse();
+					Response.Load(resp.GetResponseStream());
 
 					nsMgr = new System.Xml.XmlNamespaceManager(Response.NameTable);
 					nsMgr.AddNamespace("tns", "urn:schemas-upnp-org:device-1-0");
 					isOK = true;
 
-					w.GetResponse().GetResponseStream().Close();
-					w.GetResponse().Close();
+					resp.GetResponseStream().Close();
+					resp.Close();
 				}
 				catch (Exception e) {
+					WebException we = e as WebException;
+					if (we != null && we.Response != null) {
+						we.Response.Close();
+					}
 					if (i == Retry - 1) {
 						throw e;
 					}
 					else {
 						continue;
+					}
+				}
+				finally {
+					if (resp != null) {
+						resp.Close();
 					}
 				}
 				break;
