@@ -243,9 +243,11 @@ public class UniMapTests
             w.Map.SetDeviceAlarm(site.Camera);                         // focused and alarmed
             Assert.Equal(both, Colour(w.Box("Gate")));
             Assert.Equal(plain, Colour(w.Box("Door")));                // one alarm at a time
+            w.Map.SetDeviceAlarm(site.Camera);                         // the same alarm again
+            Assert.Equal(both, Colour(w.Box("Gate")));
             w.Map.SetFocusDevice(site.Input);
             Assert.Equal(focus, Colour(w.Box("Door")));
-            Assert.Equal(plain, Colour(w.Box("Gate")));                // one focus at a time
+            Assert.Equal(alarm, Colour(w.Box("Gate")));                // one focus at a time, the alarm stays
             w.Map.SetFocusDevice(0);                                   // no such device: none
             Assert.Equal(plain, Colour(w.Box("Door")));
         }

@@ -14,7 +14,7 @@ namespace UniMap
     {
         #region variable宣告
         /// <summary>
-        /// These are map pixels per base unit (map size / 200), set by picMapResize.
+        /// These are map pixels per base unit (map size / 200), set whenever the map is resized.
         /// </summary>
         private double widthZoom = 1;
         private double heightZoom = 1;
@@ -382,6 +382,7 @@ namespace UniMap
             }
             if (strMap == "DRAW")
             {
+                strMap = "DRAG";
                 int oldLeft = picMap.Left;
                 int oldTop = picMap.Top;
                 int oldWidth = picMap.Width;
@@ -392,9 +393,11 @@ namespace UniMap
                 picMap.SizeMode = PictureBoxSizeMode.StretchImage;
                 picMap.Width = Convert.ToInt16(picMap.Width + picMap.Width);
                 picMap.Height = Convert.ToInt16(picMap.Height + picMap.Height);
+                widthZoom = Convert.ToDouble(picMap.Width) / Convert.ToDouble(iBaseWidth);
+                heightZoom = Convert.ToDouble(picMap.Height) / Convert.ToDouble(iBaseHeight);
 
                 picMap.Left = picMap.Width / 2 - (m_orignPoint.X * 2) - (Math.Abs((m_lastPoint.X - m_orignPoint.X) * 2)) + (pnlMap.Width - picMap.Width) / 2 + rectangle.Width;
-                picMap.Top = picMap.Height / 2 - m_orignPoint.Y * 2 - (Math.Abs((m_lastPoint.Y - m_lastPoint.Y) * 2)) + (pnlMap.Height - picMap.Height) / 2 - rectangle.Height;
+                picMap.Top = picMap.Height / 2 - m_orignPoint.Y * 2 - (Math.Abs((m_lastPoint.Y - m_orignPoint.Y) * 2)) + (pnlMap.Height - picMap.Height) / 2 - rectangle.Height;
                 // The ratio is taken from the rounded sizes, so the device boxes follow the map's
                 // actual size.
                 double currentSize = Convert.ToDouble(picMap.Width) / Convert.ToDouble(oldWidth);
@@ -717,10 +720,10 @@ namespace UniMap
             double ZoomOutExtent = 1 + ZoomSize;
             int oldLeft = picMap.Left;
             int oldTop = picMap.Top;
+            // The factor is checked before it is kept. From 100% this allows 10 steps (1.2^10 ≈
+            // 6.19); the 11th would give 7.43 and returns.
+            if (dnowZoomSize * ZoomOutExtent > 7) return;
             dnowZoomSize = dnowZoomSize * ZoomOutExtent;
-            // The factor is multiplied before the check. From 100% this allows 10 steps (1.2^10 ≈
-            // 6.19); the 11th gives 7.43 and returns.
-            if (dnowZoomSize > 7) return;
 
             picMap.Cursor = System.Windows.Forms.Cursors.Default;
             picMap.SizeMode = PictureBoxSizeMode.StretchImage;
@@ -750,9 +753,9 @@ namespace UniMap
             int oldTop = picMap.Top;
             picMap.Cursor = System.Windows.Forms.Cursors.Default;
             picMap.SizeMode = PictureBoxSizeMode.StretchImage;
+            // From 100% this allows 8 steps (0.8^8 ≈ 0.168); the 9th would give 0.134 and returns.
+            if (dnowZoomSize * ZoomOutExtent < 0.15) return;
             dnowZoomSize = dnowZoomSize * ZoomOutExtent;
-            // From 100% this allows 8 steps (0.8^8 ≈ 0.168); the 9th gives 0.134 and returns.
-            if (dnowZoomSize < 0.15) return;
             picMapResize(ZoomOutExtent);
             XFocus = (pnlMap.Width - picMap.Width) / 2;
             YFocus = (pnlMap.Height - picMap.Height) / 2;
@@ -847,9 +850,12 @@ namespace UniMap
                         NetworkPath = "http://" + m_strRemoteServer + "/SYBEVIO/RegionMap/Default.jpg";
                     }
                     HttpWebRequest Img = (HttpWebRequest)WebRequest.Create(NetworkPath);
-                    HttpWebResponse Img_Response = (HttpWebResponse)Img.GetResponse();
-                    Image ImgResult = Image.FromStream(Img_Response.GetResponseStream());
-                    pb.Image = ImgResult;
+                    using (HttpWebResponse Img_Response = (HttpWebResponse)Img.GetResponse())
+                    using (Image oStreamImage = Image.FromStream(Img_Response.GetResponseStream()))
+                    {
+                        Image ImgResult = new Bitmap(oStreamImage);
+                        pb.Image = ImgResult;
+                    }
                 }
                 catch
                 {
@@ -934,7 +940,7 @@ namespace UniMap
                     break;
                 }
             }
-            // The previous focus box is repainted with its plain image. If the device was not
+            // The previous focus box is repainted without the focus look. If the device was not
             // found, focus is cleared.
             if (oldFocusPictureBox != null)
             {
@@ -942,7 +948,10 @@ namespace UniMap
                     (RegionDevice)oldFocusPictureBox.Tag;
                 DeviceDetail oOldDeviceDetail =
                     new DeviceDetail(oOldRegionDevice.DeviceDetailOID);
-                Image oldim = GenerateImage(oOldDeviceDetail.DeviceKey,
+                Image oldim = (oldFocusPictureBox == oldAlarmPictureBox)
+                    ? GenerateAlarmImage(oOldDeviceDetail.DeviceKey,
+                        oOldRegionDevice.Direction, true)
+                    : GenerateImage(oOldDeviceDetail.DeviceKey,
                     oOldRegionDevice.Direction, false);
                 oldFocusPictureBox.Image =
                     (Image)oldim.GetThumbnailImage(oldFocusPictureBox.Width,
@@ -997,8 +1006,8 @@ namespace UniMap
                     break;
                 }
             }
-            // Only one device shows an alarm at a time; the previous one is repainted plain.
-            if (oldAlarmPictureBox != null)
+            // Only one device shows an alarm at a time; the previous one, if another box, is repainted plain.
+            if (oldAlarmPictureBox != null && !(IsFind && oldAlarmPictureBox == pnlMap.Controls[i]))
             {
                 RegionDevice oOldRegionDevice =
                     (RegionDevice)oldAlarmPictureBox.Tag;
@@ -1028,7 +1037,7 @@ namespace UniMap
         public void Clear()
         {
             m_RegionOID = 0;
-            for (int i = 0; i < pnlMap.Controls.Count; i++)
+            for (int i = pnlMap.Controls.Count - 1; i >= 0; i--)
             {
                 pnlMap.Controls[i].Dispose();
             }
@@ -1299,6 +1308,8 @@ namespace UniMap
                 oldWidth = picMap.Width;
                 oldHeight = picMap.Height;
                 picMap.Size = new Size(this.Width, this.Height - tlsTool.Height);
+                widthZoom = Convert.ToDouble(picMap.Width) / Convert.ToDouble(iBaseWidth);
+                heightZoom = Convert.ToDouble(picMap.Height) / Convert.ToDouble(iBaseHeight);
                 // Device boxes are scaled by the map's size ratio.
                 picMapZoom(picMap.Left, picMap.Top, Convert.ToDouble(picMap.Width) / Convert.ToDouble(oldWidth), Convert.ToDouble(picMap.Height) / Convert.ToDouble(oldHeight));
             }
@@ -1353,7 +1364,7 @@ namespace UniMap
 
         private void ClearpnlMap()
         {
-            for (int i = 0; i < pnlMap.Controls.Count; i++)
+            for (int i = pnlMap.Controls.Count - 1; i >= 0; i--)
             {
                 pnlMap.Controls[i].Dispose();
             }
