@@ -120,17 +120,17 @@ namespace UniSplitDB
 			strSQL = "select OID,DeviceName from tblDevicedetail where Devicekey in (100,104)";
 			cmd.CommandText = strSQL;
 			odrRec = cmd.ExecuteReader();
-			// The updates go through the same command and connection while the reader is still
-			// open, which SQL Server Compact permits. Rows with no matching detail row keep a NULL
+			// The updates go through a separate command on the same connection while the reader is
+			// still open, which SQL Server Compact permits. Rows with no matching detail row keep a NULL
 			// DeviceName.
 			while(odrRec.Read())
 			{  
 				strSQL = "update " + TableName + " Set DeviceName = @DeviceName Where DeviceDetailOID = @OID";
-				cmd.CommandText = strSQL;
-				cmd.Parameters.Clear();
-				cmd.Parameters.AddWithValue("@DeviceName", odrRec["DeviceName"].ToString());
-				cmd.Parameters.AddWithValue("@OID", odrRec["OID"]);
-				cmd.ExecuteNonQuery();
+				System.Data.SqlServerCe.SqlCeCommand cmdUpd = new System.Data.SqlServerCe.SqlCeCommand(strSQL, cn);
+				cmdUpd.Parameters.AddWithValue("@DeviceName", odrRec["DeviceName"].ToString());
+				cmdUpd.Parameters.AddWithValue("@OID", odrRec["OID"]);
+				cmdUpd.ExecuteNonQuery();
+				cmdUpd.Dispose();
 			}
 				
 			cmd.Dispose();
