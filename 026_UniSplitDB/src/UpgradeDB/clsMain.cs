@@ -58,10 +58,11 @@ namespace UpgradeDB
                         if (strLine.IndexOf("[/Version]") == 0)
                             bVersionEnd = true;
 
-                        // IndexOf(...) == 0 is a prefix test, so a SourceVersion of "1.1" also
-                        // matches a line that starts with "1.10". An empty SourceVersion matches
-                        // the first line of the block.
-                        if (bVersionStart && !bVersionEnd && strLine.IndexOf(m_SourceVersion) == 0)
+                        // The version must be followed by ':' (spaces allowed), so a SourceVersion
+                        // of "1.1" does not match a line that starts with "1.10". An empty
+                        // SourceVersion matches the first line of the block.
+                        if (bVersionStart && !bVersionEnd && strLine.IndexOf(m_SourceVersion) == 0
+                            && (m_SourceVersion.Length == 0 || strLine.Substring(m_SourceVersion.Length).TrimStart().StartsWith(":")))
                         {
                             // ';'으로 연결되어 있는 Script 명을 분리한다.
                             strLine = strLine.Substring(strLine.IndexOf(":") + 1);
