@@ -315,6 +315,7 @@ namespace Tests
                 {
                     Select(cfg, "EventAction");
                     Control page = ConfigUi.Find(cfg, "usrEventActions");
+                    ConfigUi.Click(page, "btnOK");                 // no action yet
                     ConfigUi.Click(page, "btnDiskFull");
                     ConfigUi.Click(page, "btnOK");
                     ListView list = ConfigUi.Get<ListView>(page, "lsvEventActions");
@@ -359,7 +360,7 @@ namespace Tests
                     ConfigUi.Text(page, "txtUserID", "mailer");
                     ConfigUi.Text(page, "txtPassword", "secret");
                     ConfigUi.Text(page, "txtSenderAddr", "cam@example.com");
-                    ConfigUi.Text(page, "txtMessage", "Camera mail");
+                    ConfigUi.Text(page, "txtMessage", "Camera Message");
                     ConfigUi.Click(page, "btnOK");
                     ConfigUi.Text(page, "txtMail", "not an address");
                     ConfigUi.Click(page, "btnTest");
@@ -373,7 +374,8 @@ namespace Tests
             Assert.Contains("<ServerIP>127.0.0.1</ServerIP>", new SystemConfig("Email").Value);
             Assert.NotEmpty(Control.Received("<CmdID>406</CmdID>"));
             string eml = File.ReadAllText(Directory.GetFiles(folder, "*.eml")[0]);
-            Assert.Contains("Camera mail", eml);
+            Assert.Contains("Camera Message", eml);
+            Assert.Equal("Camera Message", ConfigUi.Get<TextBox>(new usrEmail(), "txtMessage").Text);
             Assert.Contains("ops@example.com", eml);
         }
 
@@ -594,8 +596,10 @@ namespace Tests
                     ConfigUi.Text(page, "txtName", "Hall door contact");
                     ConfigUi.Get<ComboBox>(page, "cmbActiveStatus").SelectedIndex = 1;
                     ConfigUi.Click(page, "btnOK");
+                    ConfigUi.Get<ComboBox>(page, "cmbActiveStatus").SelectedIndex = 0;    // and back
+                    ConfigUi.Click(page, "btnOK");
                     ((usrDeviceIO)page).Init(oid);
-                    Assert.Equal(1, ConfigUi.Get<ComboBox>(page, "cmbActiveStatus").SelectedIndex);
+                    Assert.Equal(0, ConfigUi.Get<ComboBox>(page, "cmbActiveStatus").SelectedIndex);
                     cfg.Close();
                 });
                 if (!server.HasExited) server.Kill();
@@ -651,6 +655,8 @@ namespace Tests
             frmNewConfiguration cfg = Expert();
             List<string> messages = ConfigUi.Drive(() => cfg.ShowDialog(), f =>
             {
+                Select(cfg, "Admin");
+                ConfigUi.Text(ConfigUi.Find(cfg, "usrUserConfig"), "txtFullName", "Chief");
                 Select(cfg, "EMailServerSetting");
                 ConfigUi.Text(ConfigUi.Find(cfg, "usrEmail"), "txtServerIP", "127.0.0.2");
                 Select(cfg, "EventAction");
@@ -658,6 +664,7 @@ namespace Tests
             });
             Assert.Equal(ConfigUi.Message("W003"), messages[0]);
             Assert.Contains("<ServerIP>127.0.0.2</ServerIP>", new SystemConfig("Email").Value);
+            Assert.Equal("Chief", new User("Admin").FullName);
         }
 
         [Fact]

@@ -127,7 +127,7 @@ namespace Tests
             DatabaseTestSetup.Create();
             string script = Path.GetTempFileName();
             File.WriteAllLines(script, new[] {
-                "[Version]", "1.0:Add", "2.0:Other", "[/Version]",
+                "[Version]", "1.01:Other", "1.0:Add", "2.0:Other", "[/Version]",
                 "[Add]", "INSERT INTO TblFunction (FunctionKey, Remark) VALUES (90, 'Added')", "[/Add]",
                 "[Other]", "INSERT INTO TblFunction (FunctionKey, Remark) VALUES (91, 'Other')", "[/Other]" });
             UpgradeDB.clsMain upgrade = new UpgradeDB.clsMain();

@@ -46,7 +46,7 @@ public class EventLogTests
             for (int i = 0; i < 11; i++)
                 Event(s, "MD", cam, cam, Day.AddHours(9).AddMinutes(i));
             int sensor = Event(s, "DI", cam, cam, Day.AddHours(10));
-            Action(s, sensor, "M", "guard@example.com");
+            Action(s, sensor, "M", "night.guard.on.duty@example.com");
             int video = Action(s, sensor, "V", "");
             int clip = s.AlarmClip(Day.AddHours(10));
             RecordingsScreens.Add("TblAlarmListDetail", Common.EventDB, "AlarmListOID", video.ToString(), "ListData", clip.ToString(),
@@ -66,7 +66,7 @@ public class EventLogTests
             Assert.Equal("Scheduled Recording", grid.Rows[0].Cells[2].Value);
             Assert.Equal("Sensor Alarm", grid.Rows[1].Cells[3].Value);
             Assert.Equal("Send E-mail", grid.Rows[1].Cells[4].Value);
-            Assert.Equal("guard@example.com", grid.Rows[1].Cells[7].Value);
+            Assert.Equal("night.guard.on.duty@example.com", grid.Rows[1].Cells[7].Value);
             Assert.Equal("V", grid.Rows[2].Cells[5].Value);
             RecordingsScreens.Get<Button>(form, "btnNextPage_P").PerformClick();
             Assert.Equal("2/2", page.Text);
@@ -91,7 +91,7 @@ public class EventLogTests
             // Header, underline, then a line for each action of the events shown.
             Assert.Equal(4, lines.Length);
             Assert.Contains("Sensor Alarm", lines[2]);
-            Assert.Contains("guard@example.com", lines[2]);
+            Assert.Contains("night.guard.on.duty@example.com", lines[2]);
             Assert.Contains("Lobby Cam", lines[3]);
             Assert.Equal(UniMessage.ResourceManager.GetString("I014"), s.Messages[s.Messages.Count - 1]);
 

@@ -125,6 +125,9 @@ public class UniScheduleTests
             g.Click(g.Cell(0, 21));                      // joins the run: 21:00 to 24:00
             g.Click(g.HourLabel(5));                     // 05:00 on every day
             g.Click(g.Cell(6, 5));                       // and off again on Saturday
+            Point bottom = new Point(g.Cell(6, 23).X, g.Panel.Height - 1);
+            g.Click(bottom);                             // the last pixel rows are 23:00, on
+            g.Click(bottom);                             // and off
             g.Control.Save(Sched.usrType.SchedulePeriod);
             Assert.Equal(new[] { "7 05:00:00-06:00:00", "7 21:00:00-24:00:00", "1 05:00:00-06:00:00", "2 05:00:00-06:00:00",
                 "3 05:00:00-06:00:00", "4 05:00:00-06:00:00", "5 05:00:00-06:00:00" }, ScheduleRows(1).ToArray());
