@@ -158,7 +158,7 @@ namespace Tests
     }
 
     /// <summary>
-    /// The configuration screens (W8, W9) on databases made by the database setup, with the
+    /// The configuration screens on databases made by the database setup, with the
     /// control server answered by a listener on 127.0.0.1.
     /// </summary>
     [Collection("Database")]

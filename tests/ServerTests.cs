@@ -12,8 +12,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The server BelsaNix (007): remoting (B1, with the workstation's side W3), router mapping
-    /// (B3) and camera scan (B4), through FrmMain as the program runs them. One class, so that
+    /// The server BelsaNix (007): remoting (with the workstation's side), router mapping
+    /// and camera scan, through FrmMain as the program runs them. One class, so that
     /// its tests (which share SCPD.xml in the current folder and the search settings) run one
     /// after another; in the "Database" collection, as the database connection is shared.
     /// </summary>
@@ -58,7 +58,7 @@ namespace Tests
             return doc.SelectSingleNode("//t:stateVariable[t:name='RemotePort']/t:defaultValue", ns).InnerText;
         }
 
-        // ---- B1 and W3: remoting over a real TCP channel on loopback ----
+        // ---- Remoting over a real TCP channel on loopback ----
 
         [Fact]
         public void RemotingServesTheDatabaseToTheWorkstation()
@@ -108,7 +108,7 @@ namespace Tests
             }
         }
 
-        // ---- B3: port mapping on the router ----
+        // ---- Port mapping on the router ----
 
         [Fact]
         public void SetIGDMapsTheControlAndRemotePortsOnTheRouterEveryTime()
@@ -147,7 +147,7 @@ namespace Tests
             }
         }
 
-        // ---- B4: camera scan ----
+        // ---- Camera scan ----
 
         [Fact]
         public void ScanSavesTheNewAddressOfACameraAndTellsTheControlServer()
