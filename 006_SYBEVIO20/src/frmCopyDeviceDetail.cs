@@ -322,87 +322,87 @@ namespace SYBEVIO2._0
         {
             #region To
             //目的地的記錄錄影資訊範例
-            HolidayList fcs = new HolidayList();
-            fcs.Filter = "DeviceDetailOID=" + int.Parse(treeNode.Tag.ToString());
-            fcs.Clear();
+            HolidayList targetHolidays = new HolidayList();
+            targetHolidays.Filter = "DeviceDetailOID=" + int.Parse(treeNode.Tag.ToString());
+            targetHolidays.Clear();
             #endregion
             #region from
-            HolidayList fsf = new HolidayList();
-            fsf.Filter = "DeviceDetailOID=" + this.deviceDetail.OID;
-            fsf.Execute();
-            for (int i = 0; i < fsf.Count; i++)
+            HolidayList sourceHolidays = new HolidayList();
+            sourceHolidays.Filter = "DeviceDetailOID=" + this.deviceDetail.OID;
+            sourceHolidays.Execute();
+            for (int i = 0; i < sourceHolidays.Count; i++)
             {
-                TelvanorDB.Holiday fs = new Holiday();
-                fs.IntDeviceDetailOID = int.Parse(treeNode.Tag.ToString());
-                fs.SMMDD = fsf.Item(i).SMMDD;
-                fs.SRemark = fsf.Item(i).SRemark;
-                fs.Save();
+                TelvanorDB.Holiday holiday = new Holiday();
+                holiday.IntDeviceDetailOID = int.Parse(treeNode.Tag.ToString());
+                holiday.SMMDD = sourceHolidays.Item(i).SMMDD;
+                holiday.SRemark = sourceHolidays.Item(i).SRemark;
+                holiday.Save();
             }
             #endregion
             #region 檔案記錄時間集合SchedulePeriod
             //目的地到的記錄錄影資訊範例
             //SchedulePeriod
-            SchedulePeriodList ffs = new SchedulePeriodList();
-            ffs.Filter = "DeviceDetailOID=" + int.Parse(treeNode.Tag.ToString());
-            ffs.Clear();
+            SchedulePeriodList targetPeriods = new SchedulePeriodList();
+            targetPeriods.Filter = "DeviceDetailOID=" + int.Parse(treeNode.Tag.ToString());
+            targetPeriods.Clear();
             #endregion
             #region from
-            SchedulePeriodList fsp = new SchedulePeriodList();
-            fsp.Filter = "DeviceDetailOID=" + this.deviceDetail.OID;
-            fsp.Execute();
-            for (int i = 0; i < fsp.Count; i++)
+            SchedulePeriodList sourcePeriods = new SchedulePeriodList();
+            sourcePeriods.Filter = "DeviceDetailOID=" + this.deviceDetail.OID;
+            sourcePeriods.Execute();
+            for (int i = 0; i < sourcePeriods.Count; i++)
             {
-                TelvanorDB.SchedulePeriod fs = new SchedulePeriod();
-                fs.DeviceDetailOID = int.Parse(treeNode.Tag.ToString());
-                fs.EndTime = fsp.Item(i).EndTime;
-                fs.StartTime = fsp.Item(i).StartTime;
-                fs.WeekDay = fsp.Item(i).WeekDay;
-                fs.Save();
+                TelvanorDB.SchedulePeriod period = new SchedulePeriod();
+                period.DeviceDetailOID = int.Parse(treeNode.Tag.ToString());
+                period.EndTime = sourcePeriods.Item(i).EndTime;
+                period.StartTime = sourcePeriods.Item(i).StartTime;
+                period.WeekDay = sourcePeriods.Item(i).WeekDay;
+                period.Save();
             }
             #endregion
             #region 檔案記錄參數ScheduleData
             //目的地記錄錄影參數
-            DeviceVideo dfs = new DeviceVideo(int.Parse(this.treeNode.Tag.ToString()));
+            DeviceVideo targetVideo = new DeviceVideo(int.Parse(this.treeNode.Tag.ToString()));
             #endregion
             #region from
-            DeviceVideo fsf1 = new DeviceVideo(this.deviceDetail.OID);
+            DeviceVideo sourceVideo = new DeviceVideo(this.deviceDetail.OID);
 
-            dfs.SchdFrameNum = fsf1.SchdFrameNum;
-            dfs.AlmPreDuration = fsf1.AlmPreDuration;
-            dfs.AlmPostDuration = fsf1.AlmPostDuration;
-            dfs.SchdRecordMethod = fsf1.SchdRecordMethod;
-            dfs.SchdRecordType = fsf1.SchdRecordType;
-            dfs.Save();
+            targetVideo.SchdFrameNum = sourceVideo.SchdFrameNum;
+            targetVideo.AlmPreDuration = sourceVideo.AlmPreDuration;
+            targetVideo.AlmPostDuration = sourceVideo.AlmPostDuration;
+            targetVideo.SchdRecordMethod = sourceVideo.SchdRecordMethod;
+            targetVideo.SchdRecordType = sourceVideo.SchdRecordType;
+            targetVideo.Save();
             #endregion
 
             #region to Alarm
-            AlarmConfigList afa = new AlarmConfigList();
-            afa.Filter = "TriggerOID =" + int.Parse(this.treeNode.Tag.ToString());
-            afa.Execute();
-            afa.Clear();
+            AlarmConfigList targetAlarms = new AlarmConfigList();
+            targetAlarms.Filter = "TriggerOID =" + int.Parse(this.treeNode.Tag.ToString());
+            targetAlarms.Execute();
+            targetAlarms.Clear();
             #endregion
 
             #region from 
-            AlarmConfigList ffa = new AlarmConfigList();
-            ffa.Filter = "TriggerOID=" + this.deviceDetail.OID;
-            ffa.Execute();
+            AlarmConfigList sourceAlarms = new AlarmConfigList();
+            sourceAlarms.Filter = "TriggerOID=" + this.deviceDetail.OID;
+            sourceAlarms.Execute();
 
-            for (int i = 0; i < ffa.Count; i++)
+            for (int i = 0; i < sourceAlarms.Count; i++)
             {
                 AlarmConfig ac = new AlarmConfig();
                 // Each copy points at the target camera through TriggerOID; RelateOID is copied
                 // unchanged, so it still names what the source rule referred to.
                 ac.TriggerOID = int.Parse(this.treeNode.Tag.ToString());
-                ac.ActionType = ffa.Item(i).ActionType;
-                ac.AlarmContent = ffa.Item(i).AlarmContent;
-                ac.AlarmID = ffa.Item(i).AlarmID;
-                ac.AlarmType = ffa.Item(i).AlarmType;
-                ac.ExecutionTime = ffa.Item(i).ExecutionTime;
-                ac.RelateActionType = ffa.Item(i).RelateActionType;
-                ac.RelateOID = ffa.Item(i).RelateOID;
-                ac.ServiceID = ffa.Item(i).ServiceID;
-                ac.Severity = ffa.Item(i).Severity;
-                ac.ContentDesc = ffa.Item(i).ContentDesc;
+                ac.ActionType = sourceAlarms.Item(i).ActionType;
+                ac.AlarmContent = sourceAlarms.Item(i).AlarmContent;
+                ac.AlarmID = sourceAlarms.Item(i).AlarmID;
+                ac.AlarmType = sourceAlarms.Item(i).AlarmType;
+                ac.ExecutionTime = sourceAlarms.Item(i).ExecutionTime;
+                ac.RelateActionType = sourceAlarms.Item(i).RelateActionType;
+                ac.RelateOID = sourceAlarms.Item(i).RelateOID;
+                ac.ServiceID = sourceAlarms.Item(i).ServiceID;
+                ac.Severity = sourceAlarms.Item(i).Severity;
+                ac.ContentDesc = sourceAlarms.Item(i).ContentDesc;
                 ac.Save();
             }
             #endregion
