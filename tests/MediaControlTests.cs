@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The recording player (017 MediaControl.Player) in a window under Xvfb, playing a clip the
+    /// The recording player (MediaControl.Player) in a window under Xvfb, playing a clip the
     /// test writes in the stand-in player's format (one line per frame holding its time, frames
     /// one second apart from 15:30:00). Dialogs that the player opens (frmCompressor, the save
     /// dialog, message boxes) are answered by a timer, as a user would. Windows Forms under Mono

@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The server BelsaNix (007): remoting (with the workstation's side), router mapping
+    /// The server BelsaNix: remoting (with the workstation's side), router mapping
     /// and camera scan, through FrmMain as the program runs them. One class, so that
     /// its tests (which share SCPD.xml in the current folder and the search settings) run one
     /// after another; in the "Database" collection, as the database connection is shared.

@@ -1,8 +1,8 @@
-// Stand-in for AxMEDIAPLAYERLib.AxMediaPlayer (002_AxMEDIAPLAYERLib), the AxHost wrapper of the
+// Stand-in for AxMEDIAPLAYERLib.AxMediaPlayer (AxMEDIAPLAYERLib), the AxHost wrapper of the
 // recording player ActiveX control. There is no ActiveX hosting off Windows, so
-// 017_MediaControl compiles this plain Windows Forms control in instead of referencing 002:
+// MediaControl compiles this plain Windows Forms control in instead of referencing 002:
 // <Compile Include="../stubs/AxMediaPlayer/*.cs" Condition="'$(OS)' != 'Windows_NT'" />.
-// It has the members 017's Player calls.
+// It has the members MediaControl's Player calls.
 //
 // It decodes no video. It reads the clip file it is given (format: see DvfClip.cs, one line per
 // frame holding the frame's time, and the .jpg beside it as the picture):

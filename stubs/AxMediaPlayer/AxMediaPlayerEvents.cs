@@ -1,5 +1,5 @@
 // Event argument classes and delegates of the AxMediaPlayer stand-in (see AxMediaPlayer.cs), the
-// same as those of 002_AxMEDIAPLAYERLib, which is not referenced where this stand-in is used.
+// same as those of AxMEDIAPLAYERLib, which is not referenced where this stand-in is used.
 namespace AxMEDIAPLAYERLib
 {
     public delegate void _DMediaPlayerEvents_OnMessageEventHandler(object sender, _DMediaPlayerEvents_OnMessageEvent e);

@@ -1,8 +1,8 @@
-// Stand-in for AxUNIGRAPHLib.AxUniGraph (003_AxUNIGRAPHLib), the AxHost wrapper of the recording
-// time graph ActiveX control. There is no ActiveX hosting off Windows, so 017_MediaControl
+// Stand-in for AxUNIGRAPHLib.AxUniGraph (AxUNIGRAPHLib), the AxHost wrapper of the recording
+// time graph ActiveX control. There is no ActiveX hosting off Windows, so MediaControl
 // compiles this plain Windows Forms control in instead of referencing 003:
 // <Compile Include="../stubs/AxUniGraph/*.cs" Condition="'$(OS)' != 'Windows_NT'" />.
-// It has the members 017's Player calls.
+// It has the members MediaControl's Player calls.
 //
 // It reads the clip the player is given (ImageFilePath, a .dvf of one line per frame holding the
 // frame's time; the format is described in stubs/AxMediaPlayer/DvfClip.cs):

@@ -1,7 +1,7 @@
 // Stand-in for AxVIDEOPLAYERLib.AxVideoPlayer, the AxHost wrapper of the live video ActiveX
 // control (VIDEOPLAYERLib). There is no ActiveX hosting here, and that control decodes camera
-// streams, so this is a plain Windows Forms control with the members 027_VideoControl's Player
-// calls. 027 compiles it in with <Compile Include="../stubs/AxVideoPlayer/*.cs" />.
+// streams, so this is a plain Windows Forms control with the members VideoControl's Player
+// calls. VideoControl compiles it in with <Compile Include="../stubs/AxVideoPlayer/*.cs" />.
 //
 // It decodes no video. What it does:
 // - AddCamToList(address, port, library, model, parameters): keeps the camera's settings (the

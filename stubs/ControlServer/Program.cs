@@ -1,8 +1,8 @@
 // Stand-in for the control server (task server), the service that the workstation and the
 // server tell about changes and through which they command cameras and recorders. That service
 // commands devices and is not rebuilt here; this plain program takes its place so that the
-// callers of UNITASKLib.Task (024_uniTree Map.SubmitMessage, 006 usrDeviceIO.SubmitParameter,
-// 027_VideoControl Player.SubmitParameter / SetQuality) can run.
+// callers of UNITASKLib.Task (uniTree Map.SubmitMessage, SYBEVIO20 usrDeviceIO.SubmitParameter,
+// VideoControl Player.SubmitParameter / SetQuality) can run.
 //
 // Start:  mono ControlServer.exe [port] [log file]     (port 8000 by default)
 // It listens on 127.0.0.1 only. Each connection carries one message: the client writes the XML

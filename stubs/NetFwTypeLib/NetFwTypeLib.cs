@@ -1,5 +1,5 @@
 // Declarations of the Windows Firewall COM interop (NetFwTypeLib, hnetcfg.dll) with only the
-// members 007_BelsaNix's FrmMain calls, so that 007 compiles; 007 compiles them in with
+// members BelsaNix's FrmMain calls, so that BelsaNix compiles; BelsaNix compiles them in with
 // <Compile Include="../stubs/NetFwTypeLib/*.cs" />. The firewall is Windows-only COM: on Windows
 // FrmMain creates it by ProgID ("hnetcfg.fwmgr", "hnetcfg.fwopenport") and calls it through
 // IDispatch by these DispIds; elsewhere Type.GetTypeFromProgID finds nothing and FrmMain logs the

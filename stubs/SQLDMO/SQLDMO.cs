@@ -1,6 +1,6 @@
 // Declarations of the SQL Server Distributed Management Objects COM interop (SQLDMO) with only
-// the members 006_SYBEVIO20's usrDatabaseBackup calls (in dataBaseBackup and dataBaseRestore,
-// which nothing calls), so that 006 compiles; 006 compiles them in with
+// the members SYBEVIO20's usrDatabaseBackup calls (in dataBaseBackup and dataBaseRestore,
+// which nothing calls), so that SYBEVIO20 compiles; SYBEVIO20 compiles them in with
 // <Compile Include="../stubs/SQLDMO/*.cs" />. SQLDMO is Windows-only COM and is not available
 // here: these are interfaces without an implementation, and their DispIds are placeholders,
 // not the library's.

@@ -1,5 +1,5 @@
 // Stand-in for UNITASKLib.TaskClass, the COM client of the task (control) server, which is not
-// available here. It is compiled into Interop.UNITASKLib (008_UNITASKLib.csproj) so that
+// available here. It is compiled into Interop.UNITASKLib (UNITASKLib.csproj) so that
 // new UNITASKLib.Task() creates it.
 //
 // Submit(server, port, xml) opens a TCP connection to server:port, writes the XML as UTF-8 text,

@@ -1,7 +1,7 @@
 // Stand-in: declarations of the Windows Installer automation types (COM, ProgID
 // "WindowsInstaller.Installer", msi.dll) that UniRemoteHost.uDriveInfo.MSIVersion calls.
 // Windows Installer is Windows-only COM: these are the called members only, so the code compiles;
-// off Windows the ProgID does not resolve and MSIVersion is not run. Compiled into 022_UniRemoteHost.
+// off Windows the ProgID does not resolve and MSIVersion is not run. Compiled into UniRemoteHost.
 using System.Runtime.InteropServices;
 
 namespace WindowsInstaller
