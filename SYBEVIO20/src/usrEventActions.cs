@@ -803,8 +803,7 @@ namespace SYBEVIO2._0
 				// Keys are the running count as strings, "0", "1", ..., because Remove looks
 				// entries up by loop index.
 				int ix = listActionsShouldDel.Count;				
-				ActionInfo actionInfo = new ActionInfo();
-				actionInfo = (ActionInfo)lsvEventActions.SelectedItems[0].Tag;
+				ActionInfo actionInfo = (ActionInfo)lsvEventActions.SelectedItems[0].Tag;
 				listActionsShouldDel.Add(ix.ToString(), actionInfo);
 				lsvEventActions.SelectedItems[0].Remove();
 

@@ -572,7 +572,7 @@ namespace UniMap
                 else
                     img = GenerateImage(oDeviceOption.DeviceKey, iDirection, false);
                 // The new image is scaled to the box's current size, so zoom is kept.
-                oPictureBox.Image = (Image)img.GetThumbnailImage(
+                oPictureBox.Image = img.GetThumbnailImage(
                     oPictureBox.Width, oPictureBox.Height, null, IntPtr.Zero);
                 TelvanorDB.RegionDevice oRegionDeviceEdit =
                     (TelvanorDB.RegionDevice)oPictureBox.Tag;
@@ -932,7 +932,7 @@ namespace UniMap
                         im = GenerateImage(oDeviceDetail.DeviceKey,
                             oRegionDevice.Direction, true);
                     }
-                    pb.Image = (Image)im.GetThumbnailImage(
+                    pb.Image = im.GetThumbnailImage(
                         pb.Width, pb.Height, null, IntPtr.Zero);
                     im.Dispose();
                     im = null;
@@ -954,7 +954,7 @@ namespace UniMap
                     : GenerateImage(oOldDeviceDetail.DeviceKey,
                     oOldRegionDevice.Direction, false);
                 oldFocusPictureBox.Image =
-                    (Image)oldim.GetThumbnailImage(oldFocusPictureBox.Width,
+                    oldim.GetThumbnailImage(oldFocusPictureBox.Width,
                     oldFocusPictureBox.Height, null, IntPtr.Zero);
                 oldim.Dispose();
                 oldim = null;
@@ -998,7 +998,7 @@ namespace UniMap
                         im = GenerateAlarmImage(oDeviceDetail.DeviceKey,
                             oRegionDevice.Direction, true);
                     }
-                    pb.Image = (Image)im.GetThumbnailImage(
+                    pb.Image = im.GetThumbnailImage(
                         pb.Width, pb.Height, null, IntPtr.Zero);
                     im.Dispose();
                     im = null;
@@ -1016,7 +1016,7 @@ namespace UniMap
                 Image oldim = GenerateAlarmImage(oOldDeviceDetail.DeviceKey,
                     oOldRegionDevice.Direction, false);
                 oldAlarmPictureBox.Image =
-                    (Image)oldim.GetThumbnailImage(oldAlarmPictureBox.Width,
+                    oldim.GetThumbnailImage(oldAlarmPictureBox.Width,
                     oldAlarmPictureBox.Height, null, IntPtr.Zero);
                 oldim.Dispose();
                 oldim = null;
@@ -1087,7 +1087,7 @@ namespace UniMap
             pb.SizeMode = PictureBoxSizeMode.StretchImage;
             // The Direction number is part of the image file name for cameras.
             Image m = GenerateImage(DeviceKey, Direction, false);
-            pb.Image = (Image)m.GetThumbnailImage(
+            pb.Image = m.GetThumbnailImage(
                 Width, Height, null, IntPtr.Zero);
             pnlMap.Controls.Add(pb);
             if (bIsInsideMap)
