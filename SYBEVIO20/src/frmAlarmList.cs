@@ -99,7 +99,8 @@ namespace SYBEVIO2._0
                 objAlarmListDetailList.Filter = "AlarmListOID=" + objAlarmList.Item(k).OID.ToString() + " ORDER BY OID DESC ";
                 objAlarmListDetailList.Execute(Common.EventDB);
 
-                // The list is walked from its end, so the first item visited is the lowest OID.
+                // The list keeps its items sorted by OID, ascending, whatever the ORDER BY says. It
+                // is walked from its end, so the first item visited is the highest (newest) OID.
                 for (int j = objAlarmListDetailList.Count - 1; j > -1; j--)
                 {                    
                     DataGridViewRow view1 = new DataGridViewRow();
@@ -166,8 +167,8 @@ namespace SYBEVIO2._0
 
                     // This break ends the inner loop after one pass. Each alarm list entry
                     // therefore adds at most one grid row, taken from the last item of the
-                    // descending order, which is the lowest detail OID. An entry with no detail
-                    // rows adds nothing.
+                    // list, which is the highest detail OID, the newest status. An entry with no
+                    // detail rows adds nothing.
                     break;
                 }
                 
