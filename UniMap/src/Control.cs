@@ -391,10 +391,7 @@ namespace UniMap
                 // 100% it goes 2, 4, 8, 16, then refuses.
                 if (dnowZoomSize > 8) return;//8倍方法停止l
                 picMap.SizeMode = PictureBoxSizeMode.StretchImage;
-                picMap.Width = Convert.ToInt16(picMap.Width + picMap.Width);
-                picMap.Height = Convert.ToInt16(picMap.Height + picMap.Height);
-                widthZoom = Convert.ToDouble(picMap.Width) / Convert.ToDouble(iBaseWidth);
-                heightZoom = Convert.ToDouble(picMap.Height) / Convert.ToDouble(iBaseHeight);
+                picMapResize(2);
 
                 picMap.Left = picMap.Width / 2 - (m_orignPoint.X * 2) - (Math.Abs((m_lastPoint.X - m_orignPoint.X) * 2)) + (pnlMap.Width - picMap.Width) / 2 + rectangle.Width;
                 picMap.Top = picMap.Height / 2 - m_orignPoint.Y * 2 - (Math.Abs((m_lastPoint.Y - m_orignPoint.Y) * 2)) + (pnlMap.Height - picMap.Height) / 2 - rectangle.Height;
