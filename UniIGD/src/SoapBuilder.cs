@@ -132,9 +132,6 @@ namespace UniIGD {
 					nsMgr = new System.Xml.XmlNamespaceManager(Response.NameTable);
 					nsMgr.AddNamespace("tns", "urn:schemas-upnp-org:device-1-0");
 					isOK = true;
-
-					resp.GetResponseStream().Close();
-					resp.Close();
 				}
 				catch (Exception e) {
 					WebException we = e as WebException;
