@@ -1,6 +1,6 @@
 // Stand-in for AxMEDIAPLAYERLib.AxMediaPlayer (AxMEDIAPLAYERLib), the AxHost wrapper of the
-// recording player ActiveX control. There is no ActiveX hosting off Windows, so
-// MediaControl compiles this plain Windows Forms control in instead of referencing 002:
+// recording player ActiveX control. There is no ActiveX hosting off Windows, so MediaControl
+// compiles this plain Windows Forms control in instead of referencing AxMEDIAPLAYERLib:
 // <Compile Include="../stubs/AxMediaPlayer/*.cs" Condition="'$(OS)' != 'Windows_NT'" />.
 // It has the members MediaControl's Player calls.
 //

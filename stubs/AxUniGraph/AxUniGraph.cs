@@ -1,6 +1,6 @@
 // Stand-in for AxUNIGRAPHLib.AxUniGraph (AxUNIGRAPHLib), the AxHost wrapper of the recording
 // time graph ActiveX control. There is no ActiveX hosting off Windows, so MediaControl
-// compiles this plain Windows Forms control in instead of referencing 003:
+// compiles this plain Windows Forms control in instead of referencing AxUNIGRAPHLib:
 // <Compile Include="../stubs/AxUniGraph/*.cs" Condition="'$(OS)' != 'Windows_NT'" />.
 // It has the members MediaControl's Player calls.
 //

@@ -1,7 +1,7 @@
 // Declarations of the WISVIEWERLib COM interop (the viewer ActiveX control that AxWISVIEWERLib
 // wraps). That control is outside code and is not available here: these are only the
-// interfaces, with the members AxWisViewer forwards, so that AxWISVIEWERLib compiles. They are compiled into
-// AxInterop.WISVIEWERLib (AxWISVIEWERLib.csproj). Nothing here runs without the control.
+// interfaces, with the members AxWisViewer forwards, so that AxWISVIEWERLib compiles. They are
+// compiled into AxInterop.WISVIEWERLib (AxWISVIEWERLib.csproj). Nothing here runs without the control.
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
