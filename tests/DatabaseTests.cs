@@ -298,6 +298,12 @@ namespace Tests
 
             Assert.Throws<SqlCeException>(() => new uDBMain().ExecuteSQLReturnRows(Sql("Select * From TblUser"), "D-ViewCamEvent.sdf"));
             Assert.Contains("Admin", new uDBMain().ExecuteSQLReturnRows(Sql("Select UserID From TblUser")));
+
+            // A failed load on its own database leaves the shared connection open.
+            uXML load = new uXML();
+            load.ChildNodes.Item(0).AddNode("Table", "TblUser");
+            Assert.Throws<SqlCeException>(() => new uDBMain().uLoadRow(load.xml, "D-ViewCamEvent.sdf"));
+            Assert.Equal(System.Data.ConnectionState.Open, UniDBConn.Connection.Conn.State);
         }
 
         [Fact]
@@ -311,6 +317,13 @@ namespace Tests
             uXML page = new uXML(new uDBMain().LoadRows(query.xml));
             Assert.Equal("4", page.ChildNodes.Item(0).ChildNodes.Item("PageCount").Text);
             Assert.Equal(3, page.ChildNodes.Item(0).ChildNodes.Item("TblAlarmAction").ChildNodes.Count);
+
+            // A page past the end is refused, and the next call neither waits nor fails.
+            query.ChildNodes.Item(0).ChildNodes.Item("PageNo").Text = "9";
+            Assert.Throws<Exception>(() => new uDBMain().LoadRows(query.xml));
+            Stopwatch watch = Stopwatch.StartNew();
+            Assert.Contains("Admin", new uDBMain().ExecuteSQLReturnRows(Sql("Select UserID From TblUser")));
+            Assert.True(watch.Elapsed < TimeSpan.FromSeconds(5));
         }
     }
 }

@@ -124,13 +124,16 @@ namespace UniDBAdaptor
                 CB.Dispose();
                 Ds.Dispose();
                 t.Dispose();
-                Connection.isExecuting = false;
                 return Msg.xml;
             }
             catch (SqlCeException err)
             {
                 Connection.Conn.Close();
                 throw err;
+            }
+            finally
+            {
+                Connection.isExecuting = false;
             }
         }
         public String uAddRow(String szXML, String ConnectString)
@@ -243,13 +246,16 @@ namespace UniDBAdaptor
                 Ds.Dispose();
                 t.Dispose();
                 Msg = new UniXML.uXML();
-                Connection.isExecuting = false;
                 return Msg.xml;
             }
             catch (SqlCeException err)
             {
                 Connection.Conn.Close();
                 throw err;
+            }
+            finally
+            {
+                Connection.isExecuting = false;
             }
         }
         public String uUpdateRow(String szXML,String ConnectString)
@@ -356,13 +362,16 @@ namespace UniDBAdaptor
                 Ds.Dispose();
                 t.Dispose();
                 Msg = new UniXML.uXML();
-                Connection.isExecuting = false;
                 return Msg.xml;
             }
             catch (SqlCeException err)
             {
                 Connection.Conn.Close();
                 throw err;
+            }
+            finally
+            {
+                Connection.isExecuting = false;
             }
         }
         public String uDeleteRow(String szXML,String ConnectString)
@@ -492,7 +501,6 @@ namespace UniDBAdaptor
                 }
                 cmd.Dispose();
                 rdr.Dispose();
-                Connection.isExecuting = false;
                 return InMsg.xml;
             }
             catch (SqlCeException err)
@@ -500,9 +508,14 @@ namespace UniDBAdaptor
                 Connection.Conn.Close();
                 throw err;
             }
+            finally
+            {
+                Connection.isExecuting = false;
+            }
         }
         public String uLoadRow(String strXML,String ConnectString)
         {
+            SqlCeConnection Conn = null;
             try
             {
                 UniXML.uXML InMsg = new UniXML.uXML();
@@ -548,7 +561,7 @@ namespace UniDBAdaptor
                     }
                     SQL = SQL.Substring(0, SQL.Length - 4);
                 }
-                SqlCeConnection Conn = new SqlCeConnection(Connection.ConnectString(ConnectString));
+                Conn = new SqlCeConnection(Connection.ConnectString(ConnectString));
                 Conn.Open();
                 cmd = new SqlCeCommand(SQL, Conn);
                 foreach (SqlCeParameter KeyParam in KeyParams)
@@ -581,7 +594,8 @@ namespace UniDBAdaptor
             }
             catch (SqlCeException err)
             {
-                Connection.Conn.Close();
+                if (Conn != null)
+                    Conn.Close();
                 throw err;
             }
         }
@@ -689,13 +703,16 @@ namespace UniDBAdaptor
                 }
                 sda.Dispose();
                 ds.Dispose();
-                Connection.isExecuting = false;
                 return InMsg.xml;
             }
             catch (SqlCeException err)
             {
                 Connection.Conn.Close();
                 throw err;
+            }
+            finally
+            {
+                Connection.isExecuting = false;
             }
         }
 
@@ -750,13 +767,16 @@ namespace UniDBAdaptor
                 }
                 cmd.Dispose();
                 rdr.Dispose();
-                Connection.isExecuting = false;
                 return Msg.xml;
             }
             catch (SqlCeException err)
             {
                 Connection.Conn.Close();
                 throw err;
+            }
+            finally
+            {
+                Connection.isExecuting = false;
             }
         }
         public String ExeStoredProcedureReturnNone(String strXML)
@@ -799,13 +819,16 @@ namespace UniDBAdaptor
                 Msg.ChildNodes.Item(0).AddNode("Return", ReturnValue.ToString());
 
                 cmd.Dispose();
-                Connection.isExecuting = false;
                 return Msg.xml;
             }
             catch (SqlCeException err)
             {
                 Connection.Conn.Close();
                 throw err;
+            }
+            finally
+            {
+                Connection.isExecuting = false;
             }
         }
         public String ExeStoredProcedureReturnPara(String strXML)
@@ -851,7 +874,8 @@ namespace UniDBAdaptor
                 }
                 cmd.Connection = Connection.Conn;
                 cmd.Prepare();
-                cmd.ExecuteReader();
+                // Output parameters are filled in once the reader is closed.
+                cmd.ExecuteReader().Close();
                 Outmsg.LoadXML("<UniMSG></UniMSG>");
                 if (Parameter.ChildNodes != null)
                 {
@@ -866,13 +890,16 @@ namespace UniDBAdaptor
                     }
                 }
                 cmd.Dispose();
-                Connection.isExecuting = false;
                 return Outmsg.xml;
             }
             catch (SqlCeException err)
             {
                 Connection.Conn.Close();
                 throw err;
+            }
+            finally
+            {
+                Connection.isExecuting = false;
             }
         }
         public String uExecuteSQL(String szXML)
@@ -889,13 +916,16 @@ namespace UniDBAdaptor
                 Msg.LoadXML("<UniMSG></UniMSG>");
                 Msg.ChildNodes.Item(0).AddNode("RowAffects", iEfcRow.ToString());
                 cmd.Dispose();
-                Connection.isExecuting = false;
                 return Msg.xml;
             }
             catch (SqlCeException err)
             {
                 Connection.Conn.Close();
                 throw err;
+            }
+            finally
+            {
+                Connection.isExecuting = false;
             }
         }
         public String uExecuteSQL(String szXML, String ConnectString)
@@ -953,13 +983,16 @@ namespace UniDBAdaptor
                 }
                 cmd.Dispose();
                 rdr.Dispose();
-                Connection.isExecuting = false;
                 return Msg.xml;
             }
             catch (SqlCeException err)
             {
                 Connection.Conn.Close();
                 throw err;
+            }
+            finally
+            {
+                Connection.isExecuting = false;
             }
         }
         public String ExecuteSQLReturnRows(String szXML, String ConnectString)
