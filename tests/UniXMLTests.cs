@@ -13,12 +13,14 @@ public class UniXMLTests
         Assert.Equal("2", root.ChildNodes.Item("Item[2]").Attributes.Item("a").Text);
         root.ChildNodes.Item(0).Text = "uno";
         root.AddNode("New", "v").AddAttribute("k", "w");
+        root.AddNode("Empty").Text = "set";
         string file = Path.GetTempFileName();
         Assert.True(x.Save(file));
         uXML y = new uXML();
         Assert.True(y.LoadFile(file));
         Assert.Equal("uno", y.ChildNodes.Item(0).ChildNodes.Item("Item").Text);
         Assert.Equal("w", y.ChildNodes.Item(0).ChildNodes.Item("New").Attributes.Item("k").Text);
+        Assert.Equal("set", y.ChildNodes.Item(0).ChildNodes.Item("Empty").Text);
         File.Delete(file);
     }
 

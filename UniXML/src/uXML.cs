@@ -265,9 +265,12 @@ public class uNode
         {
             try
             {
-                // Setting throws and is ignored when the element has no first child, so no text
-                // node is ever created here.
-                this._XmlNode.FirstChild.Value = value;
+                // Sets the first child, as Text reads it; an element with no children, such as
+                // one just made by AddNode(tag), gets a text node.
+                if (this._XmlNode.FirstChild == null)
+                    this._XmlNode.AppendChild(this._XmlNode.OwnerDocument.CreateTextNode(value));
+                else
+                    this._XmlNode.FirstChild.Value = value;
             }
             catch (System.Exception Excep)
             {
