@@ -688,6 +688,9 @@ namespace Tests
                         ConfigUi.Text(page, folder, Db);
                     ConfigUi.Text(page, "cmbAlarmValue", "many");
                     ConfigUi.Click(page, "btnOK");
+                    ConfigUi.Get<ComboBox>(page, "cmbAlarmUnit").SelectedItem = "Day";
+                    ConfigUi.Text(page, "cmbAlarmValue", "2.5");
+                    ConfigUi.Click(page, "btnOK");
                     ConfigUi.Get<ComboBox>(page, "cmbAlarmUnit").SelectedItem = "GB";
                     ConfigUi.Text(page, "cmbAlarmValue", "20");
                     ConfigUi.Click(page, "btnOK");
@@ -701,7 +704,8 @@ namespace Tests
             {
                 if (saved != null) File.WriteAllText(config, saved); else File.Delete(config);
             }
-            Assert.Contains(ConfigUi.Message("W023"), messages);
+            // A non-number, and a day count with a fraction (the page reads days back as whole).
+            Assert.Equal(2, messages.FindAll(m => m == ConfigUi.Message("W023")).Count);
             Assert.Equal(Db + "|20GB", shown);
             Assert.Equal("20", new SystemConfig("AlmSize_Allocate").Value);
             Assert.NotEmpty(Control.Received("<CmdID>405</CmdID>"));

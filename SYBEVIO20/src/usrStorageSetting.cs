@@ -79,7 +79,7 @@ namespace SYBEVIO2._0
                 return;
             }
             m_oSystemConfig[0].Value = txtAlarmPath.Text;
-            if (!IsPositiveNumber(cmbAlarmValue.Text))
+            if (!IsPositiveNumber(cmbAlarmValue.Text) || (cmbAlarmUnit.Text == "Day" && cmbAlarmValue.Text.Contains(".")))
             {
                 cmbAlarmValue.Focus();
                 MessageBox.Show(UniMessage.ResourceManager.GetString("W023"), Common.strTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -104,7 +104,7 @@ namespace SYBEVIO2._0
             m_oSystemConfig[5].Value = txtBackupPath.Text;
 
             m_oSystemConfig[6].Value = txtManualPath.Text;
-            if (!IsPositiveNumber(cmbManualValue.Text))
+            if (!IsPositiveNumber(cmbManualValue.Text) || (cmbManualUnit.Text == "Day" && cmbManualValue.Text.Contains(".")))
             {
                 cmbManualValue.Focus();
                 MessageBox.Show(UniMessage.ResourceManager.GetString("W023"), Common.strTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -123,7 +123,7 @@ namespace SYBEVIO2._0
                 m_oSystemConfig[9].Value = (float.Parse(cmbManualValue.Text) * 0.9).ToString();
                 m_oSystemConfig[10].Value = (float.Parse(cmbManualValue.Text) * 0.8).ToString();
             }
-            if (!IsPositiveNumber(cmbSchdValue.Text))
+            if (!IsPositiveNumber(cmbSchdValue.Text) || (cmbSchdUnit.Text == "Day" && cmbSchdValue.Text.Contains(".")))
             {
                 cmbSchdValue.Focus();
                 MessageBox.Show(UniMessage.ResourceManager.GetString("W023"), Common.strTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -210,7 +210,8 @@ namespace SYBEVIO2._0
         }
         /// <summary>
         /// Accepts only digits with at most one dot and at least one digit. "12", "0" and ".5"
-        /// pass; "", "1.2.3" and "-3" fail.
+        /// pass; "", "1.2.3" and "-3" fail. A day count is refused with a dot as well, as the
+        /// page reads it back as a whole number.
         /// </summary>
         public bool IsPositiveNumber(string strNumber)
         {
