@@ -74,6 +74,8 @@ namespace Tests
                 Assert.True(Tile(split, 4).Visible);
                 Assert.False(Tile(split, 0).Visible);
                 Assert.True(Tile(split, 1).Visible);
+                // The selection leaves the hidden tile for the one shown in its place.
+                Assert.Same(Tile(split, 4), split.LastSelectedVideoPlayer);
 
                 Call(split, "tmrRotaion_Tick", split, EventArgs.Empty);
                 Assert.True(Tile(split, 0).Visible);
@@ -172,6 +174,7 @@ namespace Tests
                 Assert.Equal(4, split.ShowVideoPlayers.Count);
                 Assert.Equal(cams[1], split.LastSelectedVideoPlayer.DeviceDetailOID);
                 Assert.Equal(240, split.LastSelectedVideoPlayer.Width);
+                Assert.Single(split.SelectVideoPlayers);
             }
         }
 
@@ -182,7 +185,7 @@ namespace Tests
             using (UniTreeLoopback server = new UniTreeLoopback())
             using (Form form = new Form())
             {
-                int[] cams = Cameras(form, server, 1);
+                int[] cams = Cameras(form, server, 2);
                 int group = AddGroup(4);
                 Split split = NewSplit(form);
                 split.ShowSplitPlayer(group, 0);
@@ -207,6 +210,15 @@ namespace Tests
                 Assert.Same(camera, Tile(split, 0));
                 Assert.Equal(new Point(0, 0), camera.Location);
                 Assert.Equal(1, UniTreeTestData.Count("TblRotationData", "RotationOID=" + group + " AND DeviceDetailOID=" + cams[0] + " AND ChannelNo=0", "D-ViewCamBasic.sdf"));
+
+                // A camera dropped over another takes its tile; the replaced one can be dropped back.
+                TreeNode other = new TreeNode("Cam1");
+                other.ImageKey = "Video";
+                other.Tag = cams[1];
+                Call(split, "VideoPlayer_DragDrop", Tile(split, 0), new DragEventArgs(new DataObject(other), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+                Assert.Equal(cams[1], Tile(split, 0).DeviceDetailOID);
+                Call(split, "VideoPlayer_DragDrop", Tile(split, 1), new DragEventArgs(new DataObject(node), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+                Assert.Equal(cams[0], Tile(split, 1).DeviceDetailOID);
             }
         }
     }

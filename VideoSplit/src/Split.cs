@@ -457,6 +457,7 @@ namespace VideoSplit
 			//clear player first
 			ClearPlayer();
 			m_arlShowPlayer.Clear();
+			m_arlSelectVideoPlayers.Clear();
 			Application.DoEvents();
 			GetRotaionGroupData(RotationGroupOID);
 			eIndex = 0;
@@ -536,6 +537,7 @@ namespace VideoSplit
 			//clear player first
 			ClearPlayer();
 			m_arlShowPlayer.Clear();
+			m_arlSelectVideoPlayers.Clear();
 			Application.DoEvents();
 			string AlarmDeviceOIDs = DeviceDetailOIDs;
 			string[] AlarmDeviceOIDList = AlarmDeviceOIDs.Split(',');
@@ -1609,6 +1611,7 @@ namespace VideoSplit
 							pnlSplit.Controls.Add(oNextPlayer);
 							m_arlShowPlayer.Remove(PrePlayerKey);
 							m_arlShowPlayer.Add(PrePlayerKey,oNextPlayer);
+							m_arlPagePlayers.Remove(targetPlayer.DeviceDetailOID);
 							// The OID was checked as absent above, so Add cannot hit a duplicate
 							// key here.
 							m_arlPagePlayers.Add(iDevice,oNextPlayer);
@@ -1780,7 +1783,8 @@ namespace VideoSplit
 							oOldPlayer.ShowBorder = false;
 						}
 						m_arlPagePlayers.Remove(oOldPlayer.DeviceDetailOID);
-						if (oOldPlayer.ShowBorder && oOldPlayer.BorderColor == oSelectedBorderColor)
+						// The border was just reset, so the selection is known by the current player.
+						if (oOldPlayer == m_oCurrentPlayer)
 						{
 							SetCurrentPlayer(oNewPlayer,false);
 						}
