@@ -208,6 +208,13 @@ namespace Tests
                 Assert.Equal("UserAdmin", map.Nodes["User"].Nodes["Admin"].ImageKey);
                 Assert.NotNull(map.Nodes["System"].Nodes["EventAction"]);
 
+                // The Delete key takes regions, devices and cameras only: a user stays.
+                map.AllowDelete = true;
+                TreeView tree = UniTreeTestData.Tree(map);
+                tree.SelectedNode = map.Nodes["User"].Nodes["Admin"];
+                typeof(Map).GetMethod("trvMap_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(map, new object[] { tree, new KeyEventArgs(Keys.Delete) });
+                Assert.NotNull(map.Nodes["User"].Nodes["Admin"]);
+
                 // The reduced tree has the regions at the top level and no menu roots.
                 map.GenRegionTree(false);
                 Assert.Null(map.Nodes["Map"]);
@@ -223,7 +230,9 @@ namespace Tests
             using (Form form = new Form())
             {
                 Map map = UniTreeTestData.NewMap(form, server);
-                int cam = UniTreeTestData.AddCamera(map, 1, "Gate", server.Port);
+                int hall = UniTreeTestData.AddRegion(1, "Hall");
+                UniTreeTestData.AddRegion(hall, "Room");
+                int cam = UniTreeTestData.AddCamera(map, hall, "Gate", server.Port);
                 form.Show();
                 map.ShowVideo = true;
                 map.GenRegionTree();
@@ -235,6 +244,15 @@ namespace Tests
                 Assert.Equal(cam, player.DeviceDetailOID);
                 Assert.True(player.Play);
                 Assert.Equal(VideoControl.Player.DeviceStatus.RUNNING, player.Status);
+
+                // The region shows its one camera, not its sub-region: nothing to rotate.
+                map.SetSelectNode("Region", hall, true);
+                Assert.Equal(cam, player.DeviceDetailOID);
+                Assert.False(((System.Windows.Forms.Timer)typeof(Map).GetField("tmrRotation", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(map)).Enabled);
+
+                // The preview follows the control's width.
+                map.Width = 400;
+                Assert.Equal(400, player.Width);
             }
         }
 

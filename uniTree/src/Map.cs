@@ -1459,22 +1459,22 @@ namespace uniTree
 					oPlayer.DeleteCamList();
 
 					//計算Channel個數
-					if(m_RennoNorOnly)
-					{
-						// With RennoNorOnly each child node is counted as one camera, because its Tag
-						// already holds a DeviceDetail OID. Otherwise only grandchildren whose
-						// image key is "Video" are counted and added.
-						iChannelCount = m_SelectedNode.Nodes.Count;
-					}
-					
 					for(int i=0;i<m_SelectedNode.Nodes.Count;i++)
 					{
+						// With RennoNorOnly each child node whose image key is "Video" is one
+						// camera, because its Tag already holds a DeviceDetail OID; sub-regions and
+						// devices without a camera are skipped. Otherwise only grandchildren whose
+						// image key is "Video" are counted and added.
 						if(m_RennoNorOnly)
 						{
-							if(m_bLocal)
-								oPlayer.AddCam((int)m_SelectedNode.Nodes[i].Tag);
-							else
-								oPlayer.AddCam((int)m_SelectedNode.Nodes[i].Tag,m_strLogonServer,m_intLogonPort);
+							if(m_SelectedNode.Nodes[i].ImageKey == "Video")
+							{
+								iChannelCount++;
+								if(m_bLocal)
+									oPlayer.AddCam((int)m_SelectedNode.Nodes[i].Tag);
+								else
+									oPlayer.AddCam((int)m_SelectedNode.Nodes[i].Tag,m_strLogonServer,m_intLogonPort);
+							}
 						}
 						else
 						{
@@ -1666,10 +1666,6 @@ namespace uniTree
 						System.Windows.Forms.MessageBoxIcon icon = System.Windows.Forms.MessageBoxIcon.Information;
 						System.Windows.Forms.DialogResult result;
 
-						// The key and OID are captured before the node is removed, so AfterDelete
-						// still receives them.
-						int iDeleteTag=(int)m_SelectedNode.Tag;
-						string strDeleteImageKey=m_SelectedNode.ImageKey;
 						switch(m_SelectedNode.ImageKey)
 						{
 							case "Region":
@@ -1706,9 +1702,19 @@ namespace uniTree
 									else
 										return;
 								}
+								else
+									return;
 								break;
+							default:
+								// Other nodes (users, sensors, relays, the menu roots) are not
+								// deleted from here.
+								return;
 						}
 
+						// The key and OID are captured before the node is removed, so AfterDelete
+						// still receives them.
+						int iDeleteTag=(int)m_SelectedNode.Tag;
+						string strDeleteImageKey=m_SelectedNode.ImageKey;
 						TreeNode TempNode=m_SelectedNode;
 						// The parent becomes the remembered selection because the removed node can
 						// no longer serve as the previous node in AfterSelect.
@@ -1822,7 +1828,7 @@ namespace uniTree
 			this.Controls.Add(this.trvMap);
 			resources.ApplyResources(this, "$this");
 			this.Name = "Map";
-			this.AutoSizeChanged += new System.EventHandler(this.Map_Resize);
+			this.Resize += new System.EventHandler(this.Map_Resize);
 			this.ResumeLayout(false);
 
 		}
