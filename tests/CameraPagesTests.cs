@@ -111,6 +111,7 @@ public class RennoNorCamTests
         using (var cam = new WelviTraLoopbackCamera(new Dictionary<string, string>()))
         {
             Assert.Equal("0509", Query(65, cam.Port, "wrong").Attributes.Item("msgno").Text);
+            Assert.Equal("0509", Query(91, cam.Port, "wrong").Attributes.Item("msgno").Text);
             uNode r = Query(65, cam.Port, "secret");
             Assert.Equal("E", r.Attributes.Item("msgtype").Text);
             Assert.Equal("0503", r.Attributes.Item("msgno").Text);

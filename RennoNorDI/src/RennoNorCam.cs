@@ -179,14 +179,14 @@ namespace RennoNorDI {
                 case 85: // DCS-5222L
                 case 90: // DCS-942L
                 case 91:  // DCS-932
-                    // The root is loaded before the request is sent, so the brightness node always
-                    // goes into an empty UniMSG, whatever the response holds.
+                    strURL = "/cgi-bin/operator/getparam.cgi?image_c0_brightness";
+                    strReturn = CallCGI(strCamIP, strPort, strURL, strCamID, strCamPwd);
+                    // As for model 84: an error UniMSG from CallCGI is kept, anything else falls
+                    // back to an empty UniMSG.
                     if (!CamConfig.LoadXML(strReturn))
                     {
                         CamConfig.LoadXML("<UniMSG></UniMSG>");
                     }
-                    strURL = "/cgi-bin/operator/getparam.cgi?image_c0_brightness";
-                    strReturn = CallCGI(strCamIP, strPort, strURL, strCamID, strCamPwd);
                     tmpStr = "image_c0_brightness='";
 
                     iStartPos = strReturn.IndexOf(tmpStr);
