@@ -196,11 +196,11 @@ namespace UniSMTPClient
             }
             smtp.EnableSsl = EnableSSL;
             
+            // The handler is attached before the send starts, so a quick completion is not missed.
+            smtp.SendCompleted += new SendCompletedEventHandler(smtp_SendCompleted);
             // The message is also the user token, and it must stay undisposed until the send
             // completes.
             smtp.SendAsync(message, message);
-            
-            smtp.SendCompleted += new SendCompletedEventHandler(smtp_SendCompleted);
             
         }
 
