@@ -39,10 +39,12 @@ namespace SYBEVIO2._0
         }
         private void frmSnapshot_Load(object sender, EventArgs e)
         {
-            // The bitmap is loaded through a stream that is closed straight away. m_OImage stays
-            // the clean source for every later redraw.
+            // The file is read through a stream that is closed straight away, so m_OImage is a
+            // copy that needs no open stream. It stays the clean source for every later redraw.
             FileStream fs = new System.IO.FileStream(strSnapshotFile, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-            m_OImage = new System.Drawing.Bitmap(fs);
+            System.Drawing.Bitmap oFileImage = new System.Drawing.Bitmap(fs);
+            m_OImage = new System.Drawing.Bitmap(oFileImage);
+            oFileImage.Dispose();
             fs.Close();
 
             // Shows a copy, so drawing on the shown image leaves m_OImage unchanged. (A copy made
