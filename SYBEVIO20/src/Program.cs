@@ -47,8 +47,10 @@ namespace SYBEVIO2._0
                 if (Le_RestoreFile.Exists)
                 {
                     // The watchdog and related processes are killed before the database file is
-                    // replaced, so nothing holds the file open during the delete and move.
+                    // replaced, so nothing holds the file open during the delete and move. Kill
+                    // does not wait, so the wait gives them time to exit first.
                     StopControl();
+                    System.Threading.Thread.Sleep(3000);
                     FileInfo Le_CurrentDBFile =
                         new FileInfo(Application.StartupPath + "\\..\\DB\\D-ViewCamBasic.sdf");
                     if (Le_CurrentDBFile.Exists)
@@ -58,9 +60,6 @@ namespace SYBEVIO2._0
                     // The restore file is moved into place only after the old file is deleted,
                     // because MoveTo throws if the target exists.
                     Le_RestoreFile.MoveTo(Application.StartupPath + "\\..\\DB\\D-ViewCamBasic.sdf");
-                    // The wait gives the killed processes time to exit before the watchdog is
-                    // started again below.
-                    System.Threading.Thread.Sleep(3000);
                 }
 
                 Process[] MyProc = Process.GetProcessesByName("WDSvc");
