@@ -541,6 +541,7 @@ namespace SYBEVIO2._0
                             Image oImg = Image.FromStream(myResp.GetResponseStream());
 
                             imglist.Images.Add(oImg);
+                            myResp.Close();
                         }
                         catch
                         {
@@ -553,6 +554,7 @@ namespace SYBEVIO2._0
                                 Image oImg1 = Image.FromStream(myResp1.GetResponseStream());
 
                                 imglist.Images.Add(oImg1);
+                                myResp1.Close();
                             }
                             catch
                             {
