@@ -193,6 +193,10 @@ namespace SYBEVIO2._0
                 MessageBox.Show(ex.Message);
             }
         }
+        // The SQL Server login of the backup and restore below, from the exe config's appSettings.
+        private static string SQLServerLogin = System.Configuration.ConfigurationManager.AppSettings["SQLServerLogin"];
+        private static string SQLServerPassword = System.Configuration.ConfigurationManager.AppSettings["SQLServerPassword"];
+
         private void dataBaseBackup(string filePath)
         {
             string filepath = "[" + filePath + "\\SysDbBackup.bak" + "]";
@@ -202,7 +206,7 @@ namespace SYBEVIO2._0
             try
             {
                 oSQLServer.LoginSecure = false;
-                oSQLServer.Connect(@"(Local)\SQLEXPRESS", "valdavan", "<db-password>");
+                oSQLServer.Connect(@"(Local)\SQLEXPRESS", SQLServerLogin, SQLServerPassword);
 
                 oBackup.Action = SQLDMO_BACKUP_TYPE.SQLDMOBackup_Database;
                 oBackup.Database = "D-ViewCamBasic";
@@ -285,20 +289,25 @@ namespace SYBEVIO2._0
 
                 // The login and user are dropped and recreated so the restored database again has
                 // this login as db_owner; the order drops before it adds.
-                string insertCmd = "execute sp_droplogin 'valdavan'";
+                string insertCmd = "execute sp_droplogin @Login";
                 System.Data.SqlClient.SqlCommand myInsert = new System.Data.SqlClient.SqlCommand(insertCmd, conn);
+                myInsert.Parameters.AddWithValue("@Login", SQLServerLogin);
                 myInsert.ExecuteNonQuery();
 
-                insertCmd = "execute sp_dropuser 'valdavan'";
+                insertCmd = "execute sp_dropuser @Login";
                 myInsert = new System.Data.SqlClient.SqlCommand(insertCmd, conn);
+                myInsert.Parameters.AddWithValue("@Login", SQLServerLogin);
                 myInsert.ExecuteNonQuery();
 
-                insertCmd = "execute sp_addlogin 'valdavan','<db-password>','D-ViewCamBasic'";
+                insertCmd = "execute sp_addlogin @Login, @Password, 'D-ViewCamBasic'";
                 myInsert = new System.Data.SqlClient.SqlCommand(insertCmd, conn);
+                myInsert.Parameters.AddWithValue("@Login", SQLServerLogin);
+                myInsert.Parameters.AddWithValue("@Password", SQLServerPassword);
                 myInsert.ExecuteNonQuery();
 
-                insertCmd = "execute sp_adduser 'valdavan','valdavan','db_owner'";
+                insertCmd = "execute sp_adduser @Login, @Login, 'db_owner'";
                 myInsert = new System.Data.SqlClient.SqlCommand(insertCmd, conn);
+                myInsert.Parameters.AddWithValue("@Login", SQLServerLogin);
                 myInsert.ExecuteNonQuery();
 
                 conn.Close();
