@@ -79,6 +79,7 @@ namespace SYBEVIO2._0
                 return;
             }
             m_oSystemConfig[0].Value = txtAlarmPath.Text;
+            // A day count is refused with a dot too, as ReadData reads it back as a whole number.
             if (!IsPositiveNumber(cmbAlarmValue.Text) || (cmbAlarmUnit.Text == "Day" && cmbAlarmValue.Text.Contains(".")))
             {
                 cmbAlarmValue.Focus();
@@ -210,8 +211,7 @@ namespace SYBEVIO2._0
         }
         /// <summary>
         /// Accepts only digits with at most one dot and at least one digit. "12", "0" and ".5"
-        /// pass; "", "1.2.3" and "-3" fail. A day count is refused with a dot as well, as the
-        /// page reads it back as a whole number.
+        /// pass; "", "1.2.3" and "-3" fail.
         /// </summary>
         public bool IsPositiveNumber(string strNumber)
         {
