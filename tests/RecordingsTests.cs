@@ -342,6 +342,13 @@ public class RecordingsTests
             Assert.Equal(0, new ManualVideoData(deleted, Common.ManualDB).OID);
             Assert.Single(thumbs.Items);
             Assert.Empty(s.Messages);
+
+            // A copy that fails (the clip's thumbnail is gone) says so.
+            File.Delete(Path.ChangeExtension(RecordingsScreens.Local(thumbs.Items[0].SubItems[1].Text), ".jpg"));
+            action.SelectedIndex = 0;
+            s.OnDialog(f => f.DialogResult = DialogResult.OK);
+            run.PerformClick();
+            Assert.Equal(new[] { UniMessage.ResourceManager.GetString("W025") }, s.Messages.ToArray());
             form.Close();
         }
     }

@@ -185,8 +185,8 @@ namespace SYBEVIO2._0
                                 if (!Directory.Exists(strOutputPath))
                                     Directory.CreateDirectory(strOutputPath);
                                 // Overwrite is true, so existing files at the destination are
-                                // replaced. Any exception ends the loop, and clips copied before
-                                // it stay copied.
+                                // replaced. Any exception ends the loop with a message, and clips
+                                // copied before it stay copied.
                                 File.Copy(SourceFile, strOutputPath + VideosDir[VideosDir.Length - 1],true);
                                 File.Copy(SourceFile + "h", strOutputPath + VideosDir[VideosDir.Length - 1] + "h", true);
                                 File.Copy(SourceFile.Replace("dvf", "jpg"), strOutputPath + VideosDir[VideosDir.Length - 1].Replace("dvf", "jpg"), true);
@@ -209,6 +209,7 @@ namespace SYBEVIO2._0
                     }
                     catch
                     {
+                        MessageBox.Show(UniMessage.ResourceManager.GetString("W025").Replace("\\r\\n", "\r\n"), Properties.Settings.Default.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                     break;
                 case 1:
