@@ -282,6 +282,15 @@ public class RecordingsTests
             Assert.Equal("1/1", page.Text);
             Assert.Equal(10, grid.Rows.Count);
 
+            // All, chosen before a wider query, reaches all twenty of its clips.
+            RecordingsScreens.Get<ComboBox>(form, "cmbPageRecord").SelectedIndex = 0;
+            RecordingsScreens.Get<DateTimePicker>(form, "cmbStartDate").Value = Day.AddDays(-1);
+            RecordingsScreens.Get<DateTimePicker>(form, "cmbEndDate").Value = Day.AddDays(1);
+            Query(form);
+            RecordingsScreens.Get<Button>(form, "btnNextPage_P").PerformClick();
+            Assert.Equal("2/2", page.Text);
+            Assert.Equal(5, grid.Rows.Count);
+
             form.Close();
         }
     }

@@ -23,8 +23,8 @@ namespace SYBEVIO2._0
         private int m_intTotalPages;
         private int m_intCurrentPage;
         /// <summary>
-        /// Cap on how many results can be reached across all pages. It is 0 until cmbPageRecord
-        /// first sets it, and 0 means no cap. Page size stays m_intRowofPage either way.
+        /// Cap on how many results can be reached across all pages. It is 0 until cmbPageRecord or
+        /// a query first sets it, and 0 means no cap. Page size stays m_intRowofPage either way.
         /// </summary>
         private int m_iShowRecord;
         /// <summary>
@@ -672,9 +672,9 @@ namespace SYBEVIO2._0
         }
 
         /// <summary>
-        /// Index 0 means all current results, counted at the moment of selection. Any other entry
-        /// is parsed as a number and throws if the text is not numeric. btnQuery_Click does not
-        /// call this, so the cap stays as last computed.
+        /// Index 0 means all current results, counted at the moment of selection or query. Any
+        /// other entry is parsed as a number and throws if the text is not numeric. btnQuery_Click
+        /// calls this after each query, so All counts the new results.
         /// </summary>
         private int GetShowRowCount()
         {
@@ -780,6 +780,7 @@ namespace SYBEVIO2._0
             // The local list shadows the field. Copying it here replaces the previous result in
             // one step.
             this.oVideoData.LoadXML(oVideoData.xml);
+            m_iShowRecord = GetShowRowCount();
 
             ShowToGrid(1);
             
