@@ -324,6 +324,14 @@ namespace Tests
             Stopwatch watch = Stopwatch.StartNew();
             Assert.Contains("Admin", new uDBMain().ExecuteSQLReturnRows(Sql("Select UserID From TblUser")));
             Assert.True(watch.Elapsed < TimeSpan.FromSeconds(5));
+
+            // Of two callers, the second waits until the first is done with the connection.
+            new uDBMain().IsExecuting();
+            System.Threading.Tasks.Task<bool> second = System.Threading.Tasks.Task.Run(() => new uDBMain().IsExecuting());
+            Assert.False(second.Wait(500));
+            UniDBConn.Connection.isExecuting = false;
+            Assert.True(second.Result);
+            UniDBConn.Connection.isExecuting = false;
         }
     }
 }

@@ -12,6 +12,7 @@ namespace UniDBAdaptor
     public class uDBMain
     {
         private int m_ConnectionError;
+        private static readonly object m_oBusyLock = new object();
         public uDBMain()
         {
             try
@@ -1046,8 +1047,18 @@ namespace UniDBAdaptor
             }
             int counter = 0;
             bool flag = false;
-            while (UniDBConn.Connection.isExecuting)
+            // The flag is checked and set in one step under the lock, so of two threads only one
+            // passes; its caller clears the flag when its command is done.
+            while (true)
             {
+                lock (m_oBusyLock)
+                {
+                    if (!UniDBConn.Connection.isExecuting)
+                    {
+                        UniDBConn.Connection.isExecuting = true;
+                        break;
+                    }
+                }
                 System.Threading.Thread.Sleep(100);
                 counter++;
                 if( counter >= 100 )

@@ -14,7 +14,8 @@ namespace UniDBConn
         /// </summary>
         public static SqlCeConnection Conn = new SqlCeConnection("Data Source='" + Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\..\DB\D-ViewCamBasic.sdf'; LCID=1033;Password='<database-password>'; Encrypt = TRUE;");
         /// <summary>
-        /// Not synchronized; callers set and check it themselves to avoid overlapping commands.
+        /// uDBMain.IsExecuting waits for it to clear and sets it in one locked step; the caller
+        /// clears it when its command is done, so commands on the shared connection do not overlap.
         /// </summary>
         public static bool isExecuting = false;
         /// <summary>
