@@ -169,6 +169,8 @@ namespace Tests
                 Assert.Equal(cams[1], one.DeviceDetailOID);
                 Assert.Equal(1, split.ShowVideoPlayers.Count);
                 Assert.Equal(new Rectangle(0, 0, 480, 360), one.Bounds);
+                split.AllowDrop = false;
+                Assert.False(one.AllowDrop);
 
                 Call(split, "VideoPlayer_DblClick", one, EventArgs.Empty);
                 Assert.Equal(4, split.ShowVideoPlayers.Count);

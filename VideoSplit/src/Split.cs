@@ -238,7 +238,7 @@ namespace VideoSplit
 			set
 			{
 				m_bAllowDrop = value;
-				for (int i=0;i < m_SplitChannelNo;i++)
+				for (int i=0;i < m_SplitChannelNo && i < pnlSplit.Controls.Count;i++)
 				{
 					pnlSplit.Controls[i].AllowDrop = value;
 				}
