@@ -121,6 +121,7 @@ namespace Tests
             {
                 int[] cams = Cameras(form, server, 3);
                 Split split = NewSplit(form);
+                split.ShowSplitPlayer(1, 0);
                 split.ShowAlarmPlayer(cams[2] + "," + cams[0]);
 
                 Assert.Equal(4, split.ShowVideoPlayers.Count);
@@ -129,6 +130,7 @@ namespace Tests
                 Assert.Equal(0, Tile(split, 2).DeviceDetailOID);
                 Assert.Equal(new Rectangle(240, 0, 240, 180), Tile(split, 1).Bounds);
                 Assert.Same(Tile(split, 0), split.LastSelectedVideoPlayer);
+                Assert.Single(split.SelectVideoPlayers);
             }
         }
 
